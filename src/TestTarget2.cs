@@ -1,0 +1,33 @@
+using UnityEngine;
+public class TestTarget2 : MonoBehaviour {
+	public GameObject Target;
+	public float speed;
+
+	public GameObject Fire;
+	Animator anim;
+	// Use this for initialization
+	void Start () {
+		anim = Fire.GetComponent<Animator>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Aims at the single assigned Target every frame, whether or not it is in range.
+		Vector2 direction1 = Target.gameObject.transform.position  - gameObject.transform.position;
+			float angle1 = Mathf.Atan2(direction1.y,direction1.x) * Mathf.Rad2Deg;
+			// The x and y Euler angles take the object's position values; only z carries the aim
+			// angle.
+			transform.eulerAngles = new Vector3(transform.position.x,transform.position.y,angle1);
+			Fire.transform.eulerAngles = new Vector3(0,0,angle1);
+	}
+	/// <summary>
+	/// Firing starts on the first enemy to enter, and no exit handler here turns it off.
+	/// </summary>
+	void OnTriggerEnter2D(Collider2D other){
+		if(other.gameObject.tag=="enemy"){
+			Fire.SetActive(true);
+			anim.SetBool("fire",true);
+			anim.SetBool("isdle",false);
+		}
+	}
+}
