@@ -20,8 +20,8 @@ public class VirtualSpaceStrike : MonoBehaviour {
 	{
 		if(other.gameObject.tag=="spacestrike")
 		{
-			// This uses the legacy audio shortcut, which needs an AudioSource on this object.
-			this.audio.Play();
+			// Needs an AudioSource on this object.
+			GetComponent<AudioSource>().Play();
 			if(ManagerSpaceStrike!=null)
 			{
 				SpaceStrike ss =ManagerSpaceStrike.GetComponent<SpaceStrike>();

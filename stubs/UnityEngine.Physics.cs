@@ -1,0 +1,167 @@
+// Stand-in for the Unity engine (not Unity itself): 2D colliders, trigger events and the point
+// Physics2D.Raycast. Shapes are axis-aligned and scaled by the transform; 3D physics hits nothing.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger;
+        public Vector2 offset;
+
+        internal Vector2 Center
+        {
+            get
+            {
+                Vector3 s = transform.lossyScale, p = transform.position;
+                return new Vector2(p.x + offset.x * s.x, p.y + offset.y * s.y);
+            }
+        }
+        internal bool Live { get { return !destroyed && enabled && gameObject.activeInHierarchy; } }
+        /// <summary>Half extents of the box around the shape.</summary>
+        internal virtual Vector2 Extents { get { return Vector2.zero; } }
+        internal virtual bool Contains(Vector2 p)
+        {
+            Vector2 c = Center, e = Extents;
+            return e.x > 0 && e.y > 0 && Math.Abs(p.x - c.x) <= e.x && Math.Abs(p.y - c.y) <= e.y;
+        }
+        internal virtual bool Overlaps(Collider2D other)
+        {
+            if (other is CircleCollider2D) return other.Overlaps(this);
+            Vector2 a = Center, b = other.Center, ea = Extents, eb = other.Extents;
+            return Math.Abs(a.x - b.x) <= ea.x + eb.x && Math.Abs(a.y - b.y) <= ea.y + eb.y;
+        }
+    }
+
+    public class BoxCollider2D : Collider2D
+    {
+        public Vector2 size = new Vector2(1, 1);
+        internal override Vector2 Extents
+        {
+            get
+            {
+                Vector3 s = transform.lossyScale;
+                return new Vector2(Math.Abs(size.x * s.x) / 2, Math.Abs(size.y * s.y) / 2);
+            }
+        }
+    }
+
+    public class CircleCollider2D : Collider2D
+    {
+        public float radius = 0.5f;
+        internal float WorldRadius
+        {
+            get { Vector3 s = transform.lossyScale; return radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y)); }
+        }
+        internal override Vector2 Extents { get { float r = WorldRadius; return new Vector2(r, r); } }
+        internal override bool Contains(Vector2 p) { return WorldRadius > 0 && Vector2.Distance(p, Center) <= WorldRadius; }
+        internal override bool Overlaps(Collider2D other)
+        {
+            Vector2 c = Center;
+            if (other is CircleCollider2D) return Vector2.Distance(c, other.Center) <= WorldRadius + ((CircleCollider2D)other).WorldRadius;
+            Vector2 b = other.Center, e = other.Extents;
+            Vector2 nearest = new Vector2(Mathf.Clamp(c.x, b.x - e.x, b.x + e.x), Mathf.Clamp(c.y, b.y - e.y, b.y + e.y));
+            return Vector2.Distance(c, nearest) <= WorldRadius;
+        }
+    }
+
+    public class Rigidbody2D : Component { }
+
+    public class Collision2D
+    {
+        public Collider2D collider;
+        public GameObject gameObject { get { return collider.gameObject; } }
+    }
+
+    public class Collider : Component { }
+
+    public struct RaycastHit2D
+    {
+        public Collider2D collider { get; internal set; }
+        public Transform transform { get { return collider != null ? collider.transform : null; } }
+        public Vector2 point { get; internal set; }
+        public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
+    }
+
+    public struct RaycastHit
+    {
+        public Vector3 point;
+        public Collider collider;
+        public Transform transform { get { return collider != null ? collider.transform : null; } }
+    }
+
+    public static class Physics
+    {
+        /// <summary>The game has no 3D colliders, so nothing is ever hit.</summary>
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo)
+        {
+            hitInfo = new RaycastHit();
+            return false;
+        }
+    }
+
+    public static class Physics2D
+    {
+        static readonly List<Collider2D[]> touching = new List<Collider2D[]>();
+
+        internal static void Reset() { touching.Clear(); }
+
+        static List<Collider2D> Colliders()
+        {
+            List<Collider2D> list = new List<Collider2D>();
+            foreach (GameObject g in Engine.Objects())
+                if (g.activeInHierarchy)
+                    foreach (Component c in g.components)
+                        if (c is Collider2D && ((Collider2D)c).Live) list.Add((Collider2D)c);
+            return list;
+        }
+
+        /// <summary>
+        /// A zero direction makes this a point test. Where several colliders hold the point, the
+        /// one nearest the camera (smallest z) wins, and among equals the one made last (drawn on top).
+        /// </summary>
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
+        {
+            Collider2D best = null;
+            foreach (Collider2D c in Colliders())
+                if (c.Contains(origin) && (best == null || c.transform.position.z <= best.transform.position.z))
+                    best = c;
+            return new RaycastHit2D { collider = best, point = origin };
+        }
+
+        /// <summary>One physics step: trigger enter, stay and exit between live colliders.</summary>
+        internal static void Step()
+        {
+            foreach (Collider2D[] p in touching.ToArray())
+                if (!p[0].Live || !p[1].Live || !p[0].Overlaps(p[1]))
+                {
+                    touching.Remove(p);
+                    Notify(p[0], p[1], "OnTriggerExit2D");
+                }
+            List<Collider2D> all = Colliders();
+            for (int i = 0; i < all.Count; i++)
+                for (int j = i + 1; j < all.Count; j++)
+                {
+                    Collider2D a = all[i], b = all[j];
+                    if (a.gameObject == b.gameObject || (!a.isTrigger && !b.isTrigger)) continue;
+                    if (!a.Live || !b.Live || !a.Overlaps(b)) continue;
+                    bool known = touching.Exists(p => ReferenceEquals(p[0], a) && ReferenceEquals(p[1], b));
+                    if (!known) touching.Add(new[] { a, b });
+                    Notify(a, b, known ? "OnTriggerStay2D" : "OnTriggerEnter2D");
+                }
+        }
+
+        static void Notify(Collider2D a, Collider2D b, string message)
+        {
+            Send(a.gameObject, b, message);
+            Send(b.gameObject, a, message);
+        }
+
+        static void Send(GameObject g, Collider2D other, string message)
+        {
+            if (g.destroyed || !g.activeInHierarchy) return;
+            foreach (Component c in g.components.ToArray()) Engine.Send(c, message, other);
+        }
+    }
+}
