@@ -142,9 +142,9 @@ public class HeroDesantParent : MonoBehaviour
                 || hit.collider != null && hit.transform.tag =="lasergun4"&& clickHero == 1|| hit.collider != null && hit.transform.tag =="lasergun5"&& clickHero == 1
                 || hit.collider != null && hit.transform.tag =="lasergun6"&& clickHero == 1|| hit.collider != null && hit.transform.tag =="lasergun7"&& clickHero == 1
                 || hit.collider != null && hit.transform.tag =="lasergun8"&& clickHero == 1|| hit.collider != null && hit.transform.tag =="lasergun9"&& clickHero == 1
-                || hit.collider != null && hit.transform.tag =="lasegun10"&& clickHero == 1|| hit.collider != null && hit.transform.tag =="dynamite2"&& clickHero == 1
+                || hit.collider != null && hit.transform.tag =="lasergun10"&& clickHero == 1|| hit.collider != null && hit.transform.tag =="dynamite2"&& clickHero == 1
                 || hit.collider != null && hit.transform.tag =="tankm"&& clickHero == 1|| hit.collider != null && hit.transform.tag =="ship"&& clickHero == 1
-                || hit.collider != null && hit.transform.tag =="cyberman"&& clickHero == 1|| hit.collider != null && hit.transform.tag =="ariship"&& clickHero == 1
+                || hit.collider != null && hit.transform.tag =="cyberman"&& clickHero == 1|| hit.collider != null && hit.transform.tag =="airship"&& clickHero == 1
                 || hit.collider != null && hit.transform.tag == "dron"&& clickHero == 1
                 )
             {

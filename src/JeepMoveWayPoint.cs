@@ -497,10 +497,10 @@ public class JeepMoveWayPoint : MonoBehaviour {
 		if (other.gameObject.tag == "ShotIce6") {
 			isShootIce = true;
 		}
-		if (other.gameObject.tag == "shootIce7") {
+		if (other.gameObject.tag == "shootice7") {
 			isShootIce = true;
 		}
-		if (other.gameObject.tag == "shotIce8") {
+		if (other.gameObject.tag == "shootice8") {
 			isShootIce = true;
 		}
 		if (other.gameObject.tag == "ShotIce9") {
@@ -599,10 +599,10 @@ public class JeepMoveWayPoint : MonoBehaviour {
 		if (other.gameObject.tag == "ShotIce6") {
 			isShootIce = false;
 		}
-		if (other.gameObject.tag == "shootIce7") {
+		if (other.gameObject.tag == "shootice7") {
 			isShootIce = false;
 		}
-		if (other.gameObject.tag == "shootIce8") {
+		if (other.gameObject.tag == "shootice8") {
 			isShootIce = false;
 		}
 		if (other.gameObject.tag == "ShotIce9") {

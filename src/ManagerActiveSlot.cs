@@ -533,7 +533,7 @@ public class ManagerActiveSlot : MonoBehaviour
                 hit.transform.tag == "minigun6" ||
                 hit.transform.tag == "minigun7" ||
                 hit.transform.tag == "minigun8" ||
-                hit.transform.tag == "minigu9" ||
+                hit.transform.tag == "minigun9" ||
                 hit.transform.tag == "minigun10" ||
                 hit.transform.tag == "firegun1" ||
                 hit.transform.tag == "firegun2" ||
@@ -545,14 +545,14 @@ public class ManagerActiveSlot : MonoBehaviour
                 hit.transform.tag == "firegun8" ||
                 hit.transform.tag == "firegun9" ||
                 hit.transform.tag == "firegun10" ||
-                hit.transform.tag == "ShootIce1" ||
-                hit.transform.tag == "ShootIce2" ||
-                hit.transform.tag == "ShootIce3" ||
-                hit.transform.tag == "ShootIce4" ||
-                hit.transform.tag == "ShootIce5" ||
-                hit.transform.tag == "ShootIce6" ||
-                hit.transform.tag == "ShootIce9" ||
-                hit.transform.tag == "ShootIce10"||
+                hit.transform.tag == "ShotIce1" ||
+                hit.transform.tag == "ShotIce2" ||
+                hit.transform.tag == "ShotIce3" ||
+                hit.transform.tag == "ShotIce4" ||
+                hit.transform.tag == "ShotIce5" ||
+                hit.transform.tag == "ShotIce6" ||
+                hit.transform.tag == "ShotIce9" ||
+                hit.transform.tag == "ShotIce10"||
                 hit.transform.tag == "shootice7" ||
                 hit.transform.tag == "shootice8")
         {

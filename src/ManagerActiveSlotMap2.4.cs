@@ -30,13 +30,13 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
              hit.transform.tag == "helicopter" || hit.transform.tag == "mot" || hit.transform.tag == "EnemyJeep" || hit.transform.tag == "minigun1" ||
              hit.transform.tag == "minigun2" || hit.transform.tag == "minigun3" || hit.transform.tag == "minigun4" ||
                hit.transform.tag == "minigun5" || hit.transform.tag == "minigun6" || hit.transform.tag == "minigun7" ||
-                hit.transform.tag == "minigun8" || hit.transform.tag == "minigu9" || hit.transform.tag == "minigun10" ||
+                hit.transform.tag == "minigun8" || hit.transform.tag == "minigun9" || hit.transform.tag == "minigun10" ||
                  hit.transform.tag == "firegun1" || hit.transform.tag == "firegun2" || hit.transform.tag == "firegun3"
                   || hit.transform.tag == "firegun4" || hit.transform.tag == "firegun5" || hit.transform.tag == "firegun6"
                    || hit.transform.tag == "firegun7" || hit.transform.tag == "firegun8" || hit.transform.tag == "firegun9"
-                    || hit.transform.tag == "firegun10" || hit.transform.tag == "ShootIce1" || hit.transform.tag == "ShootIce2" ||
-                     hit.transform.tag == "ShootIce3" || hit.transform.tag == "ShootIce4" || hit.transform.tag == "ShootIce5" ||
-                      hit.transform.tag == "ShootIce6" || hit.transform.tag == "ShootIce9" || hit.transform.tag == "ShootIce10" ||
+                    || hit.transform.tag == "firegun10" || hit.transform.tag == "ShotIce1" || hit.transform.tag == "ShotIce2" ||
+                     hit.transform.tag == "ShotIce3" || hit.transform.tag == "ShotIce4" || hit.transform.tag == "ShotIce5" ||
+                      hit.transform.tag == "ShotIce6" || hit.transform.tag == "ShotIce9" || hit.transform.tag == "ShotIce10" ||
                        hit.transform.tag == "shootice7" || hit.transform.tag == "shootice8" || 
                        hit.transform.tag == "rocketgun1" || hit.transform.tag == "rocketgun2" || hit.transform.tag == "rocketgun3" ||
                        hit.transform.tag == "rocketgun4" || hit.transform.tag == "rocketgun5" || hit.transform.tag == "rocketgun6" ||
@@ -49,7 +49,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
                        hit.transform.tag == "testlagun5" || hit.transform.tag == "testlagun6" || hit.transform.tag == "testlagun7" ||
                        hit.transform.tag == "testlagun8" || hit.transform.tag == "testlagun9" || hit.transform.tag == "testlagun10" || 
                        (hit.collider != null && hit.transform.tag == "tankm") || (hit.collider != null && hit.transform.tag == "ship") ||
-                       (hit.collider != null && hit.transform.tag == "cyberman") || (hit.collider != null && hit.transform.tag == "ariship") ||
+                       (hit.collider != null && hit.transform.tag == "cyberman") || (hit.collider != null && hit.transform.tag == "airship") ||
                         (hit.collider != null && hit.transform.tag == "dron"))
         {
             icon_ok.gameObject.SetActive(false);

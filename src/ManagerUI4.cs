@@ -146,7 +146,7 @@ public class ManagerUI4 : MonoBehaviour
                 (hit2D.collider != null && hit2D.transform.tag == "tankm") ||
                 (hit2D.collider != null && hit2D.transform.tag == "ship") ||
                 (hit2D.collider != null && hit2D.transform.tag == "cyberman") ||
-                (hit2D.collider != null && hit2D.transform.tag == "ariship") ||
+                (hit2D.collider != null && hit2D.transform.tag == "airship") ||
                 (hit2D.collider != null && hit2D.transform.tag == "dron") ||
                 (hit2D.collider != null && hit2D.transform.tag == "soldier") ||
                 (hit2D.collider != null && hit2D.transform.tag == "ShotIce1") ||
@@ -204,7 +204,7 @@ public class ManagerUI4 : MonoBehaviour
                 (hit2D.collider != null && hit2D.transform.tag == "lasergun7") ||
                 (hit2D.collider != null && hit2D.transform.tag == "lasergun8") ||
                 (hit2D.collider != null && hit2D.transform.tag == "lasergun9") ||
-                (hit2D.collider != null && hit2D.transform.tag == "lasegun10") ||
+                (hit2D.collider != null && hit2D.transform.tag == "lasergun10") ||
                 (hit2D.collider != null && hit2D.transform.tag == "dynamite2")          
                 )
             {
@@ -255,7 +255,7 @@ public class ManagerUI4 : MonoBehaviour
                 (hit2D.collider != null && hit2D.transform.tag == "tankm") ||
                 (hit2D.collider != null && hit2D.transform.tag == "ship") ||
                 (hit2D.collider != null && hit2D.transform.tag == "cyberman") ||
-                (hit2D.collider != null && hit2D.transform.tag == "ariship") ||
+                (hit2D.collider != null && hit2D.transform.tag == "airship") ||
                 (hit2D.collider != null && hit2D.transform.tag == "dron") ||
                 (hit2D.collider != null && hit2D.transform.tag == "soldier") ||
                 (hit2D.collider != null && hit2D.transform.tag == "ShotIce1") ||
@@ -315,7 +315,7 @@ public class ManagerUI4 : MonoBehaviour
                 (hit2D.collider != null && hit2D.transform.tag == "lasergun7") ||
                 (hit2D.collider != null && hit2D.transform.tag == "lasergun8") ||
                 (hit2D.collider != null && hit2D.transform.tag == "lasergun9") ||
-                (hit2D.collider != null && hit2D.transform.tag == "lasegun10") ||
+                (hit2D.collider != null && hit2D.transform.tag == "lasergun10") ||
                 (hit2D.collider != null && hit2D.transform.tag == "dynamite2")
                 )
             {
@@ -398,7 +398,7 @@ public class ManagerUI4 : MonoBehaviour
                 (hit2D.collider != null && hit2D.transform.tag == "tankm") ||
                 (hit2D.collider != null && hit2D.transform.tag == "ship") ||
                 (hit2D.collider != null && hit2D.transform.tag == "cyberman") ||
-                (hit2D.collider != null && hit2D.transform.tag == "ariship") ||
+                (hit2D.collider != null && hit2D.transform.tag == "airship") ||
                 (hit2D.collider != null && hit2D.transform.tag == "dron") ||
                 (hit2D.collider != null && hit2D.transform.tag == "helicopter") ||
                 (hit2D.collider != null && hit2D.transform.tag == "herodesant") ||
@@ -421,7 +421,7 @@ public class ManagerUI4 : MonoBehaviour
                 (hit2D.collider != null && hit2D.transform.tag == "lasergun7") ||
                 (hit2D.collider != null && hit2D.transform.tag == "lasergun8") ||
                 (hit2D.collider != null && hit2D.transform.tag == "lasergun9") ||
-                (hit2D.collider != null && hit2D.transform.tag == "lasegun10") ||
+                (hit2D.collider != null && hit2D.transform.tag == "lasergun10") ||
                 (hit2D.collider != null && hit2D.transform.tag == "dynamite2")
                 )
             {

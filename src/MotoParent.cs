@@ -696,11 +696,11 @@ public class MotoParent : MonoBehaviour
 			isShootIce = true;
 		}
 		
-		if (other.gameObject.tag == "shootIce7") {
+		if (other.gameObject.tag == "shootice7") {
 			isShootIce = true;
 		}
 		
-		if (other.gameObject.tag == "shootIce8") {
+		if (other.gameObject.tag == "shootice8") {
 			isShootIce = true;
 		}	
 		

@@ -496,7 +496,7 @@ public class Soldier2Parent : MonoBehaviour {
 
 	/// <summary>
 	/// Any of the ice shot tags reveals the health bar and marks the soldier as under ice. The tags
-	/// are compared exactly, so "shootIce7" and "shootIce8" have to keep that spelling.
+	/// are compared exactly, so "shootice7" and "shootice8" must match the towers' tags.
 	/// </summary>
 	void OnTriggerEnter2D (Collider2D other){
 		if (other.gameObject.tag == "ShotIce1") {
@@ -523,11 +523,11 @@ public class Soldier2Parent : MonoBehaviour {
 			HealthBarParent.SetActive (true);
 			isShotIce = true;
 		}
-		if (other.gameObject.tag == "shootIce7") {
+		if (other.gameObject.tag == "shootice7") {
 			HealthBarParent.SetActive (true);
 			isShotIce = true;
 		}
-		if (other.gameObject.tag == "shootIce8") {
+		if (other.gameObject.tag == "shootice8") {
 			HealthBarParent.SetActive (true);
 			isShotIce = true;
 		}
@@ -591,10 +591,10 @@ public class Soldier2Parent : MonoBehaviour {
 		if (other.gameObject.tag == "ShotIce6") {
 			isShotIce = false;
 		}
-		if (other.gameObject.tag == "shootIce7") {
+		if (other.gameObject.tag == "shootice7") {
 			isShotIce = false;
 		}
-		if (other.gameObject.tag == "shootIce8") {
+		if (other.gameObject.tag == "shootice8") {
 			isShotIce = false;
 		}
 		if (other.gameObject.tag == "ShotIce9") {

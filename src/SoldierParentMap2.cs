@@ -819,8 +819,7 @@ public class SoldierParentMap2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Dead targets are removed on contact so this soldier stops firing at them. The "desant" check
-    /// here is lowercase and does not match the "Desant" tag used elsewhere.
+    /// Dead targets are removed on contact so this soldier stops firing at them.
     /// </summary>
     void OnTriggerStay2D(Collider2D other)
     {
@@ -855,7 +854,7 @@ public class SoldierParentMap2 : MonoBehaviour
             }
         }
 
-        if (other.gameObject.tag == "desant")
+        if (other.gameObject.tag == "Desant")
         {
             DesantParent4 desant = other.GetComponent<DesantParent4>();
             if (desant.CurrentHealth() <= 0)

@@ -494,10 +494,10 @@ public class TankControll : MonoBehaviour {
 		if (other.gameObject.tag == "ShotIce6") {
 			isShootIce = true;
 		}
-		if (other.gameObject.tag == "shootIce7") {
+		if (other.gameObject.tag == "shootice7") {
 			isShootIce = true;
 		}
-		if (other.gameObject.tag == "shootIce8") {
+		if (other.gameObject.tag == "shootice8") {
 			isShootIce = true;
 		}
 		if (other.gameObject.tag == "ShotIce9") {

@@ -148,7 +148,7 @@ public class TestManager2 : MonoBehaviour
            (hit.collider != null && hit.transform.tag == "tankm") ||
            (hit.collider != null && hit.transform.tag == "ship") ||
            (hit.collider != null && hit.transform.tag == "cyberman") ||
-           (hit.collider != null && hit.transform.tag == "ariship") ||
+           (hit.collider != null && hit.transform.tag == "airship") ||
            (hit.collider != null && hit.transform.tag == "dron") ||
            (hit.collider != null && hit.transform.tag == "soldier") ||
            (hit.collider != null && hit.transform.tag == "ShotIce1") ||
@@ -197,7 +197,7 @@ public class TestManager2 : MonoBehaviour
            (hit.collider != null && hit.transform.tag == "rocketgun10") ||
            (hit.collider != null && hit.transform.tag == "lasergun1") ||
            (hit.collider != null && hit.transform.tag == "lasergun2") ||
-           (hit.collider != null && hit.transform.tag == "lasegun10") ||
+           (hit.collider != null && hit.transform.tag == "lasergun10") ||
            (hit.collider != null && hit.transform.tag == "lasergun3") ||
            (hit.collider != null && hit.transform.tag == "lasergun4") ||
            (hit.collider != null && hit.transform.tag == "lasergun5") ||
@@ -357,7 +357,7 @@ public class TestManager2 : MonoBehaviour
     {
         if (isDesant)
         {
-            // Tags compare as exact strings, so spellings such as "shootice7" and "lasegun10" must
+            // Tags compare as exact strings, so spellings such as "shootice7" and "lasergun10" must
             // match the tag names as defined. The order of the alternatives has no effect.
             if (hit.collider != null && hit.transform.tag == "VirtualLand" ||
            (hit.collider != null && hit.transform.tag == "herodesant" ||
@@ -373,7 +373,7 @@ public class TestManager2 : MonoBehaviour
            (hit.collider != null && hit.transform.tag == "tankm" ||
            (hit.collider != null && hit.transform.tag == "ship" ||
            (hit.collider != null && hit.transform.tag == "cyberman" ||
-           (hit.collider != null && hit.transform.tag == "ariship" ||
+           (hit.collider != null && hit.transform.tag == "airship" ||
            (hit.collider != null && hit.transform.tag == "ShotIce1" ||
            (hit.collider != null && hit.transform.tag == "ShotIce2" ||
            (hit.collider != null && hit.transform.tag == "ShotIce3" ||
@@ -424,7 +424,7 @@ public class TestManager2 : MonoBehaviour
            (hit.collider != null && hit.transform.tag == "lasergun7" ||
            (hit.collider != null && hit.transform.tag == "lasergun8" ||
            (hit.collider != null && hit.transform.tag == "lasergun9" ||
-           (hit.collider != null && hit.transform.tag == "lasegun10")))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))
+           (hit.collider != null && hit.transform.tag == "lasergun10")))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))
             {
                 // The spawned paratroopers are kept in DeleteDesant so that Update can call
                 // DeleteDesant2 on them once the desant bar is full again.
@@ -458,7 +458,7 @@ public class TestManager2 : MonoBehaviour
            (hit.collider != null && hit.transform.tag == "tankm" ||
            (hit.collider != null && hit.transform.tag == "ship" ||
            (hit.collider != null && hit.transform.tag == "cyberman" ||
-           (hit.collider != null && hit.transform.tag == "ariship" ||
+           (hit.collider != null && hit.transform.tag == "airship" ||
            (hit.collider != null && hit.transform.tag == "dron" ||
            (hit.collider != null && hit.transform.tag == "herodesant" ||
            (hit.collider != null && hit.transform.tag == "tank" ||
@@ -514,7 +514,7 @@ public class TestManager2 : MonoBehaviour
            (hit.collider != null && hit.transform.tag == "lasergun7" ||
            (hit.collider != null && hit.transform.tag == "lasergun8" ||
            (hit.collider != null && hit.transform.tag == "lasergun9" ||
-            (hit.collider != null && hit.transform.tag == "lasegun10"))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))
+            (hit.collider != null && hit.transform.tag == "lasergun10"))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))
             {
                 // The four points come from the tap in Update. A tap at (2, 3) gives (2, 3.2),
                 // (2.5, 3.2), (2.2, 2.9) and (2.7, 2.8).
