@@ -330,7 +330,7 @@ public class ManagerUI4 : MonoBehaviour
                 // The ice-bomb landing zone stays visible for 1 s after firing, then hides.
                 StartCoroutine(DisiableVirtualLand());
                 SetAcitiveButton();
-                clickDynamite = 0;
+                click = 0;
                 isBoomBice = false;
 
                 numberIceBoom--;
