@@ -136,8 +136,9 @@ public class WaveTests : EngineTest
     public void F11_TheItemBoxAndShopOpenAndCloseAndBuyingSpendsCoins()
     {
         PlayerPrefs.SetInt("coin", 700);
+        PlayerPrefs.SetInt("dynamite", 3);
         ManagerUI4 ui = BuildItems();
-        Assert.Equal("0", ui.Text_Dynamite.text);
+        Assert.Equal(new[] { "3", "0" }, new[] { ui.Text_Dynamite.text, ui.Text_IceBoom.text });
         GameObject panel = GameObject.Find("PanelShop");
         Assert.Null(panel);
 
@@ -158,7 +159,7 @@ public class WaveTests : EngineTest
         Assert.Equal(0, PlayerPrefs.GetInt("coin"));
         Assert.Equal("0", ui.txtCoin.text);
         Engine.Step();
-        Assert.Equal(new[] { "1", "1", "1" }, new[] { ui.Text_Dynamite.text, ui.Text_IceBoom.text, ui.txtLaser.text });
+        Assert.Equal(new[] { "4", "1", "1" }, new[] { ui.Text_Dynamite.text, ui.Text_IceBoom.text, ui.txtLaser.text });
         Assert.Equal(1, PlayerPrefs.GetInt("laser"));
 
         ui.ClickButton_X();
