@@ -1,0 +1,221 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class MapTests : EngineTest
+{
+    /// <summary>Loads the map scene (the example's, plus the map-1 flag) and runs its Start.</summary>
+    static MapCamera LoadMap()
+    {
+        Engine.RegisterScene("MapScene", () =>
+        {
+            Scenes.MapScene();
+            GameObject flag = Scenes.Make("Flag1");
+            flag.AddComponent<Animator>();
+            Scenes.Build<ControllerFlag>(flag).GetComponent<Animator>().SetBool("isFlag", true);
+        });
+        Engine.LoadScene("MapScene");
+        MapCamera map = Camera.main.GetComponent<MapCamera>();
+        foreach (GameObject hidden in new[] { map.ImageShopParent.gameObject, map.UIScrollView, map.Image_Dynamite_Anim, map.Image_IceBoom_Anim, map.Image_Laser_Anim })
+            hidden.SetActive(false);
+        Engine.Step();
+        return map;
+    }
+
+    /// <summary>A held drag across the top of the screen (above the stages), 60 pixels a frame, then release.</summary>
+    static void Drag(float fromX, float toX)
+    {
+        float step = toX > fromX ? 60 : -60;
+        Engine.MouseDown(new Vector3(fromX, 600, 0));
+        for (float x = fromX; Math.Abs(toX - x) >= 60; x += step)
+        {
+            Engine.MouseMove(new Vector3(x + step, 600, 0));
+            Engine.Step();
+        }
+        Engine.MouseUp(new Vector3(toX, 600, 0));
+        Engine.Step();
+    }
+
+    static Image[] Panels(MapCamera m)
+    {
+        return new[] { m.ImageParentLevel1, m.ImageParentLevel2, m.ImageParentLevel3, m.ImageParentLevel4,
+            m.ImageParentLevel5, m.ImageParentLevel6, m.ImageParentLevel7 };
+    }
+
+    static Animator Anim(GameObject g) { return g.GetComponent<Animator>(); }
+
+    [Fact]
+    public void F2_DragScrollsTheMapSidewaysWithinItsBounds()
+    {
+        MapCamera map = LoadMap();
+        Drag(900, 540);
+        float x = map.transform.position.x;
+        Assert.True(x > 0.5f && x < 3.6f);
+
+        Drag(1240, 40);
+        Assert.Equal(new Vector3(3.6f, 0, -10), map.transform.position);
+
+        Drag(40, 1240);
+        Drag(40, 1240);
+        Assert.Equal(new Vector3(-3.6f, 0, -10), map.transform.position);
+    }
+
+    [Fact]
+    public void F3_StageTapShowsItsPanelAndTheStageButtonsLoadTheirMaps()
+    {
+        MapCamera map = LoadMap();
+        GameObject enemy = Scenes.Tappable("Close", "enemy", new Vector3(0, 3, 0));
+        GameObject[] flats = { map.vtflat1, map.vtflat2, map.vtflat3, map.vtflat4, map.vtflat5, map.vtflat6, map.vtflat7 };
+        for (int i = 0; i < 7; i++)
+        {
+            Engine.TapWorld(flats[i].transform.position);
+            Assert.True(GameObject.Find("panel") != null);
+            Assert.True(Panels(map)[i].gameObject.activeSelf);
+            Engine.TapWorld(enemy.transform.position);
+            Assert.True(GameObject.Find("panel") == null);
+            Assert.All(Panels(map), p => Assert.False(p.gameObject.activeSelf));
+        }
+        Engine.TapWorld(map.vtflat1.transform.position);
+        Engine.Run(0.4f);
+        Assert.True(Anim(map.ImageParentLevel1.gameObject).GetBool("isNormal"));
+        Assert.False(map.TapHereImage.activeSelf);
+
+        Action<MapCamera>[] buttons = { m => m.ClickToBalletMap1(), m => m.ClickToBalletMap2(), m => m.ClickToBalletMap3(),
+            m => m.ClickToBalletMap4(), m => m.ClickToBalletMap5(), m => m.ClickToBalletMap6(), m => m.ClickToBalletMap7(),
+            m => m.ClickButtonBack() };
+        string[] scenes = { "Map1V2", "Map2", "Map3", "Map4", "Map5", "Map6", "Map7", "MainScene" };
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            map = LoadMap();
+            buttons[i](map);
+            Engine.Step();
+            Assert.Equal(scenes[i], Engine.LoadedScene);
+            Assert.True(map == null);
+        }
+    }
+
+    [Fact]
+    public void F4_SavedProgressUnlocksStagesAddsCoinsAndShowsStars()
+    {
+        PlayerPrefs.SetInt("coin", 1000);
+        PlayerPrefs.SetInt("map1", 1);
+        PlayerPrefs.SetInt("coint1", 150);
+        PlayerPrefs.SetInt("map2", 2);
+        PlayerPrefs.SetInt("coint2", 100);
+        PlayerPrefs.SetInt("map3", 3);
+        PlayerPrefs.SetInt("coint3", 50);
+        MapCamera map = LoadMap();
+
+        Assert.Equal(1300, PlayerPrefs.GetInt("coin"));
+        Assert.Equal("1300", map.txt_Coint.text);
+        Assert.True(map.flat_3_win.activeSelf && map.flat_2_win_map2.activeSelf && map.flat_1_win_map3.activeSelf);
+        Assert.False(map.flat1.activeSelf || map.flat2.activeSelf || map.flat3.activeSelf);
+        Assert.True(map.PointPath1.activeSelf && map.PointPath3.activeSelf);
+        Assert.False(map.TapHereImage.activeSelf);
+        Assert.True(map.vtflat2.activeSelf && map.vtflat4.activeSelf);
+        Assert.True(Anim(map.flat4).GetBool("tonho"));
+        Assert.False(Anim(map.flat4).GetBool("normal"));
+        Assert.False(Anim(map.flat5).GetBool("tonho"));
+        Animator flag = Anim(GameObject.Find("Flag1"));
+        Assert.False(flag.GetBool("isFlag"));
+        Assert.True(flag.GetBool("isFlagNormal"));
+    }
+
+    [Fact]
+    public void F5_ShopAndLabOpenAndCloseAndItemsAreBoughtWithCoins()
+    {
+        MapCamera map = LoadMap();
+        map.ClickButtonShop();
+        Engine.Run(0.2f);
+        Assert.True(GameObject.Find("panel") != null && map.ImageShopParent.gameObject.activeSelf);
+        Assert.True(Anim(map.ImageShopParent.gameObject).GetBool("isNormal"));
+
+        map.ClickButtonDynamite();
+        map.ClickButtonIceBoom();
+        map.ClickButtonLaser();
+        Assert.Equal(300, PlayerPrefs.GetInt("coin"));
+        Assert.Equal("300", map.txt_Coint.text);
+        Assert.Equal(new[] { 3, 3, 3 }, new[] { PlayerPrefs.GetInt("dynamite"), PlayerPrefs.GetInt("iceboom"), PlayerPrefs.GetInt("laser") });
+        Assert.True(map.Image_Laser_Anim.activeSelf);
+        Engine.Run(0.8f);
+        Assert.False(map.Image_Dynamite_Anim.activeSelf || map.Image_IceBoom_Anim.activeSelf || map.Image_Laser_Anim.activeSelf);
+
+        map.ClickButtonX();
+        Assert.True(GameObject.Find("panel") == null);
+        Assert.False(map.ImageShopParent.gameObject.activeSelf);
+        map.ClickButtonLab();
+        Assert.True(GameObject.Find("panel") != null && map.UIScrollView.activeSelf);
+        map.ClickButtonX2();
+        Assert.True(GameObject.Find("panel") == null);
+        Assert.False(map.UIScrollView.activeSelf);
+    }
+
+    [Fact]
+    public void F6_QuitButtonAsksTheGameToQuit()
+    {
+        ManagerButton manager = Scenes.Build<ManagerButton>(Scenes.Make("ManagerButton"));
+        Button quit = Scenes.Make("ButtonQuit").AddComponent<Button>();
+        quit.onClick.AddListener(manager.QuickApp);
+        Engine.Step();
+        Assert.False(Engine.QuitRequested);
+        quit.onClick.Invoke();
+        Assert.True(Engine.QuitRequested);
+    }
+
+    [Fact]
+    public void PurchaseIsRefusedWhenCoinsAreShortAndClosingTheShopClearsTheWarning()
+    {
+        PlayerPrefs.SetInt("coin", 300);
+        MapCamera map = LoadMap();
+        Animator coin = Anim(map.Image_Coin_Parent);
+        map.ClickButtonShop();
+        map.ClickButtonIceBoom();
+        map.ClickButtonLaser();
+        Assert.Equal(100, PlayerPrefs.GetInt("coin"));
+        Assert.Equal(2, PlayerPrefs.GetInt("laser"));
+        Assert.True(coin.GetBool("hettien"));
+        Assert.False(map.Image_Laser_Anim.activeSelf);
+
+        map.ClickButtonDynamite();
+        Assert.Equal(0, PlayerPrefs.GetInt("coin"));
+        Assert.Equal(3, PlayerPrefs.GetInt("dynamite"));
+        map.ClickButtonDynamite();
+        Assert.Equal(3, PlayerPrefs.GetInt("dynamite"));
+        Assert.Equal("0", map.txt_Coint.text);
+
+        map.ClickButtonX();
+        Assert.False(coin.GetBool("hettien"));
+        Assert.True(coin.GetBool("normal"));
+    }
+
+    [Fact]
+    public void FirstRunGivesStartingCoinsAndItemsWithOnlyStageOneOpen()
+    {
+        MapCamera map = LoadMap();
+        Assert.Equal(1000, PlayerPrefs.GetInt("coin"));
+        Assert.Equal("1000", map.txt_Coint.text);
+        Assert.Equal(new[] { 2, 2, 2 }, new[] { PlayerPrefs.GetInt("dynamite"), PlayerPrefs.GetInt("iceboom"), PlayerPrefs.GetInt("laser") });
+        Assert.True(map.TapHereImage.activeSelf && map.flat1.activeSelf);
+        Assert.False(Anim(map.flat2).GetBool("tonho"));
+        Assert.True(Anim(GameObject.Find("Flag1")).GetBool("isFlag"));
+        Assert.True(map.GetComponents<AudioSource>()[0].isPlaying && map.GetComponents<AudioSource>()[2].isPlaying);
+
+        Engine.Run(0.4f);
+        Assert.True(Anim(GameObject.Find("Flag1")).GetBool("isFlagNormal"));
+        Assert.False(Anim(map.flat2).GetBool("isFlatNormal"));
+    }
+
+    [Fact]
+    public void ATapDoesNotScrollAndAnOpenStageStopsScrolling()
+    {
+        MapCamera map = LoadMap();
+        Engine.Tap(new Vector3(1240, 600, 0));
+        Engine.Tap(new Vector3(40, 600, 0));
+        Assert.Equal(0f, map.transform.position.x);
+
+        Engine.TapWorld(map.vtflat2.transform.position);
+        Drag(1240, 40);
+        Assert.Equal(0f, map.transform.position.x);
+    }
+}
