@@ -204,8 +204,7 @@ namespace UnityEngine
             Physics2D.Step();
 
             List<MonoBehaviour> behaviours = ActiveBehaviours();
-            foreach (MonoBehaviour b in behaviours)
-                if (!b.started && Live(b)) { b.started = true; Send(b, "Start"); }
+            foreach (MonoBehaviour b in behaviours) StartIfPending(b);
             foreach (MonoBehaviour b in behaviours)
                 if (b.started && Live(b)) Send(b, "Update");
 
@@ -223,6 +222,12 @@ namespace UnityEngine
             DoDestroys();
             if (pendingScene != null) DoSceneLoad();
             if (FrameEnded != null) FrameEnded();
+        }
+
+        internal static void StartIfPending(Component c)
+        {
+            MonoBehaviour b = c as MonoBehaviour;
+            if (b != null && !b.started && Live(b)) { b.started = true; Send(b, "Start"); }
         }
 
         static bool Live(MonoBehaviour b) { return !b.destroyed && b.enabledFlag && b.gameObject.activeInHierarchy; }

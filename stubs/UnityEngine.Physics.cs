@@ -130,7 +130,10 @@ namespace UnityEngine
             return new RaycastHit2D { collider = best, point = origin };
         }
 
-        /// <summary>One physics step: trigger enter, stay and exit between live colliders.</summary>
+        /// <summary>
+        /// One physics step: trigger enter, stay and exit between live colliders. As in Unity, a new
+        /// behaviour's Start runs before its first trigger message.
+        /// </summary>
         internal static void Step()
         {
             foreach (Collider2D[] p in touching.ToArray())
@@ -161,7 +164,11 @@ namespace UnityEngine
         static void Send(GameObject g, Collider2D other, string message)
         {
             if (g.destroyed || !g.activeInHierarchy) return;
-            foreach (Component c in g.components.ToArray()) Engine.Send(c, message, other);
+            foreach (Component c in g.components.ToArray())
+            {
+                Engine.StartIfPending(c);
+                Engine.Send(c, message, other);
+            }
         }
     }
 }
