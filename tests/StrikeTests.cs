@@ -133,6 +133,30 @@ public class StrikeTests : EngineTest
     }
 
     [Fact]
+    public void X3_OldLaserStrikeTakesTheSecondReleaseAndSpendsACharge()
+    {
+        Scenes.MakeCamera(new Vector3(0, 0, -10));
+        GameObject prefabs = Scenes.Make("Prefabs");
+        prefabs.SetActive(false);
+        Soldier(new Vector3(2, -1, 0), new Vector3(2, -1, 0), null);
+        SpaceStrike laser = Scenes.Build<SpaceStrike>(Scenes.Make("ManagerSpaceStrike"),
+            m => m.spaceStrike = Scenes.Build<SpaceStrikeMove>(Item("SpaceStrike", "spacestrike", 9, prefabs)).gameObject);
+        laser.Button_Laser.onClick.AddListener(laser.ActiveVirtualLandSpaceStrike);
+        Engine.Step();
+
+        laser.Button_Laser.onClick.Invoke();
+        Engine.TapWorld(new Vector3(2, -1, 0)); // the release of the button press itself
+        Assert.Null(GameObject.Find("SpaceStrike(Clone)"));
+        Engine.TapWorld(new Vector3(2, -1, 0));
+        GameObject strike = GameObject.Find("SpaceStrike(Clone)");
+        Assert.Equal(new Vector3(2, 19, 0), strike.transform.position);
+        Assert.Equal(new Vector3(2, -1, 0), laser.VirtualSpaceStrike.transform.position);
+        Assert.Equal("1", laser.txtLaser.text);
+        Engine.Run(0.5f);
+        Assert.Equal(new Vector3(2, 3.3f, 0), strike.transform.position);
+    }
+
+    [Fact]
     public void X4_RocketZoneOldBombAndIceKillTheEnemiesInside()
     {
         Zone<VirtualKillEnemy>(new Vector3(-4, 0, 0), 2, 1);
