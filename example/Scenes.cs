@@ -37,7 +37,7 @@ public static class Scenes
     /// <summary>
     /// Adds a script as a scene does: its object is inactive while its references are set, so
     /// Awake and OnEnable see them. Every reference left empty gets a plain object named after
-    /// the field (with an Animator), and the setup fills in the rest.
+    /// the field (a child at the script's position, with an Animator), and the setup fills in the rest.
     /// </summary>
     public static T Build<T>(GameObject g, Action<T> setup = null, int audioSources = 0) where T : MonoBehaviour
     {
@@ -59,7 +59,7 @@ public static class Scenes
             Type t = f.FieldType;
             if (!(t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) || t.IsAbstract) continue;
             if ((UnityEngine.Object)f.GetValue(script) != null) continue;
-            GameObject g = Make(f.Name, "Untagged", Vector3.zero, script.transform);
+            GameObject g = Make(f.Name, "Untagged", script.transform.position, script.transform);
             g.AddComponent<Animator>();
             if (t == typeof(GameObject)) f.SetValue(script, g);
             else if (t == typeof(Transform)) f.SetValue(script, g.transform);
