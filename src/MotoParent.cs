@@ -832,7 +832,7 @@ public class MotoParent : MonoBehaviour
 				ismove = false;
 				activeMove = false;
 				isDead = true;
-				listDesantOfMoto.Remove(other.gameObject);
+				listHero.Remove(other.gameObject);
 				if (_saveanim == 1) {
 					SetAnimMotoRight();
 				}

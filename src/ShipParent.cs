@@ -118,6 +118,7 @@ public class ShipParent : MonoBehaviour
         // back to 0 and ismove stops further movement.
         if (Vector3.Distance(currentWayPoint.position, transform.position) < miDistance)
         {
+            ChangeDirection();
             currentIndex++;
             if (currentIndex > wayPoints.Length - 1)
             {

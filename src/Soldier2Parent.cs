@@ -50,10 +50,13 @@ public class Soldier2Parent : MonoBehaviour {
 
 	
 	/// <summary>
-	/// Per-frame order: health is read from the bar first, so the later death check sees this
-	/// frame's value. Speed is set next, then the movement uses it.
+	/// Per-frame order: a doctor's healing is applied first, then health is read from the bar, so
+	/// the later death check sees this frame's value. Speed is set next, then the movement uses it.
 	/// </summary>
 	void Update () {
+		if (_increasedHealth) {
+			IncreasedHealth (_tangmau);
+		}
 		// A coroutine is started on every frame that the fire block stays active, so several
 		// timers may be pending at once. The first one to finish hides the block 4.5 s after it
 		// first appeared.

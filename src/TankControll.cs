@@ -466,7 +466,7 @@ public class TankControll : MonoBehaviour {
 		if (other.gameObject.tag == "herodesant") {
 			HeroDesantParent heroparent = other.GetComponent<HeroDesantParent> ();
 			if (heroparent.CurrentHealth () <= 0) {
-				_listDesantOfTank.Remove (other.gameObject);
+				_listHero.Remove (other.gameObject);
 			}
 		}
 	}
@@ -510,7 +510,7 @@ public class TankControll : MonoBehaviour {
 		if (other.gameObject.tag == "herodesant") {
 			activeMove = false;
 			isFire = true;
-			_listDesantOfTank.Remove (other.gameObject);
+			_listHero.Remove (other.gameObject);
 			SaveAnim ();
 		}
 
