@@ -1,0 +1,182 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs E1-E11: enemies walk their waypoints, take damage, pay their gold and are removed.</summary>
+public class EnemyTests : EngineTest
+{
+    VirtualBoomBice bomb;
+
+    /// <summary>
+    /// An enemy at the origin with a trigger collider, as a wave spawns it: its path (by default
+    /// (1,0) then (1,1)), the level's ice-bomb marker, a 0.05 arrival radius and speed 1 (scripts
+    /// that set their own keep theirs), two AudioSources and a full health bar.
+    /// </summary>
+    T Enemy<T>(string tag, Action<T> setup = null, params Vector3[] path) where T : MonoBehaviour
+    {
+        if (bomb == null) bomb = Scenes.Build<VirtualBoomBice>(Scenes.Tappable("VirtualBoomBice", "Untagged", new Vector3(0, 5, 0)));
+        if (path.Length == 0) path = new[] { new Vector3(1, 0, 0), new Vector3(1, 1, 0) };
+        Transform[] points = Array.ConvertAll(path, p => Scenes.Make("WayPoint", "Untagged", p).transform);
+        GameObject g = Scenes.Tappable(typeof(T).Name, tag, Vector3.zero, 0.5f);
+        g.GetComponent<BoxCollider2D>().isTrigger = true;
+        return Scenes.Build<T>(g, e =>
+        {
+            foreach (FieldInfo f in typeof(T).GetFields())
+            {
+                if (f.FieldType == typeof(Transform[])) f.SetValue(e, points);
+                else if (f.Name.ToLower() == "virtualboombice") f.SetValue(e, bomb.gameObject);
+                else if (f.Name == "minDistance" || f.Name == "miDistance") f.SetValue(e, 0.05f);
+                else if (f.Name == "Speed") f.SetValue(e, 1f);
+            }
+            if (setup != null) setup(e);
+        }, 2);
+    }
+
+    /// <summary>Runs frames until the enemy has passed its nearest approach to the point (it turned there).</summary>
+    static void WalkTo(Component e, Vector3 point)
+    {
+        float nearest = float.MaxValue, d;
+        for (int i = 0; i < 3000 && (d = Vector3.Distance(e.transform.position, point)) <= nearest; i++) { nearest = d; Engine.Step(); }
+        Assert.True(nearest < 0.06f);
+    }
+
+    static bool Anim(GameObject body, string name) { return body.GetComponent<Animator>().GetBool(name); }
+
+    /// <summary>
+    /// Four quarter hits through the enemy's Decrease* method, a frame after each, kill it; after
+    /// its death delay "gold" has risen by the reward exactly once, "number" fell by one and the
+    /// enemy is gone.
+    /// </summary>
+    static void KillAndCheckReward(MonoBehaviour e, Action<float> hit, int reward, int number = 4)
+    {
+        for (int i = 0; i < 4; i++) { hit(0.25f); Engine.Step(); }
+        Assert.True(e != null);
+        Engine.Run(1.5f);
+        Assert.True(e == null);
+        Assert.Equal(100 + reward, PlayerPrefs.GetInt("gold"));
+        Assert.Equal(number, PlayerPrefs.GetInt("number"));
+    }
+
+    static void Purse()
+    {
+        PlayerPrefs.SetInt("gold", 100);
+        PlayerPrefs.SetInt("number", 5);
+    }
+
+    [Fact]
+    public void E1_MoveEnemyWalksUpAndPaysSeven()
+    {
+        Purse();
+        MoveEnemy e = Enemy<MoveEnemy>("soldier");
+        WalkTo(e, new Vector3(1, 0, 0));
+        Assert.True(Anim(e.Soldier, "soldierup"));
+        KillAndCheckReward(e, e.DecreaseHealth, 7);
+    }
+
+    [Fact]
+    public void E2_Soldier2ParentWalksWithItsDownFlagAndPaysSeven()
+    {
+        Purse();
+        Soldier2Parent e = Enemy<Soldier2Parent>("soldier2");
+        WalkTo(e, new Vector3(1, 0, 0));
+        Assert.True(Anim(e.Soldier2, "soldier2down"));
+        KillAndCheckReward(e, e.DecreasedHealth, 7);
+    }
+
+    [Fact]
+    public void E3_SoldierParentMap2WalksUpAndPaysSeven()
+    {
+        Purse();
+        SoldierParentMap2 e = Enemy<SoldierParentMap2>("soldiermap2");
+        WalkTo(e, new Vector3(1, 0, 0));
+        Assert.True(Anim(e.Soldier, "soldierup"));
+        KillAndCheckReward(e, e.DecreaseHealth, 7);
+    }
+
+    [Fact]
+    public void E4_SoldierParentTakesItsWaypointAnimationAndPaysFive()
+    {
+        Purse();
+        SoldierParent e = Enemy<SoldierParent>("Untagged", null, new Vector3(1, 0, 0), new Vector3(1, 1, 0), new Vector3(2, 1, 0));
+        WalkTo(e, new Vector3(1, 1, 0));
+        Assert.True(Anim(e.Soldier, "soldierleft"));
+        KillAndCheckReward(e, e.DecreaseHealth, 5, 5);
+    }
+
+    [Fact]
+    public void E5_JeepWalksUpAndPaysItsValue()
+    {
+        Purse();
+        JeepMoveWayPoint e = Enemy<JeepMoveWayPoint>("EnemyJeep", j => { j.Speed1 = 0.5f; j.Speed2 = 1; j.miDistance = 0.05f; j.Values = 12; });
+        WalkTo(e, new Vector3(1, 0, 0));
+        Assert.True(Anim(e.JeepEnemy, "jeepup"));
+        KillAndCheckReward(e, e.DecreaseHealth, 12);
+    }
+
+    [Fact]
+    public void E6_TankWalksUpAndPaysTwentyFive()
+    {
+        Purse();
+        TankControll e = Enemy<TankControll>("tank");
+        WalkTo(e, new Vector3(1, 0, 0));
+        Assert.True(Anim(e.Tank, "tankup"));
+        KillAndCheckReward(e, e.DecreasedHealth, 25);
+    }
+
+    [Fact]
+    public void E7_MotoRidesWithItsDownFlagAndPaysFifteen()
+    {
+        Purse();
+        MotoParent e = Enemy<MotoParent>("moto");
+        WalkTo(e, new Vector3(1, 0, 0));
+        Assert.True(Anim(e.Moto, "motodown"));
+        KillAndCheckReward(e, e.DecreasedHealth, 15);
+    }
+
+    [Fact]
+    public void E8_DoctorWalksUpAndPaysSix()
+    {
+        Purse();
+        DoctorEnemy e = Enemy<DoctorEnemy>("doctor");
+        WalkTo(e, new Vector3(1, 0, 0));
+        Assert.True(Anim(e.Doctor, "up"));
+        KillAndCheckReward(e, e.DecreasedHealth, 6);
+    }
+
+    [Fact]
+    public void E9_HelicopterFliesUpAndPaysTen()
+    {
+        Purse();
+        Helicopter e = Enemy<Helicopter>("helicopter");
+        WalkTo(e, new Vector3(1, 0, 0));
+        Assert.True(Anim(e.Helicopterr, "jeepup"));
+        Assert.True(e.GetComponents<AudioSource>()[1].isPlaying);
+        KillAndCheckReward(e, e.DecreaseHealth, 10);
+    }
+
+    [Fact]
+    public void E10_ShipTurnsToItsMoveAnimationAtAWaypointAndPaysItsValue()
+    {
+        Purse();
+        ShipParent e = Enemy<ShipParent>("ship", s => s.Values = 20, new Vector3(1, 0, 0), new Vector3(2, 0, 0));
+        Engine.Step();
+        Assert.False(Anim(e.Ship, "move"));
+        WalkTo(e, new Vector3(1, 0, 0));
+        Assert.True(Anim(e.Ship, "move"));
+        Assert.Equal(1, e.saveanim);
+        KillAndCheckReward(e, e.DecreaseHealth, 20);
+    }
+
+    [Fact]
+    public void E11_BigmanWalksRightAndStopsAtTheEnd()
+    {
+        BigmanParent e = Enemy<BigmanParent>("bigman", null, new Vector3(1, 0, 0), new Vector3(2, 0, 0));
+        WalkTo(e, new Vector3(1, 0, 0));
+        Assert.True(Anim(e.Bigman, "soldierright"));
+        WalkTo(e, new Vector3(2, 0, 0));
+        Assert.True(e.ismove);
+        Engine.Run(1);
+        Assert.True(Vector3.Distance(e.transform.position, new Vector3(2, 0, 0)) < 0.05f);
+    }
+}
