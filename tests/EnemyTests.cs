@@ -15,7 +15,11 @@ public class EnemyTests : EngineTest
     /// </summary>
     T Enemy<T>(string tag, Action<T> setup = null, params Vector3[] path) where T : MonoBehaviour
     {
-        if (bomb == null) bomb = Scenes.Build<VirtualBoomBice>(Scenes.Tappable("VirtualBoomBice", "Untagged", new Vector3(0, 5, 0)));
+        if (bomb == null)
+        {
+            bomb = Scenes.Build<VirtualBoomBice>(Scenes.Tappable("VirtualBoomBice", "Untagged", new Vector3(0, 5, 0)));
+            bomb.GetComponent<BoxCollider2D>().isTrigger = true;
+        }
         if (path.Length == 0) path = new[] { new Vector3(1, 0, 0), new Vector3(1, 1, 0) };
         Transform[] points = Array.ConvertAll(path, p => Scenes.Make("WayPoint", "Untagged", p).transform);
         GameObject g = Scenes.Tappable(typeof(T).Name, tag, Vector3.zero, 0.5f);
@@ -178,5 +182,113 @@ public class EnemyTests : EngineTest
         Assert.True(e.ismove);
         Engine.Run(1);
         Assert.True(Vector3.Distance(e.transform.position, new Vector3(2, 0, 0)) < 0.05f);
+    }
+
+    /// <summary>A paratrooper (or the hero) with its trigger, standing at a point.</summary>
+    static T Fighter<T>(string tag, Vector3 at) where T : MonoBehaviour
+    {
+        GameObject g = Scenes.Make(typeof(T).Name, tag, at);
+        g.AddComponent<CircleCollider2D>().isTrigger = true;
+        g.GetComponent<CircleCollider2D>().radius = 0.2f;
+        return Scenes.Build<T>(g, null, 2);
+    }
+
+    [Fact]
+    public void NoGoldWithoutTheGoldKeyAndEachRewardPaidOnceIntoTheStoredPurse()
+    {
+        PlayerPrefs.SetInt("number", 5);
+        MoveEnemy soldier = Enemy<MoveEnemy>("soldier");
+        Engine.Step();
+        soldier.DecreaseHealth(1);
+        Engine.Run(1.5f);
+        Assert.True(soldier == null);
+        Assert.False(PlayerPrefs.HasKey("gold"));
+        Assert.Equal(4, PlayerPrefs.GetInt("number"));
+
+        TankControll tank = Enemy<TankControll>("tank");
+        Helicopter heli = Enemy<Helicopter>("helicopter");
+        Engine.Step();
+        PlayerPrefs.SetInt("gold", 100);
+        tank.DecreasedHealth(1);
+        Engine.Step(10);
+        heli.DecreaseHealth(1);
+        Engine.Run(1.5f);
+        Assert.Equal(135, PlayerPrefs.GetInt("gold"));
+        Assert.Equal(2, PlayerPrefs.GetInt("number"));
+    }
+
+    [Fact]
+    public void AnIceTowerRangeSlowsAndHurtsASoldierUntilItLeaves()
+    {
+        Scenes.Tappable("ShotIce7Range", "shootice7", new Vector3(0.5f, 0, 0), 0.2f).GetComponent<BoxCollider2D>().isTrigger = true;
+        SoldierParentMap2 e = Enemy<SoldierParentMap2>("soldiermap2");
+        Engine.Step(15);
+        Assert.Equal(0.7f, e.Speed);
+        Assert.True(e.HealthBarParent.activeSelf);
+        Assert.True(e.Fill.transform.localScale.x < 1);
+        WalkTo(e, new Vector3(1, 0, 0));
+        float health = e.Fill.transform.localScale.x;
+        Engine.Step(5);
+        Assert.Equal(0.9f, e.Speed);
+        Assert.Equal(health, e.Fill.transform.localScale.x);
+    }
+
+    [Fact]
+    public void TheIceBombStopsEnemiesForFiveSecondsWithTheirIceBlockShown()
+    {
+        Soldier2Parent soldier = Enemy<Soldier2Parent>("soldier2");
+        TankControll tank = Enemy<TankControll>("tank");
+        Engine.Step(5);
+        Scenes.Tappable("BoomBice", "boombice", bomb.transform.position, 0.5f);
+        Engine.Step();
+        Vector3 ps = soldier.transform.position, pt = tank.transform.position;
+        Engine.Run(4.5f);
+        Assert.Equal(ps, soldier.transform.position);
+        Assert.Equal(pt, tank.transform.position);
+        Assert.True(soldier.Ice_Block.activeSelf && tank.Ice_Block.activeSelf);
+        Engine.Run(1);
+        Assert.True(soldier.transform.position.x > ps.x && tank.transform.position.x > pt.x);
+        Assert.False(soldier.Ice_Block.activeSelf || tank.Ice_Block.activeSelf);
+    }
+
+    [Fact]
+    public void TheDoctorHealsASoldierStoppedByAParatrooperBackToFull()
+    {
+        Soldier2Parent soldier = Enemy<Soldier2Parent>("soldier2", null, Vector3.zero);
+        DoctorEnemy doctor = Enemy<DoctorEnemy>("doctor", null, new Vector3(0.5f, 0, 0));
+        doctor.transform.position = new Vector3(0.5f, 0, 0);
+        DesantParent4 desant = Fighter<DesantParent4>("Desant", new Vector3(-0.4f, 0, 0));
+        Engine.Step();
+        soldier.DecreasedHealth(0.5f);
+        Engine.Step(10);
+        Assert.True(soldier.activeMove && doctor.activeMove);
+        desant.DecreasedHealth(1);
+        Engine.Run(2);
+        Assert.True(desant == null);
+        Assert.True(soldier.Healing.activeSelf);
+        Engine.Run(25);
+        Assert.True(soldier.FillHealthBar.transform.localScale.x >= 1);
+        Assert.False(soldier.Healing.activeSelf);
+        Assert.False(doctor.activeMove);
+    }
+
+    [Fact]
+    public void ATankDropsAHeroThatWalkedAwayAndNoLongerShootsIt()
+    {
+        TankControll tank = Enemy<TankControll>("tank");
+        HeroDesantParent hero = Fighter<HeroDesantParent>("herodesant", new Vector3(0.3f, 0, 0));
+        Engine.Step(10);
+        Assert.True(tank.activeMove);
+        Assert.True(hero.CurrentHealth() < 1);
+        hero.transform.position = new Vector3(0.3f, 3, 0);
+        Engine.Step(2);
+        Vector3 at = tank.transform.position;
+        float health = hero.CurrentHealth();
+        Engine.Step(10);
+        Assert.True(tank.transform.position.x > at.x);
+        Fighter<DesantParent4>("Desant", tank.transform.position);
+        Engine.Step(20);
+        Assert.True(tank.activeMove);
+        Assert.Equal(health, hero.CurrentHealth());
     }
 }
