@@ -3,7 +3,11 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs E1-E11: enemies walk their waypoints, take damage, pay their gold and are removed.</summary>
+/// <summary>
+/// Jobs E1-E11: enemies walk their waypoints, take damage, pay their gold and are removed; then the
+/// rules they rest on: gold only with the key and once, ice ranges, the ice bomb, the doctor, and
+/// enemies letting go of a hero that left or died.
+/// </summary>
 public class EnemyTests : EngineTest
 {
     VirtualBoomBice bomb;
@@ -290,5 +294,19 @@ public class EnemyTests : EngineTest
         Engine.Step(20);
         Assert.True(tank.activeMove);
         Assert.Equal(health, hero.CurrentHealth());
+    }
+
+    [Fact]
+    public void AMotoDropsADeadHeroAndRidesOn()
+    {
+        MotoParent moto = Enemy<MotoParent>("moto");
+        HeroDesantParent hero = Fighter<HeroDesantParent>("herodesant", new Vector3(0.3f, 0, 0));
+        Engine.Step(10);
+        Assert.True(moto.activeMove);
+        Vector3 at = moto.transform.position;
+        hero.DecreasedHealBarHero(1);
+        Engine.Step(10);
+        Assert.False(moto.activeMove);
+        Assert.True(moto.transform.position.x > at.x);
     }
 }
