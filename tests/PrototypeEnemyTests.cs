@@ -57,11 +57,83 @@ public class PrototypeEnemyTests : EngineTest
         Assert.Equal(stopped, jeep.transform.position);
     }
 
+    [Fact]
+    public void E14_PrototypeKillersShootAndFightTheirEnemiesToDeath()
+    {
+        Scenes.MakeCamera(new Vector3(0, 0, -10));
+        KillEnemy killer = Turret<KillEnemy>(new Vector3(-40, 0, 0));
+        FireKillEnemy fireKiller = Turret<FireKillEnemy>(new Vector3(-20, 0, 0));
+        TestTarget tester = Turret<TestTarget>(Vector3.zero);
+        GameObject aimed = Scenes.Tappable("Aimed", "enemy", new Vector3(24, 4, 0));
+        TestTarget2 aimer = Turret<TestTarget2>(new Vector3(20, 0, 0), t => t.Target = aimed);
+        aimer.Fire.SetActive(false);
+        Engine.Step();
+        aimed.transform.position = new Vector3(21, 1, 0);
+        SoldierParent soldier = OldSoldier(new Vector3(-44, 0.3f, 0), 0.2f);
+        EnemyMoveWayPoint walker = Walker(new Vector3(-19, 0.3f, 0), 0.3f);
+        ManagerEnemy patrol = Patrol(new Vector3(1, 0.3f, 0), 0.15f);
+        GameObject troop = Trigger(Animated("Troop", "OurTroops", new Vector3(42, 0, 0)));
+        EnemyKill2 runner = Scenes.Build<EnemyKill2>(Trigger(Animated("Runner", "Untagged", new Vector3(40, 0, 0))));
+        PlayerKill player = Scenes.Build<PlayerKill>(Trigger(Animated("VatCan", "Untagged", new Vector3(60, 0, 0))));
+        GameObject foe = Trigger(Animated("Enemy", "Untagged", new Vector3(62, 0, 0)));
+        foe.transform.rotation = Quaternion.Euler(0, 180, 0);
+        GuiHealth melee = Scenes.Build<GuiHealth>(foe);
+        runner.HealthBar.value = player.HealthBar.value = melee.slider.value = 1;
+
+        Engine.Run(2.5f);
+        Assert.True(soldier == null);
+        Assert.NotNull(GameObject.Find("VirtualSoldier(Clone)"));
+        Assert.True(patrol == null);
+        Assert.True(aimer.Fire.activeSelf && aimer.Fire.GetComponent<Animator>().GetBool("fire"));
+        Assert.Equal(45f, aimer.Fire.transform.eulerAngles.z, 3);
+
+        Engine.Run(4f);
+        Assert.Null(GameObject.Find("VirtualSoldier(Clone)"));
+        Assert.True(killer.GetComponent<Animator>().GetBool("isdle"));
+        Assert.True(walker == null);
+        Assert.False(fireKiller.Fire3.activeSelf);
+        Assert.False(tester.Fire3.activeSelf);
+        Assert.True(runner == null);
+        Assert.True(troop.GetComponent<Animator>().GetBool("isRun"));
+        Assert.True(melee == null);
+        Assert.InRange(player.HealthBar.value, 0.75f, 0.85f);
+        Assert.True(player.transform.position.x > 62);
+        Assert.True(player.GetComponent<Animator>().GetBool("isRun"));
+    }
+
     static GameObject Animated(string name, string tag, Vector3 at)
     {
         GameObject g = Scenes.Make(name, tag, at);
         g.AddComponent<Animator>();
         return g;
+    }
+
+    static GameObject Trigger(GameObject g)
+    {
+        g.AddComponent<BoxCollider2D>().isTrigger = true;
+        return g;
+    }
+
+    /// <summary>A turret with an animator and a 6-unit range trigger.</summary>
+    static T Turret<T>(Vector3 at, Action<T> setup = null) where T : MonoBehaviour
+    {
+        GameObject g = Trigger(Animated(typeof(T).Name, "Untagged", at));
+        g.GetComponent<BoxCollider2D>().size = new Vector2(6, 6);
+        return Scenes.Build<T>(g, setup);
+    }
+
+    /// <summary>The old soldier, walking right four units, its fill at the given scale.</summary>
+    static SoldierParent OldSoldier(Vector3 at, float health)
+    {
+        GameObject ice = Scenes.Make("VirtualBoomBice");
+        ice.AddComponent<VirtualBoomBice>();
+        SoldierParent s = Scenes.Build<SoldierParent>(Trigger(Scenes.Make("Soldier", "soldier", at)), x =>
+        {
+            x.wayPoints = Path(at, at + 4 * Vector3.right);
+            x.virtualBoomBice = ice;
+        });
+        s.FillHealBar.transform.localScale = new Vector3(health, 1, 1);
+        return s;
     }
 
     static Transform[] Path(params Vector3[] points)
@@ -72,7 +144,7 @@ public class PrototypeEnemyTests : EngineTest
     /// <summary>An EnemyMoveWayPoint on its first waypoint, walking down a unit, health bar at the given scale.</summary>
     static EnemyMoveWayPoint Walker(Vector3 at, float health)
     {
-        EnemyMoveWayPoint e = Scenes.Build<EnemyMoveWayPoint>(Animated("Walker", "enemy", at),
+        EnemyMoveWayPoint e = Scenes.Build<EnemyMoveWayPoint>(Trigger(Animated("Walker", "enemy", at)),
             w => w.waypoints = Path(at, at + Vector3.down));
         e.Enemy = e.gameObject;
         e.HealthBar.transform.localScale = new Vector3(health, 1, 1);
@@ -81,7 +153,7 @@ public class PrototypeEnemyTests : EngineTest
 
     static ManagerEnemy Patrol(Vector3 at, float health)
     {
-        ManagerEnemy m = Scenes.Build<ManagerEnemy>(Scenes.Make("Patrol", "enemy", at), p => p.waypoints = Path(at));
+        ManagerEnemy m = Scenes.Build<ManagerEnemy>(Trigger(Scenes.Make("Patrol", "enemy", at)), p => p.waypoints = Path(at));
         m.HealthBar.transform.localScale = new Vector3(health, 1, 1);
         return m;
     }
