@@ -108,6 +108,39 @@ public class PrototypeEnemyTests : EngineTest
         return g;
     }
 
+    [Fact]
+    public void PrototypeEnemyStopsToShootAParatrooperEveryHalfSecondAndWalksOnWhenItIsGone()
+    {
+        EnemyMoveWayPoint walker = Walker(Vector3.zero, 1);
+        DesantOurTroop troop = Scenes.Build<DesantOurTroop>(Trigger(Scenes.Make("Troop", "Desant", new Vector3(0.3f, -1.2f, 0))));
+        troop.HealthBar.transform.localScale = new Vector3(0.05f, 1, 1);
+
+        Engine.Run(1.2f);
+        float y = walker.transform.position.y;
+        Engine.Run(0.4f);
+        Assert.Equal(y, walker.transform.position.y);
+        Assert.True(walker.GetComponent<Animator>().GetBool("isFire"));
+        Assert.True(troop.HealthBarParent.activeSelf);
+        Assert.InRange(troop.HealthBar.transform.localScale.x, 0.019f, 0.021f);
+
+        Engine.Run(1.2f);
+        Assert.True(troop == null);
+        Assert.True(walker.transform.position.y < y);
+    }
+
+    [Fact]
+    public void PrototypeRunnerStopsToFightOurTroopsUnlessItIsTheSecondOrLater()
+    {
+        MoveWayPoint first = Runner(Vector3.zero, 0);
+        MoveWayPoint later = Runner(new Vector3(0, 3, 0), 2);
+
+        Engine.Run(1f);
+        Assert.True(first.transform.position.x < 2);
+        Assert.True(first.GetComponent<Animator>().GetBool("isKill"));
+        Assert.True(Vector3.Distance(later.transform.position, new Vector3(5, 3, 0)) < 0.1f);
+        Assert.True(later.GetComponent<Animator>().GetBool("isRun"));
+    }
+
     static GameObject Trigger(GameObject g)
     {
         g.AddComponent<BoxCollider2D>().isTrigger = true;
@@ -149,6 +182,17 @@ public class PrototypeEnemyTests : EngineTest
         e.Enemy = e.gameObject;
         e.HealthBar.transform.localScale = new Vector3(health, 1, 1);
         return e;
+    }
+
+    /// <summary>A MoveWayPoint runner heading for a point five units right, past a troop named "OurTroops".</summary>
+    static MoveWayPoint Runner(Vector3 at, int number)
+    {
+        Trigger(Scenes.Make("OurTroops", "Untagged", at + new Vector3(2.5f, 0, 0)));
+        return Scenes.Build<MoveWayPoint>(Trigger(Animated("Runner", "Untagged", at)), m =>
+        {
+            m.waypoints = Path(at + new Vector3(5, 0, 0));
+            m.number = number;
+        });
     }
 
     static ManagerEnemy Patrol(Vector3 at, float health)
