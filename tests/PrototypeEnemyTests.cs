@@ -67,6 +67,7 @@ public class PrototypeEnemyTests : EngineTest
         GameObject aimed = Scenes.Tappable("Aimed", "enemy", new Vector3(24, 4, 0));
         TestTarget2 aimer = Turret<TestTarget2>(new Vector3(20, 0, 0), t => t.Target = aimed);
         aimer.Fire.SetActive(false);
+        // The enemies come once the turrets have started (their lists are made in Start).
         Engine.Step();
         aimed.transform.position = new Vector3(21, 1, 0);
         SoldierParent soldier = OldSoldier(new Vector3(-44, 0.3f, 0), 0.2f);
@@ -101,13 +102,6 @@ public class PrototypeEnemyTests : EngineTest
         Assert.True(player.GetComponent<Animator>().GetBool("isRun"));
     }
 
-    static GameObject Animated(string name, string tag, Vector3 at)
-    {
-        GameObject g = Scenes.Make(name, tag, at);
-        g.AddComponent<Animator>();
-        return g;
-    }
-
     [Fact]
     public void PrototypeEnemyStopsToShootAParatrooperEveryHalfSecondAndWalksOnWhenItIsGone()
     {
@@ -139,6 +133,13 @@ public class PrototypeEnemyTests : EngineTest
         Assert.True(first.GetComponent<Animator>().GetBool("isKill"));
         Assert.True(Vector3.Distance(later.transform.position, new Vector3(5, 3, 0)) < 0.1f);
         Assert.True(later.GetComponent<Animator>().GetBool("isRun"));
+    }
+
+    static GameObject Animated(string name, string tag, Vector3 at)
+    {
+        GameObject g = Scenes.Make(name, tag, at);
+        g.AddComponent<Animator>();
+        return g;
     }
 
     static GameObject Trigger(GameObject g)
