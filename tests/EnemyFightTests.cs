@@ -21,6 +21,10 @@ public class EnemyFightTests : EngineTest
         Assert.True(desant.Fill.transform.localScale.x < 1);
     }
 
+    /// <summary>
+    /// The hero is in the scene before the wave's soldier, so it updates first: the soldier then
+    /// sees it fall in FireHero, which marks it dead.
+    /// </summary>
     [Fact]
     public void EnemyEngagedByTheHeroShootsItThenWalksOnOnceItFalls()
     {
@@ -41,7 +45,10 @@ public class EnemyFightTests : EngineTest
         Assert.True(soldier.transform.position.x > x + 0.5f);
     }
 
-    /// <summary>Issue 3: the soldier drops a dead paratrooper on its tag "Desant".</summary>
+    /// <summary>
+    /// Issue 3: the soldier drops a dead paratrooper on its tag "Desant" (OnTriggerStay2D); the
+    /// paratrooper's own death also cancels the attack (DesantParent4.RemoveAttack).
+    /// </summary>
     [Fact]
     public void EnemyDropsAParatrooperThatDiesInContactAndWalksOn()
     {
