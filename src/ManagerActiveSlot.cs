@@ -1206,24 +1206,24 @@ public class ManagerActiveSlot : MonoBehaviour
             circle2.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
         }
 
-        // These tags close slot 2's ring menu, and the turret tags also hide all range circles.
+        // These tags close slot 2's upgrade menu, and the turret tags also hide all range circles.
         if(hit.collider != null && hit.transform.tag == "menu_lock2")
         {
-            menu_mainpanel2.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
+            menu_upgrade2.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
         }
         if (hit.collider != null && hit.transform.tag == "minigun2")
         {
-            menu_mainpanel2.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
+            menu_upgrade2.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
             SetCircle();
         }
         if (hit.collider != null && hit.transform.tag == "firegun2")
         {
-            menu_mainpanel2.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
+            menu_upgrade2.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
             SetCircle();
         }
         if(hit.collider != null && hit.transform.tag == "ShotIce2")
         {
-            menu_mainpanel2.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
+            menu_upgrade2.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
             SetCircle();
         }
 
@@ -1553,21 +1553,21 @@ public class ManagerActiveSlot : MonoBehaviour
 
         if(hit.collider != null && hit.transform.tag == "menu_lock3")
         {
-            menu_mainpanel3.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
+            menu_upgrade3.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
         }
         if (hit.collider != null && hit.transform.tag == "minigun3")
         {
-            menu_mainpanel3.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
+            menu_upgrade3.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
             SetCircle();
         }
         if (hit.collider != null && hit.transform.tag == "firegun3")
         {
-            menu_mainpanel3.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
+            menu_upgrade3.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
             SetCircle();
         }
         if(hit.collider != null && hit.transform.tag == "ShotIce3")
         {
-            menu_mainpanel3.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
+            menu_upgrade3.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
             SetCircle();
         }
 
@@ -2596,9 +2596,7 @@ public class ManagerActiveSlot : MonoBehaviour
             menu_upgrade6.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
             SetCircle();
         }
-        // This block tests the tag "ShotIce5" and closes slot 6's upgrade menu and every range
-        // circle.
-        if(hit.collider != null && hit.transform.tag == "ShotIce5")
+        if(hit.collider != null && hit.transform.tag == "ShotIce6")
         {
             menu_upgrade6.gameObject.transform.DOScale(new Vector3(0f,0f,0f), delay);
             SetCircle();

@@ -24,14 +24,13 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
             SetCircle();
             SetHintPanelDisiable();
             // Resets each turret type's selection state so a half-made choice on another slot does
-            // not carry over. The Tesla row passes 10 where the others pass 9, so edits to these
-            // calls must keep that argument per type.
+            // not carry over.
             click1 = CheckClickDisiableAllOutTroops(click1, 1, 9, 0, listMinigun, listIconOk);
             click2 = CheckClickDisiableAllOutTroops(click2, 1, 9, 0, listFiregun, listIconOk);
             click3 = CheckClickDisiableAllOutTroops(click3, 1, 9, 0, listIcegun, listIconOk);
             click6 = CheckClickDisiableAllOutTroops(click6, 1, 9, 0, listRocketgun, listIconOk);
             click7 = CheckClickDisiableAllOutTroops(click7, 1, 9, 0, listLasergun, listIconOk);
-            click8 = CheckClickDisiableAllOutTroops(click8, 1, 10, 0, listTestlagun, listIconOk);
+            click8 = CheckClickDisiableAllOutTroops(click8, 1, 9, 0, listTestlagun, listIconOk);
         }
         // Mark:  Click menu_minigun.
         ClickMenuOutTroop(hit,
@@ -45,7 +44,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
                           icon_ok10,
                           1, 0, 0, 0, 0, 0,
                            //Suit troops when upgrade.
-                          shootice10, firegun10, rocketgun10, lasergun1, Testlagun10,
+                          shootice10, firegun10, rocketgun10, lasergun10, Testlagun10,
                           //Hint panel manager.
                           hint_panel_minigun, hint_panel_firegun, hint_panel_shootice,
                           //Disiable manager ourtroops.
@@ -265,10 +264,8 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
                              menu_price_130, menu_price_200, menu_price_160);
             }
         }
-        // Passes menu_upgrade9, not menu_upgrade10, which differs from the slot 10 objects used
-        // everywhere else in this method.
         SetAllObjDisiable(hit, "menu_lock10", "minigun10", "firegun10", "ShotIce10", "rocketgun10", "lasergun10",
-                         "testlagun10", menu_upgrade9);
+                         "testlagun10", menu_upgrade10);
         // Sell refunds are 85, 105, 75, 65, 135 and 95 in minigun, fire, ice, rocket, laser and
         // Tesla order. Each is the build cost minus 15, for example minigun 100 gives 85.
         ClickSells(hit, "menu_sell10", minigun10, minigun10lv2, minigun10lv3, firegun10,

@@ -1,0 +1,251 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Shared scene for the slot scripts: numbered slots with their menus, towers and placeholders.</summary>
+public abstract class SlotTest : EngineTest
+{
+    protected MonoBehaviour m;
+
+    protected static Vector3 SlotPos(int i) { return new Vector3(-6 + 3 * ((i - 1) % 5), i <= 5 ? 2 : -2.5f, 0); }
+
+    protected GameObject F(string field) { return (GameObject)m.GetType().GetField(field).GetValue(m); }
+
+    /// <summary>
+    /// Every GameObject field gets a sprite object; per slot the tappable Active_SlotN, the build
+    /// panel with its live and greyed icons, the upgrade menu with lock, sell and upgrade buttons,
+    /// and the virtualN placeholder below the slot. All but the slots start hidden.
+    /// </summary>
+    protected T Slots<T>(int slots, string[] types) where T : MonoBehaviour
+    {
+        Scenes.MakeCamera(new Vector3(0, 0, -10));
+        T script = Scenes.Build<T>(Scenes.Make(typeof(T).Name), s =>
+        {
+            foreach (FieldInfo f in typeof(T).GetFields())
+                if (f.FieldType == typeof(GameObject))
+                {
+                    GameObject g = Scenes.Make(f.Name);
+                    g.AddComponent<SpriteRenderer>();
+                    f.SetValue(s, g);
+                }
+        }, 2);
+        m = script;
+        foreach (FieldInfo f in typeof(T).GetFields())
+            if (f.FieldType == typeof(GameObject) && !f.Name.StartsWith("active_slot")) F(f.Name).SetActive(false);
+        for (int i = 1; i <= slots; i++)
+        {
+            string n = i == 1 ? "" : i.ToString();
+            Vector3 p = SlotPos(i);
+            Tap(F("active_slot" + i), "Active_Slot" + i, p, 1).SetActive(true);
+            GameObject panel = F("menu_mainpanel" + i), up = F("menu_upgrade" + n);
+            for (int t = 0; t < types.Length; t++)
+                foreach (string dis in new[] { "", "_dis" })
+                    Child(F("menu_" + types[t] + i + dis), "menu_" + types[t] + i, panel, new Vector3(-0.4f + 0.4f * (t % 3), t < 3 ? 0.6f : -0.6f, 0));
+            Child(Scenes.Make("lock"), "menu_lock" + n, up, new Vector3(-0.5f, -0.5f, 0));
+            Child(Scenes.Make("sell"), "menu_sell" + n, up, new Vector3(0.5f, -0.5f, 0));
+            FieldInfo chil = typeof(T).GetField("menu_upgrade" + i + "_chil");
+            if (chil != null) Child(F(chil.Name), "Untagged", up, new Vector3(0, 0.6f, 0));
+            Tap(F("Virtual" + i), "virtual" + i, p + new Vector3(0, -0.8f, 0), 0.5f);
+        }
+        return script;
+    }
+
+    protected static GameObject Tap(GameObject g, string tag, Vector3 position, float size)
+    {
+        g.tag = tag;
+        g.transform.position = position;
+        g.AddComponent<BoxCollider2D>().size = new Vector2(size, size);
+        return g;
+    }
+
+    static void Child(GameObject g, string tag, GameObject parent, Vector3 local)
+    {
+        g.transform.SetParent(parent.transform, false);
+        g.transform.localPosition = local;
+        g.tag = tag;
+        g.AddComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
+        g.SetActive(true);
+    }
+
+    /// <summary>Taps an object where it stands, then lets menus finish their tweens.</summary>
+    protected void Tap(string field) { Tap(F(field)); }
+    protected static void Tap(GameObject g)
+    {
+        Engine.TapWorld(g.transform.position);
+        Engine.Run(0.4f);
+    }
+
+    protected static int Gold { get { return PlayerPrefs.GetInt("gold"); } }
+    protected static float Alpha(GameObject g) { return g.GetComponent<SpriteRenderer>().color.a; }
+    protected static float Scale(GameObject g) { return g.transform.localScale.x; }
+}
+
+public class SlotTests : SlotTest
+{
+    static readonly string[] Types = { "minigun", "firegun", "icegun" };
+
+    void Scene()
+    {
+        Slots<ManagerActiveSlot>(6, Types);
+        F("menu_minigun1").tag = F("menu_minigun1_dis").tag = "minigun";
+        Engine.Step();
+    }
+
+    void Build(int slot, string type)
+    {
+        Tap("active_slot" + slot);
+        Tap("menu_" + type + slot);
+        Tap("menu_" + type + slot);
+    }
+
+    [Fact]
+    public void S1_StartSetsGoldGreysIconsAndATapOpensThatSlotsMenu()
+    {
+        PlayerPrefs.SetInt("gold", 50);
+        Scene();
+        Assert.Equal(375, Gold);
+        Assert.Equal("375", ((ManagerActiveSlot)m).txtGold.text);
+
+        Tap("active_slot1");
+        Tap("active_slot3");
+        GameObject panel = F("menu_mainpanel3");
+        Assert.False(F("menu_mainpanel1").activeSelf);
+        Assert.True(panel.activeSelf);
+        Assert.Equal(1.6f, Scale(panel));
+        Assert.Equal(SlotPos(3).x, panel.transform.position.x);
+
+        PlayerPrefs.SetInt("gold", 110);
+        Engine.Step();
+        Assert.True(F("menu_firegun3_dis").activeSelf);
+        Assert.False(F("menu_firegun3").activeSelf);
+        Assert.True(F("menu_minigun3").activeSelf);
+        Assert.True(F("menu_icegun6").activeSelf);
+    }
+
+    [Fact]
+    public void S2_TwoTapsPreviewThenBuyAndAnEmptyTapCancels()
+    {
+        Scene();
+        Tap("active_slot1");
+        Tap("menu_minigun1");
+        Assert.True(F("minigun1").activeSelf);
+        Assert.Equal(0.75f, Alpha(F("minigun1")));
+        Assert.True(F("circle1").activeSelf);
+        Assert.True(F("icon_ok").activeSelf);
+        Assert.Equal(375, Gold);
+
+        Tap("menu_minigun1");
+        Assert.Equal(1f, Alpha(F("minigun1")));
+        Assert.True(F("Virtual1").activeSelf);
+        Assert.False(F("active_slot1").activeSelf);
+        Assert.Equal(275, Gold);
+
+        Build(2, "firegun");
+        Build(3, "icegun");
+        Assert.Equal(65, Gold);
+        Assert.True(F("firegun2").activeSelf && F("shootice3").activeSelf);
+
+        Tap("active_slot4");
+        Tap("menu_minigun4");
+        Engine.TapWorld(new Vector3(0, 4.5f, 0));
+        Assert.False(F("minigun4").activeSelf);
+        Assert.True(F("Emptytouch").activeSelf);
+        Engine.Run(0.6f);
+        Assert.False(F("Emptytouch").activeSelf);
+        Assert.Equal(65, Gold);
+    }
+
+    [Fact]
+    public void S3_VirtualOpensTheUpgradeMenuLockClosesItSellRefunds()
+    {
+        Scene();
+        Build(2, "minigun");
+        Tap("Virtual2");
+        GameObject menu = F("menu_upgrade2");
+        Assert.True(menu.activeSelf);
+        Assert.Equal(1.4f, Scale(menu));
+
+        Tap(menu.transform.Find("lock").gameObject);
+        Assert.Equal(0f, Scale(menu));
+
+        Tap("Virtual2");
+        Tap(menu.transform.Find("sell").gameObject);
+        Assert.True(F("active_slot2").activeSelf);
+        Assert.False(F("minigun2").activeSelf);
+        Assert.False(F("Virtual2").activeSelf);
+        Assert.Equal(375 - 100 + 85, Gold);
+    }
+
+    [Fact]
+    public void SwitchingTypeRestartsThePreviewAndTheExactPriceBuys()
+    {
+        Scene();
+        Tap("active_slot5");
+        Tap("menu_minigun5");
+        Tap("menu_firegun5");
+        Assert.False(F("minigun5").activeSelf);
+        Assert.Equal(0.75f, Alpha(F("firegun5")));
+        Assert.Equal(375, Gold);
+
+        PlayerPrefs.SetInt("gold", 100);
+        Tap("menu_minigun5");
+        Tap("menu_minigun5");
+        Assert.Equal(0, Gold);
+        Assert.True(F("menu_minigun6_dis").activeSelf);
+        Assert.True(F("menu_icegun6_dis").activeSelf);
+    }
+
+    [Fact]
+    public void SellRefundsThePriceLess15OfTheTypeJustBought()
+    {
+        Scene();
+        int[] prices = { 100, 120, 90 }, refunds = { 85, 105, 75 };
+        for (int t = 0; t < 3; t++)
+        {
+            int before = Gold;
+            Build(4, Types[t]);
+            Tap("Virtual4");
+            Tap(F("menu_upgrade4").transform.Find("sell").gameObject);
+            Assert.Equal(before - prices[t] + refunds[t], Gold);
+            Assert.True(F("active_slot4").activeSelf);
+        }
+    }
+
+    [Fact]
+    public void LocksAndIceTowersCloseTheirOwnSlotsUpgradeMenu()
+    {
+        Scene();
+        Build(3, "minigun");
+        Tap("Virtual3");
+        Tap(F("menu_upgrade3").transform.Find("lock").gameObject);
+        Assert.Equal(0f, Scale(F("menu_upgrade3")));
+
+        // Slot 6's ice tower shrinks its menu in 0.35 s, ahead of the 0.5 s close of every menu
+        // that the same tap starts as an empty tap.
+        Build(6, "icegun");
+        Tap(F("shootice6"), "ShotIce6", F("shootice6").transform.position, 0.5f);
+        Tap("Virtual6");
+        Engine.TapWorld(F("shootice6").transform.position);
+        Engine.Step(8);
+        Assert.InRange(Scale(F("menu_upgrade6")), 0.5f, 0.7f);
+    }
+
+    [Fact]
+    public void TapsOnBuiltIceTowersAndMinigun9CountAsEmptyTaps()
+    {
+        Scene();
+        Build(2, "icegun");
+        Tap(F("shootice2"), "ShotIce2", F("shootice2").transform.position, 0.5f);
+        GameObject minigun9 = Scenes.Tappable("minigun9", "minigun9", new Vector3(0, 4.5f, 0));
+        foreach (GameObject tower in new[] { F("shootice2"), minigun9 })
+        {
+            Tap("active_slot1");
+            Tap("menu_firegun1");
+            Assert.True(F("firegun1").activeSelf);
+            Engine.TapWorld(tower.transform.position);
+            Assert.False(F("firegun1").activeSelf);
+            Assert.True(F("Emptytouch").activeSelf);
+            Engine.Run(0.6f);
+        }
+    }
+}
