@@ -75,6 +75,14 @@ public abstract class SlotTest : EngineTest
         Engine.Run(0.4f);
     }
 
+    /// <summary>Opens the slot's build menu and taps the type's icon twice.</summary>
+    protected void Build(int slot, string type)
+    {
+        Tap("active_slot" + slot);
+        Tap("menu_" + type + slot);
+        Tap("menu_" + type + slot);
+    }
+
     protected static int Gold { get { return PlayerPrefs.GetInt("gold"); } }
     protected static float Alpha(GameObject g) { return g.GetComponent<SpriteRenderer>().color.a; }
     protected static float Scale(GameObject g) { return g.transform.localScale.x; }
@@ -89,13 +97,6 @@ public class SlotTests : SlotTest
         Slots<ManagerActiveSlot>(6, Types);
         F("menu_minigun1").tag = F("menu_minigun1_dis").tag = "minigun";
         Engine.Step();
-    }
-
-    void Build(int slot, string type)
-    {
-        Tap("active_slot" + slot);
-        Tap("menu_" + type + slot);
-        Tap("menu_" + type + slot);
     }
 
     [Fact]
