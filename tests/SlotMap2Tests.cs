@@ -44,6 +44,7 @@ public class SlotMap2Tests : SlotTest
         Assert.True(F("Virtual3").activeSelf);
         Assert.False(F("active_slot3").activeSelf);
         Assert.Equal(800, Gold);
+        Assert.Equal("800", GoldText);
 
         Upgrade(3);
         Assert.True(F("minigun3lv2").activeSelf);

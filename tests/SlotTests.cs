@@ -84,6 +84,7 @@ public abstract class SlotTest : EngineTest
     }
 
     protected static int Gold { get { return PlayerPrefs.GetInt("gold"); } }
+    protected string GoldText { get { return ((UnityEngine.UI.Text)m.GetType().GetField("txtGold").GetValue(m)).text; } }
     protected static float Alpha(GameObject g) { return g.GetComponent<SpriteRenderer>().color.a; }
     protected static float Scale(GameObject g) { return g.transform.localScale.x; }
 }
@@ -105,7 +106,7 @@ public class SlotTests : SlotTest
         PlayerPrefs.SetInt("gold", 50);
         Scene();
         Assert.Equal(375, Gold);
-        Assert.Equal("375", ((ManagerActiveSlot)m).txtGold.text);
+        Assert.Equal("375", GoldText);
 
         Tap("active_slot1");
         Tap("active_slot3");
@@ -140,6 +141,8 @@ public class SlotTests : SlotTest
         Assert.True(F("Virtual1").activeSelf);
         Assert.False(F("active_slot1").activeSelf);
         Assert.Equal(275, Gold);
+        Assert.Equal("275", GoldText);
+        Assert.True(m.GetComponents<AudioSource>()[1].isPlaying);
 
         Build(2, "firegun");
         Build(3, "icegun");
@@ -248,5 +251,138 @@ public class SlotTests : SlotTest
             Assert.True(F("Emptytouch").activeSelf);
             Engine.Run(0.6f);
         }
+    }
+}
+
+public class SlotPrototypeTests : EngineTest
+{
+    TestManagerActiveSlot slots;
+    ManagerObject towers;
+
+    /// <summary>
+    /// Left: TestManagerActiveSlot's two slots, one menu with minigun and tesla icons, and the
+    /// pooled tower prefabs. Right: ManagerObject's tower, its build menu, placeholder and sell menu.
+    /// </summary>
+    void Scene()
+    {
+        Scenes.MakeCamera(new Vector3(0, 0, -10));
+        slots = Scenes.Build<TestManagerActiveSlot>(Scenes.Make("TestManagerActiveSlot"), s =>
+        {
+            s.active_slot1 = Scenes.Tappable("slot1", "Active_Slot1", new Vector3(-6, 0, 0));
+            s.active_slot2 = Scenes.Tappable("slot2", "Active_Slot2", new Vector3(-2, 0, 0));
+            s.menu_mainpanel1 = Scenes.Make("menu_mainpanel1");
+            s.menu_minigun = Scenes.Tappable("menu_minigun", "menu_minigun1", new Vector3(-0.4f, 0.8f, 0), 0.3f, s.menu_mainpanel1.transform);
+            s.menu_teslagun = Scenes.Tappable("menu_teslagun", "menu_testlagun1", new Vector3(0.4f, 0.8f, 0), 0.3f, s.menu_mainpanel1.transform);
+            s.menu_mainpanel1.SetActive(false);
+            s.Minigun = Prefab("Minigun");
+            s.Testlagun = Prefab("Testlagun");
+            s.Virtual = Prefab("Virtual");
+        });
+        slots.Minigun.CreatePool();
+        towers = Scenes.Build<ManagerObject>(Scenes.Make("ManagerObject"), o =>
+        {
+            o.Tower = Scenes.Tappable("Tower", "tower", new Vector3(4, 2, 0));
+            o.Tower1 = Scenes.Tappable("Tower1", "Tower1", new Vector3(7, 4, 0));
+            o.UiAndScreen = Scenes.Make("UiAndScreen");
+            Scenes.Tappable("UiAndScreen_21", "Untagged", new Vector3(0, 1, 0), 0.5f, o.UiAndScreen.transform);
+            o.Menu_Upgrade = Scenes.Make("Menu_Upgrade");
+            Scenes.Tappable("sell", "sell", new Vector3(0, 1, 0), 0.5f, o.Menu_Upgrade.transform);
+            Scenes.Tappable("Virtual", "Virtual", new Vector3(4, -2, 0), 0.5f);
+        });
+        foreach (GameObject g in new[] { towers.Tower1, towers.UiAndScreen, towers.Menu_Upgrade }) g.SetActive(false);
+        Engine.Step();
+    }
+
+    static GameObject Prefab(string name)
+    {
+        GameObject g = Scenes.Make(name);
+        g.AddComponent<CircleCollider2D>();
+        g.SetActive(false);
+        return g;
+    }
+
+    static void Tap(GameObject g)
+    {
+        Engine.TapWorld(g.transform.position);
+        Engine.Run(0.3f);
+    }
+
+    [Fact]
+    public void S5_PrototypeSlotsPreviewAndConfirmAPooledTowerAndManagerObjectBuildsAndSells()
+    {
+        Scene();
+        Tap(slots.active_slot1);
+        Assert.Equal(1.6f, slots.menu_mainpanel1.transform.localScale.x);
+        Assert.Equal(-6f, slots.menu_mainpanel1.transform.position.x);
+        Tap(slots.menu_minigun);
+        GameObject tower = GameObject.Find("Minigun(Clone)");
+        Assert.False(tower.GetComponent<CircleCollider2D>().enabled);
+        Assert.Equal(-6f, tower.transform.position.x);
+        Assert.True(slots.iconOK.activeSelf);
+        Assert.Equal(1.4f, slots.Circle.transform.localScale.x);
+
+        Tap(slots.menu_minigun);
+        Assert.True(tower.GetComponent<CircleCollider2D>().enabled);
+        Assert.Equal("minigun1", tower.tag);
+        Assert.Equal("virtual1", GameObject.Find("Virtual(Clone)").tag);
+        Assert.False(slots.active_slot1.activeSelf);
+        Assert.False(slots.menu_mainpanel1.activeSelf);
+        Assert.False(slots.Circle.activeSelf);
+
+        Tap(towers.Tower);
+        Assert.Equal(towers.Tower.transform.position, towers.UiAndScreen.transform.position);
+        GameObject build = towers.UiAndScreen.transform.Find("UiAndScreen_21").gameObject;
+        Tap(build);
+        Assert.True(towers.Icon_Ok.activeSelf);
+        Tap(build);
+        Assert.True(towers.Tower1.activeSelf);
+        Assert.Equal(towers.Tower.transform.position, towers.Tower1.transform.position);
+        Assert.False(towers.Tower.activeSelf);
+        Assert.False(towers.UiAndScreen.activeSelf);
+
+        Tap(GameObject.Find("Virtual"));
+        GameObject sell = towers.Menu_Upgrade.transform.Find("sell").gameObject;
+        Tap(sell);
+        Tap(sell);
+        Assert.True(towers.Tower.activeSelf);
+        Assert.False(towers.Tower1.activeSelf);
+        Assert.False(towers.Menu_Upgrade.activeSelf);
+    }
+
+    [Fact]
+    public void OpeningTheOtherSlotRecyclesThePreviewIntoThePoolForTheNextOne()
+    {
+        Scene();
+        Tap(slots.active_slot1);
+        Tap(slots.menu_minigun);
+        GameObject preview = GameObject.Find("Minigun(Clone)");
+        Assert.False(slots.active_slot1.GetComponent<BoxCollider2D>().enabled);
+
+        Tap(slots.active_slot2);
+        Assert.False(preview.activeSelf);
+        Assert.True(preview != null);
+        Assert.True(slots.active_slot1.GetComponent<BoxCollider2D>().enabled);
+        Assert.False(slots.iconOK.activeSelf);
+
+        Tap(slots.menu_minigun);
+        Assert.True(preview.activeSelf);
+        Assert.Equal(-2f, preview.transform.position.x);
+    }
+
+    [Fact]
+    public void AnEmptyTapResetsManagerObjectsTwoClickCount()
+    {
+        Scene();
+        Tap(towers.Tower);
+        GameObject build = towers.UiAndScreen.transform.Find("UiAndScreen_21").gameObject;
+        Tap(build);
+        Engine.TapWorld(new Vector3(4, -4.5f, 0));
+        Assert.False(towers.UiAndScreen.activeSelf);
+        Assert.False(towers.Icon_Ok.activeSelf);
+
+        Tap(towers.Tower);
+        Tap(build);
+        Assert.False(towers.Tower1.activeSelf);
+        Assert.True(towers.Icon_Ok.activeSelf);
     }
 }
