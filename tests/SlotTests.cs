@@ -36,7 +36,7 @@ public abstract class SlotTest : EngineTest
         {
             string n = i == 1 ? "" : i.ToString();
             Vector3 p = SlotPos(i);
-            Tap(F("active_slot" + i), "Active_Slot" + i, p, 1).SetActive(true);
+            Tappable(F("active_slot" + i), "Active_Slot" + i, p, 1).SetActive(true);
             GameObject panel = F("menu_mainpanel" + i), up = F("menu_upgrade" + n);
             for (int t = 0; t < types.Length; t++)
                 foreach (string dis in new[] { "", "_dis" })
@@ -45,12 +45,12 @@ public abstract class SlotTest : EngineTest
             Child(Scenes.Make("sell"), "menu_sell" + n, up, new Vector3(0.5f, -0.5f, 0));
             FieldInfo chil = typeof(T).GetField("menu_upgrade" + i + "_chil");
             if (chil != null) Child(F(chil.Name), "Untagged", up, new Vector3(0, 0.6f, 0));
-            Tap(F("Virtual" + i), "virtual" + i, p + new Vector3(0, -0.8f, 0), 0.5f);
+            Tappable(F("Virtual" + i), "virtual" + i, p + new Vector3(0, -0.8f, 0), 0.5f);
         }
         return script;
     }
 
-    protected static GameObject Tap(GameObject g, string tag, Vector3 position, float size)
+    protected static GameObject Tappable(GameObject g, string tag, Vector3 position, float size)
     {
         g.tag = tag;
         g.transform.position = position;
@@ -227,7 +227,7 @@ public class SlotTests : SlotTest
         // Slot 6's ice tower shrinks its menu in 0.35 s, ahead of the 0.5 s close of every menu
         // that the same tap starts as an empty tap.
         Build(6, "icegun");
-        Tap(F("shootice6"), "ShotIce6", F("shootice6").transform.position, 0.5f);
+        Tappable(F("shootice6"), "ShotIce6", F("shootice6").transform.position, 0.5f);
         Tap("Virtual6");
         Engine.TapWorld(F("shootice6").transform.position);
         Engine.Step(8);
@@ -239,7 +239,7 @@ public class SlotTests : SlotTest
     {
         Scene();
         Build(2, "icegun");
-        Tap(F("shootice2"), "ShotIce2", F("shootice2").transform.position, 0.5f);
+        Tappable(F("shootice2"), "ShotIce2", F("shootice2").transform.position, 0.5f);
         GameObject minigun9 = Scenes.Tappable("minigun9", "minigun9", new Vector3(0, 4.5f, 0));
         foreach (GameObject tower in new[] { F("shootice2"), minigun9 })
         {
