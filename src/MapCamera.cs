@@ -259,6 +259,34 @@ public class MapCamera : MonoBehaviour
                 }
             }
         }
+        // Stage 7 is the last: finishing it unlocks no stage, only its path point and reward.
+        if (PlayerPrefs.HasKey("map7"))
+        {
+            PointPath7.SetActive(true);
+            flat7.SetActive(false);
+            if (PlayerPrefs.HasKey("coint7"))
+            {
+                coint = PlayerPrefs.GetInt("coint7");
+                coin = coint + coin;
+                PlayerPrefs.SetInt("coin", coin);
+                txt_Coint.text = "" + coin;
+                if (coint == 150)
+                {
+                    flat_3_win_map7.SetActive(true);
+                    flat_3_win_map7.transform.position = new Vector3(flat7.transform.position.x, flat7.transform.position.y, 0);
+                }
+                if (coint == 100)
+                {
+                    flat_2_win_map7.SetActive(true);
+                    flat_2_win_map7.transform.position = new Vector3(flat7.transform.position.x, flat7.transform.position.y, 0);
+                }
+                if (coint == 50)
+                {
+                    flat_1_win_map7.SetActive(true);
+                    flat_1_win_map7.transform.position = new Vector3(flat7.transform.position.x, flat7.transform.position.y, 0);
+                }
+            }
+        }
 
     }
 

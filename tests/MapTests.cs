@@ -105,13 +105,15 @@ public class MapTests : EngineTest
         PlayerPrefs.SetInt("coint2", 100);
         PlayerPrefs.SetInt("map3", 3);
         PlayerPrefs.SetInt("coint3", 50);
+        PlayerPrefs.SetInt("map7", 7);
+        PlayerPrefs.SetInt("coint7", 100);
         MapCamera map = LoadMap();
 
-        Assert.Equal(1300, PlayerPrefs.GetInt("coin"));
-        Assert.Equal("1300", map.txt_Coint.text);
-        Assert.True(map.flat_3_win.activeSelf && map.flat_2_win_map2.activeSelf && map.flat_1_win_map3.activeSelf);
-        Assert.False(map.flat1.activeSelf || map.flat2.activeSelf || map.flat3.activeSelf);
-        Assert.True(map.PointPath1.activeSelf && map.PointPath3.activeSelf);
+        Assert.Equal(1400, PlayerPrefs.GetInt("coin"));
+        Assert.Equal("1400", map.txt_Coint.text);
+        Assert.True(map.flat_3_win.activeSelf && map.flat_2_win_map2.activeSelf && map.flat_1_win_map3.activeSelf && map.flat_2_win_map7.activeSelf);
+        Assert.False(map.flat1.activeSelf || map.flat2.activeSelf || map.flat3.activeSelf || map.flat7.activeSelf);
+        Assert.True(map.PointPath1.activeSelf && map.PointPath3.activeSelf && map.PointPath7.activeSelf);
         Assert.False(map.TapHereImage.activeSelf);
         Assert.True(map.vtflat2.activeSelf && map.vtflat4.activeSelf);
         Assert.True(Anim(map.flat4).GetBool("tonho"));
