@@ -12,8 +12,6 @@ namespace UnityEngine
         [NonSerialized] readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
-        public void SetFloat(string name, float value) { parameters[name] = value; }
-        public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0; }
         internal override void OnDeactivated() { parameters.Clear(); }
     }
 
@@ -33,8 +31,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool loop;
-        public bool playOnAwake;
-        public float volume = 1;
         [NonSerialized] bool playing;
         [NonSerialized] double startedAt;
         [NonSerialized] AudioClip playingClip;
@@ -65,7 +61,6 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
         public float orthographicSize = 5;
 
         /// <summary>The enabled camera tagged "MainCamera" on an active object.</summary>
@@ -114,7 +109,6 @@ namespace UnityEngine
 
     public class Texture : Object { }
     public class Texture2D : Texture { }
-    public class Sprite : Object { }
 
     public class Renderer : Component
     {
@@ -125,7 +119,6 @@ namespace UnityEngine
 
     public class SpriteRenderer : Renderer
     {
-        public Sprite sprite;
         public Color color = Color.white;
     }
 

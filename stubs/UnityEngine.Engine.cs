@@ -31,11 +31,6 @@ namespace UnityEngine
         {
             return StartCoroutine((IEnumerator)Engine.Method(GetType(), methodName, 0).Invoke(this, null));
         }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in Engine.coroutines) if (c.routine == routine) c.done = true;
-        }
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in Engine.coroutines) if (ReferenceEquals(c.owner, this)) c.done = true;
@@ -46,9 +41,6 @@ namespace UnityEngine
         {
             Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Engine.now + time, rate = repeatRate });
         }
-        public void CancelInvoke() { Engine.invokes.RemoveAll(i => ReferenceEquals(i.owner, this)); }
-        public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => ReferenceEquals(i.owner, this) && i.method == methodName); }
-        public bool IsInvoking(string methodName) { return Engine.invokes.Exists(i => ReferenceEquals(i.owner, this) && i.method == methodName); }
 
         internal override void OnActivated() { Engine.Send(this, "OnEnable"); }
         internal override void OnDeactivated() { Engine.Send(this, "OnDisable"); }
@@ -66,7 +58,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator routine;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         double resumeAt;
@@ -76,7 +67,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            this.routine = routine;
             stack.Push(routine);
         }
 
@@ -140,15 +130,13 @@ namespace UnityEngine
         public static string LoadedScene { get; internal set; }
         /// <summary>True once the game has called Application.Quit.</summary>
         public static bool QuitRequested { get; internal set; }
-        /// <summary>Called at the end of every frame, after Update, coroutines and tweens.</summary>
-        public static event Action FrameEnded;
 
         /// <summary>Back to an empty world: no objects, default time, input, prefs and screen.</summary>
         public static void Reset()
         {
             foreach (GameObject g in objects) g.destroyed = true;
             objects.Clear(); coroutines.Clear(); invokes.Clear(); frameTasks.Clear();
-            pendingDestroy.Clear(); scenes.Clear(); pendingScene = null; FrameEnded = null;
+            pendingDestroy.Clear(); scenes.Clear(); pendingScene = null;
             now = 0; unscaledNow = 0; frameCount = 0; FrameTime = 0.02f;
             LoadedScene = null; QuitRequested = false;
             Time.timeScale = 1; Time.deltaTime = 0;
@@ -221,7 +209,6 @@ namespace UnityEngine
 
             DoDestroys();
             if (pendingScene != null) DoSceneLoad();
-            if (FrameEnded != null) FrameEnded();
         }
 
         internal static void StartIfPending(Component c)
@@ -343,7 +330,6 @@ namespace UnityEngine
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; }
         public static float time { get { return (float)Engine.now; } }
-        public static int frameCount { get { return Engine.frameCount; } }
     }
 
     public enum KeyCode
@@ -401,7 +387,6 @@ namespace UnityEngine
     {
         public static void LoadLevel(string name) { SceneManager.LoadScene(name); }
         public static void Quit() { Engine.QuitRequested = true; }
-        public static string loadedLevelName { get { return Engine.LoadedScene; } }
     }
 
     /// <summary>Values kept for the whole run, across scene loads.</summary>
@@ -415,11 +400,9 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
         public static float GetFloat(string key) { return GetFloat(key, 0); }
         public static float GetFloat(string key, float defaultValue) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
-        public static string GetString(string key) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : ""; }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteKey(string key) { values.Remove(key); }
         public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
     }
 
     public static class Debug
@@ -432,14 +415,8 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get; internal set; }
-    }
-
     public static class SceneManager
     {
         public static void LoadScene(string sceneName) { Engine.RequestScene(sceneName); }
-        public static Scene GetActiveScene() { return new Scene { name = Engine.LoadedScene }; }
     }
 }

@@ -81,7 +81,6 @@ namespace UnityEngine
         [NonSerialized] internal bool keepOnLoad;
         [NonSerialized] Transform ownTransform;
         public string tag = "Untagged";
-        public int layer;
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
@@ -144,12 +143,6 @@ namespace UnityEngine
             foreach (Component c in components) if (!c.destroyed && c is T) list.Add(c as T);
             return list.ToArray();
         }
-        public T GetComponentInChildren<T>() where T : class
-        {
-            foreach (GameObject g in transform.Subtree())
-                if (g.activeInHierarchy) { T c = g.GetComponent<T>(); if (c != null) return c; }
-            return null;
-        }
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
@@ -196,7 +189,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
         public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T[] GetComponents<T>() where T : class { return owner.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() where T : class { return owner.GetComponentInChildren<T>(); }
 
         internal virtual void Activate(bool first)
         {
@@ -225,11 +217,10 @@ namespace UnityEngine
                 else OnDeactivated();
             }
         }
-        public bool isActiveAndEnabled { get { return enabledFlag && gameObject.activeInHierarchy; } }
         internal override bool IsEnabled { get { return enabledFlag; } }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         [NonSerialized] internal Transform parentT;
         [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
@@ -272,8 +263,6 @@ namespace UnityEngine
         static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
 
         public Transform root { get { return parentT == null ? this : parentT.root; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
         public Transform Find(string path)
         {
             Transform t = this;
@@ -286,7 +275,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -334,8 +322,6 @@ namespace UnityEngine
         }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
         public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-        public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
         public void LookAt(Transform target) { LookAt(target.position); }
         public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
         public void LookAt(Vector3 worldPosition, Vector3 worldUp)
@@ -372,7 +358,6 @@ namespace UnityEngine
             map[source] = copy;
             map[source.transform] = copy.transform;
             copy.tag = source.tag;
-            copy.layer = source.layer;
             copy.activeSelfFlag = source.activeSelfFlag;
             Transform t = copy.transform, st = source.transform;
             t.localPosition = st.localPosition;

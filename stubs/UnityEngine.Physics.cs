@@ -66,8 +66,6 @@ namespace UnityEngine
         }
     }
 
-    public class Rigidbody2D : Component { }
-
     public class Collision2D
     {
         public Collider2D collider;

@@ -14,7 +14,6 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
-        public Sprite sprite;
         public FillMethod fillMethod = FillMethod.Radial360;
         float fill = 1;
         /// <summary>Clamped to [0, 1].</summary>
@@ -30,7 +29,6 @@ namespace UnityEngine.UI
     {
         public class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
-        public bool interactable = true;
     }
 
     public class Slider : Behaviour
@@ -50,7 +48,6 @@ namespace UnityEngine.Events
     {
         [NonSerialized] readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
         public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
     }
 }
