@@ -157,8 +157,8 @@ namespace UnityEngine
         public static void KeyUp(KeyCode key) { Input.Release(key); }
         /// <summary>Moves the mouse to a screen point (pixels from the bottom-left).</summary>
         public static void MouseMove(Vector3 screen) { Input.mousePosition = screen; }
-        public static void MouseDown(Vector3 screen) { Input.mousePosition = screen; Input.Press((KeyCode)(-1)); }
-        public static void MouseUp(Vector3 screen) { Input.mousePosition = screen; Input.Release((KeyCode)(-1)); }
+        public static void MouseDown(Vector3 screen) { Input.mousePosition = screen; Input.Press(Input.Mouse(0)); }
+        public static void MouseUp(Vector3 screen) { Input.mousePosition = screen; Input.Release(Input.Mouse(0)); }
         /// <summary>Press and release at a screen point: one frame down, one frame up.</summary>
         public static void Tap(Vector3 screen)
         {
@@ -360,7 +360,8 @@ namespace UnityEngine
             foreach (KeyCode k in released) { up.Add(k); if (!pressed.Contains(k)) held.Remove(k); }
             pressed.Clear(); released.Clear();
         }
-        static KeyCode Mouse(int button) { return (KeyCode)(-1 - button); }
+        /// <summary>Mouse buttons are kept with the keys, under codes below zero.</summary>
+        internal static KeyCode Mouse(int button) { return (KeyCode)(-1 - button); }
 
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }

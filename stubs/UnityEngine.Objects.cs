@@ -77,7 +77,6 @@ namespace UnityEngine
     {
         [NonSerialized] internal readonly List<Component> components = new List<Component>();
         [NonSerialized] internal bool activeSelfFlag = true;
-        [NonSerialized] internal bool awoken;
         [NonSerialized] internal bool keepOnLoad;
         [NonSerialized] Transform ownTransform;
         public string tag = "Untagged";
@@ -115,14 +114,10 @@ namespace UnityEngine
         {
             foreach (Component c in components.ToArray())
             {
-                if (nowActive)
-                {
-                    c.Activate(!awoken);
-                }
+                if (nowActive) c.Activate();
                 else c.Deactivate();
             }
-            if (nowActive) awoken = true;
-            else Engine.StopCoroutines(this);
+            if (!nowActive) Engine.StopCoroutines(this);
         }
 
         public bool CompareTag(string t) { return tag == t; }
@@ -150,7 +145,7 @@ namespace UnityEngine
             Cloner.FillEmptyLists(c);
             c.Attach(this);
             components.Add(c);
-            if (activeInHierarchy) { c.Activate(true); awoken = true; }
+            if (activeInHierarchy) c.Activate();
             return c;
         }
 
@@ -190,9 +185,10 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T[] GetComponents<T>() where T : class { return owner.GetComponents<T>(); }
 
-        internal virtual void Activate(bool first)
+        /// <summary>Awake the first time the component is active, then OnEnable when it is enabled.</summary>
+        internal void Activate()
         {
-            if (first && !awoken) { awoken = true; Engine.Send(this, "Awake"); }
+            if (!awoken) { awoken = true; Engine.Send(this, "Awake"); }
             if (IsEnabled) OnActivated();
         }
         internal void Deactivate() { if (IsEnabled) OnDeactivated(); }
@@ -213,7 +209,7 @@ namespace UnityEngine
                 if (enabledFlag == value) return;
                 enabledFlag = value;
                 if (gameObject == null || !gameObject.activeInHierarchy) return;
-                if (value) { if (!awoken) Activate(true); else OnActivated(); }
+                if (value) Activate();
                 else OnDeactivated();
             }
         }
