@@ -162,16 +162,7 @@ public class SlotMap2Tests : SlotTest
         Build(10, "lasergun");
         Upgrade(10);
         Assert.Equal("lasergun10", towers[2].tag);
-        foreach (GameObject tower in towers)
-        {
-            Tap("active_slot1");
-            Tap("menu_firegun1");
-            Assert.True(F("firegun1").activeSelf);
-            Engine.TapWorld(tower.transform.position);
-            Assert.False(F("firegun1").activeSelf);
-            Assert.True(F("Emptytouch").activeSelf);
-            Engine.Run(0.6f);
-        }
+        TapsCountAsEmpty(towers);
 
         // Slot 10's laser shrinks its upgrade menu in 0.35 s, ahead of the 0.5 s close of every
         // menu that the same tap starts as an empty tap.

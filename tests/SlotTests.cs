@@ -83,6 +83,20 @@ public abstract class SlotTest : EngineTest
         Tap("menu_" + type + slot);
     }
 
+    /// <summary>With slot 1's firegun previewed, a tap on each object cancels it as an empty tap.</summary>
+    protected void TapsCountAsEmpty(params GameObject[] towers)
+    {
+        foreach (GameObject tower in towers)
+        {
+            Tap("active_slot1");
+            Tap("menu_firegun1");
+            Assert.True(F("firegun1").activeSelf);
+            Engine.TapWorld(tower.transform.position);
+            Assert.False(F("firegun1").activeSelf);
+            Assert.True(F("Emptytouch").activeSelf);
+            Engine.Run(0.6f);
+        }
+    }
     protected static int Gold { get { return PlayerPrefs.GetInt("gold"); } }
     protected string GoldText { get { return ((UnityEngine.UI.Text)m.GetType().GetField("txtGold").GetValue(m)).text; } }
     protected static float Alpha(GameObject g) { return g.GetComponent<SpriteRenderer>().color.a; }
@@ -241,16 +255,7 @@ public class SlotTests : SlotTest
         Build(2, "icegun");
         Tappable(F("shootice2"), "ShotIce2", F("shootice2").transform.position, 0.5f);
         GameObject minigun9 = Scenes.Tappable("minigun9", "minigun9", new Vector3(0, 4.5f, 0));
-        foreach (GameObject tower in new[] { F("shootice2"), minigun9 })
-        {
-            Tap("active_slot1");
-            Tap("menu_firegun1");
-            Assert.True(F("firegun1").activeSelf);
-            Engine.TapWorld(tower.transform.position);
-            Assert.False(F("firegun1").activeSelf);
-            Assert.True(F("Emptytouch").activeSelf);
-            Engine.Run(0.6f);
-        }
+        TapsCountAsEmpty(F("shootice2"), minigun9);
     }
 }
 
