@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 /// <summary>
@@ -91,7 +93,19 @@ public static class Scenes
         return ui;
     }
 
-    /// <summary>The map: the camera with MapCamera, its four sources, the stage flats and panels.</summary>
+    /// <summary>A button under a parent whose click calls a script's handler, as a scene wires it.</summary>
+    static void Wire(string name, Transform parent, UnityAction handler)
+    {
+        Make(name, "Untagged", Vector3.zero, parent).AddComponent<Button>().onClick.AddListener(handler);
+    }
+
+    static GameObject Field(MonoBehaviour script, string name)
+    {
+        return (GameObject)script.GetType().GetField(name).GetValue(script);
+    }
+
+    /// <summary>The map as its scene holds it at load: the camera with MapCamera, its four sources, the stages,
+    /// their panels, the shop and lab, the flag of stage 1 and the buttons.</summary>
     public static MapCamera MapScene()
     {
         MakeCamera(new Vector3(0, 0, -10));
@@ -109,9 +123,33 @@ public static class Scenes
             m.vtflat5 = flats[4]; m.vtflat6 = flats[5]; m.vtflat7 = flats[6];
             m.txt_Coint = Make("txt_Coint").AddComponent<Text>();
         }, 4);
-        foreach (Image panel in new[] { map.ImageParentLevel1, map.ImageParentLevel2, map.ImageParentLevel3, map.ImageParentLevel4,
-            map.ImageParentLevel5, map.ImageParentLevel6, map.ImageParentLevel7 })
-            panel.gameObject.SetActive(false);
+        Image[] panels = { map.ImageParentLevel1, map.ImageParentLevel2, map.ImageParentLevel3, map.ImageParentLevel4,
+            map.ImageParentLevel5, map.ImageParentLevel6, map.ImageParentLevel7 };
+        UnityAction[] plays = { map.ClickToBalletMap1, map.ClickToBalletMap2, map.ClickToBalletMap3, map.ClickToBalletMap4,
+            map.ClickToBalletMap5, map.ClickToBalletMap6, map.ClickToBalletMap7 };
+        // Held off at load: MapCamera.Start switches stars, path points and stages on from saved progress.
+        List<GameObject> off = new List<GameObject> { map.ImageShopParent.gameObject, map.UIScrollView,
+            map.Image_Dynamite_Anim, map.Image_IceBoom_Anim, map.Image_Laser_Anim };
+        for (int n = 1; n <= 7; n++)
+        {
+            Wire("ButtonMap" + n, panels[n - 1].transform, plays[n - 1]);
+            off.Add(panels[n - 1].gameObject);
+            off.Add(Field(map, "PointPath" + n));
+            if (n > 1) off.Add(Field(map, "vtflat" + n));
+            for (int stars = 1; stars <= 3; stars++) off.Add(Field(map, "flat_" + stars + "_win" + (n > 1 ? "_map" + n : "")));
+        }
+        foreach (GameObject g in off) g.SetActive(false);
+        Wire("ButtonBack", null, map.ClickButtonBack);
+        Wire("ButtonShop", null, map.ClickButtonShop);
+        Wire("ButtonX", map.ImageShopParent.transform, map.ClickButtonX);
+        Wire("ButtonDynamite", map.ImageShopParent.transform, map.ClickButtonDynamite);
+        Wire("ButtonIceBoom", map.ImageShopParent.transform, map.ClickButtonIceBoom);
+        Wire("ButtonLaser", map.ImageShopParent.transform, map.ClickButtonLaser);
+        Wire("ButtonLab", null, map.ClickButtonLab);
+        Wire("ButtonX2", map.UIScrollView.transform, map.ClickButtonX2);
+        GameObject flag = Make("Flag1");
+        flag.AddComponent<Animator>();
+        Build<ControllerFlag>(flag).GetComponent<Animator>().SetBool("isFlag", true);
         return map;
     }
 }

@@ -5,22 +5,27 @@ using Xunit;
 
 public class MapTests : EngineTest
 {
-    /// <summary>Loads the map scene (the example's, plus the map-1 flag) and runs its Start.</summary>
+    /// <summary>Loads the example's map scene and runs its Start.</summary>
     static MapCamera LoadMap()
     {
-        Engine.RegisterScene("MapScene", () =>
-        {
-            Scenes.MapScene();
-            GameObject flag = Scenes.Make("Flag1");
-            flag.AddComponent<Animator>();
-            Scenes.Build<ControllerFlag>(flag).GetComponent<Animator>().SetBool("isFlag", true);
-        });
+        Engine.RegisterScene("MapScene", () => Scenes.MapScene());
         Engine.LoadScene("MapScene");
-        MapCamera map = Camera.main.GetComponent<MapCamera>();
-        foreach (GameObject hidden in new[] { map.ImageShopParent.gameObject, map.UIScrollView, map.Image_Dynamite_Anim, map.Image_IceBoom_Anim, map.Image_Laser_Anim })
-            hidden.SetActive(false);
         Engine.Step();
-        return map;
+        return Camera.main.GetComponent<MapCamera>();
+    }
+
+    /// <summary>Clicks a shown button of the scene.</summary>
+    static void Press(string name)
+    {
+        GameObject.Find(name).GetComponent<Button>().onClick.Invoke();
+    }
+
+    /// <summary>The names of the shown objects among MapCamera's fields whose names start with the prefix.</summary>
+    static string[] Shown(MapCamera m, string prefix)
+    {
+        GameObject[] all = Array.ConvertAll(Array.FindAll(typeof(MapCamera).GetFields(), f => f.Name.StartsWith(prefix)),
+            f => (GameObject)f.GetValue(m));
+        return Array.ConvertAll(Array.FindAll(all, g => g.activeSelf), g => g.name);
     }
 
     /// <summary>A held drag across the top of the screen (above the stages), 60 pixels a frame, then release.</summary>
@@ -43,6 +48,11 @@ public class MapTests : EngineTest
             m.ImageParentLevel5, m.ImageParentLevel6, m.ImageParentLevel7 };
     }
 
+    static GameObject[] Stages(MapCamera m)
+    {
+        return new[] { m.vtflat1, m.vtflat2, m.vtflat3, m.vtflat4, m.vtflat5, m.vtflat6, m.vtflat7 };
+    }
+
     static Animator Anim(GameObject g) { return g.GetComponent<Animator>(); }
 
     [Fact]
@@ -62,14 +72,14 @@ public class MapTests : EngineTest
     }
 
     [Fact]
-    public void F3_StageTapShowsItsPanelAndTheStageButtonsLoadTheirMaps()
+    public void F3_StageTapShowsItsPanelAndThePanelButtonsLoadTheirMaps()
     {
+        for (int n = 1; n < 7; n++) PlayerPrefs.SetInt("map" + n, n);
         MapCamera map = LoadMap();
         GameObject enemy = Scenes.Tappable("Close", "enemy", new Vector3(0, 3, 0));
-        GameObject[] flats = { map.vtflat1, map.vtflat2, map.vtflat3, map.vtflat4, map.vtflat5, map.vtflat6, map.vtflat7 };
         for (int i = 0; i < 7; i++)
         {
-            Engine.TapWorld(flats[i].transform.position);
+            Engine.TapWorld(Stages(map)[i].transform.position);
             Assert.True(GameObject.Find("panel") != null);
             Assert.True(Panels(map)[i].gameObject.activeSelf);
             Engine.TapWorld(enemy.transform.position);
@@ -79,16 +89,13 @@ public class MapTests : EngineTest
         Engine.TapWorld(map.vtflat1.transform.position);
         Engine.Run(0.4f);
         Assert.True(Anim(map.ImageParentLevel1.gameObject).GetBool("isNormal"));
-        Assert.False(map.TapHereImage.activeSelf);
 
-        Action<MapCamera>[] buttons = { m => m.ClickToBalletMap1(), m => m.ClickToBalletMap2(), m => m.ClickToBalletMap3(),
-            m => m.ClickToBalletMap4(), m => m.ClickToBalletMap5(), m => m.ClickToBalletMap6(), m => m.ClickToBalletMap7(),
-            m => m.ClickButtonBack() };
         string[] scenes = { "Map1V2", "Map2", "Map3", "Map4", "Map5", "Map6", "Map7", "MainScene" };
-        for (int i = 0; i < buttons.Length; i++)
+        for (int i = 0; i < scenes.Length; i++)
         {
             map = LoadMap();
-            buttons[i](map);
+            if (i < 7) Engine.TapWorld(Stages(map)[i].transform.position);
+            Press(i < 7 ? "ButtonMap" + (i + 1) : "ButtonBack");
             Engine.Step();
             Assert.Equal(scenes[i], Engine.LoadedScene);
             Assert.True(map == null);
@@ -111,11 +118,11 @@ public class MapTests : EngineTest
 
         Assert.Equal(1400, PlayerPrefs.GetInt("coin"));
         Assert.Equal("1400", map.txt_Coint.text);
-        Assert.True(map.flat_3_win.activeSelf && map.flat_2_win_map2.activeSelf && map.flat_1_win_map3.activeSelf && map.flat_2_win_map7.activeSelf);
+        Assert.Equal(new[] { "flat_3_win", "flat_2_win_map2", "flat_1_win_map3", "flat_2_win_map7" }, Shown(map, "flat_"));
+        Assert.Equal(new[] { "PointPath1", "PointPath2", "PointPath3", "PointPath7" }, Shown(map, "PointPath"));
+        Assert.Equal(new[] { "vtflat1", "vtflat2", "vtflat3", "vtflat4" }, Shown(map, "vtflat"));
         Assert.False(map.flat1.activeSelf || map.flat2.activeSelf || map.flat3.activeSelf || map.flat7.activeSelf);
-        Assert.True(map.PointPath1.activeSelf && map.PointPath3.activeSelf && map.PointPath7.activeSelf);
         Assert.False(map.TapHereImage.activeSelf);
-        Assert.True(map.vtflat2.activeSelf && map.vtflat4.activeSelf);
         Assert.True(Anim(map.flat4).GetBool("tonho"));
         Assert.False(Anim(map.flat4).GetBool("normal"));
         Assert.False(Anim(map.flat5).GetBool("tonho"));
@@ -128,14 +135,14 @@ public class MapTests : EngineTest
     public void F5_ShopAndLabOpenAndCloseAndItemsAreBoughtWithCoins()
     {
         MapCamera map = LoadMap();
-        map.ClickButtonShop();
+        Press("ButtonShop");
         Engine.Run(0.2f);
         Assert.True(GameObject.Find("panel") != null && map.ImageShopParent.gameObject.activeSelf);
         Assert.True(Anim(map.ImageShopParent.gameObject).GetBool("isNormal"));
 
-        map.ClickButtonDynamite();
-        map.ClickButtonIceBoom();
-        map.ClickButtonLaser();
+        Press("ButtonDynamite");
+        Press("ButtonIceBoom");
+        Press("ButtonLaser");
         Assert.Equal(300, PlayerPrefs.GetInt("coin"));
         Assert.Equal("300", map.txt_Coint.text);
         Assert.Equal(new[] { 3, 3, 3 }, new[] { PlayerPrefs.GetInt("dynamite"), PlayerPrefs.GetInt("iceboom"), PlayerPrefs.GetInt("laser") });
@@ -143,12 +150,12 @@ public class MapTests : EngineTest
         Engine.Run(0.8f);
         Assert.False(map.Image_Dynamite_Anim.activeSelf || map.Image_IceBoom_Anim.activeSelf || map.Image_Laser_Anim.activeSelf);
 
-        map.ClickButtonX();
+        Press("ButtonX");
         Assert.True(GameObject.Find("panel") == null);
         Assert.False(map.ImageShopParent.gameObject.activeSelf);
-        map.ClickButtonLab();
+        Press("ButtonLab");
         Assert.True(GameObject.Find("panel") != null && map.UIScrollView.activeSelf);
-        map.ClickButtonX2();
+        Press("ButtonX2");
         Assert.True(GameObject.Find("panel") == null);
         Assert.False(map.UIScrollView.activeSelf);
     }
@@ -171,22 +178,22 @@ public class MapTests : EngineTest
         PlayerPrefs.SetInt("coin", 300);
         MapCamera map = LoadMap();
         Animator coin = Anim(map.Image_Coin_Parent);
-        map.ClickButtonShop();
-        map.ClickButtonIceBoom();
-        map.ClickButtonLaser();
+        Press("ButtonShop");
+        Press("ButtonIceBoom");
+        Press("ButtonLaser");
         Assert.Equal(100, PlayerPrefs.GetInt("coin"));
         Assert.Equal(2, PlayerPrefs.GetInt("laser"));
         Assert.True(coin.GetBool("hettien"));
         Assert.False(map.Image_Laser_Anim.activeSelf);
 
-        map.ClickButtonDynamite();
+        Press("ButtonDynamite");
         Assert.Equal(0, PlayerPrefs.GetInt("coin"));
         Assert.Equal(3, PlayerPrefs.GetInt("dynamite"));
-        map.ClickButtonDynamite();
+        Press("ButtonDynamite");
         Assert.Equal(3, PlayerPrefs.GetInt("dynamite"));
         Assert.Equal("0", map.txt_Coint.text);
 
-        map.ClickButtonX();
+        Press("ButtonX");
         Assert.False(coin.GetBool("hettien"));
         Assert.True(coin.GetBool("normal"));
     }
@@ -199,6 +206,7 @@ public class MapTests : EngineTest
         Assert.Equal("1000", map.txt_Coint.text);
         Assert.Equal(new[] { 2, 2, 2 }, new[] { PlayerPrefs.GetInt("dynamite"), PlayerPrefs.GetInt("iceboom"), PlayerPrefs.GetInt("laser") });
         Assert.True(map.TapHereImage.activeSelf && map.flat1.activeSelf);
+        Assert.Equal(new[] { "vtflat1" }, Shown(map, "vtflat"));
         Assert.False(Anim(map.flat2).GetBool("tonho"));
         Assert.True(Anim(GameObject.Find("Flag1")).GetBool("isFlag"));
         Assert.True(map.GetComponents<AudioSource>()[0].isPlaying && map.GetComponents<AudioSource>()[2].isPlaying);
@@ -216,7 +224,7 @@ public class MapTests : EngineTest
         Engine.Tap(new Vector3(40, 600, 0));
         Assert.Equal(0f, map.transform.position.x);
 
-        Engine.TapWorld(map.vtflat2.transform.position);
+        Engine.TapWorld(map.vtflat1.transform.position);
         Drag(1240, 40);
         Assert.Equal(0f, map.transform.position.x);
     }
