@@ -190,6 +190,7 @@ namespace UnityEngine
             unscaledNow += FrameTime;
             Input.NextFrame();
             Physics2D.Step();
+            Physics.Step();
 
             List<MonoBehaviour> behaviours = ActiveBehaviours();
             foreach (MonoBehaviour b in behaviours) StartIfPending(b);

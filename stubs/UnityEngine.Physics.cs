@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine (not Unity itself): 2D colliders, trigger events and the point
-// Physics2D.Raycast. Shapes are axis-aligned and scaled by the transform; 3D physics hits nothing.
+// Stand-in for the Unity engine (not Unity itself): 2D colliders, trigger and collision-enter events,
+// the point Physics2D.Raycast, and 3D boxes with trigger stay and Physics.Raycast. Shapes are
+// axis-aligned and scaled by the transform.
 using System;
 using System.Collections.Generic;
 
@@ -72,7 +73,31 @@ namespace UnityEngine
         public GameObject gameObject { get { return collider.gameObject; } }
     }
 
-    public class Collider : Component { }
+    public class Collider : Component
+    {
+        public bool isTrigger;
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center, size = Vector3.one;
+
+        internal bool Live { get { return !destroyed && gameObject.activeInHierarchy; } }
+        internal Vector3 Center { get { return transform.position + Vector3.Scale(center, transform.lossyScale); } }
+        internal Vector3 Extents
+        {
+            get
+            {
+                Vector3 e = Vector3.Scale(size, transform.lossyScale) / 2;
+                return new Vector3(Math.Abs(e.x), Math.Abs(e.y), Math.Abs(e.z));
+            }
+        }
+        internal bool Overlaps(BoxCollider other)
+        {
+            Vector3 a = Center, b = other.Center, ea = Extents, eb = other.Extents;
+            return Math.Abs(a.x - b.x) <= ea.x + eb.x && Math.Abs(a.y - b.y) <= ea.y + eb.y && Math.Abs(a.z - b.z) <= ea.z + eb.z;
+        }
+    }
 
     public struct RaycastHit2D
     {
@@ -91,11 +116,61 @@ namespace UnityEngine
 
     public static class Physics
     {
-        /// <summary>The game has no 3D colliders, so nothing is ever hit.</summary>
+        static List<BoxCollider> Boxes()
+        {
+            List<BoxCollider> list = new List<BoxCollider>();
+            foreach (GameObject g in Engine.Objects())
+                foreach (BoxCollider b in g.GetComponents<BoxCollider>())
+                    if (b.Live) list.Add(b);
+            return list;
+        }
+
+        /// <summary>
+        /// The nearest box the ray enters, triggers too. As in Unity, a box that holds the ray's
+        /// origin is not hit.
+        /// </summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             hitInfo = new RaycastHit();
-            return false;
+            float best = float.MaxValue;
+            Vector3 o = ray.origin, d = ray.direction;
+            foreach (BoxCollider b in Boxes())
+            {
+                Vector3 c = b.Center, e = b.Extents;
+                float near = 0, far = best;
+                if (Slab(o.x, d.x, c.x, e.x, ref near, ref far) && Slab(o.y, d.y, c.y, e.y, ref near, ref far)
+                    && Slab(o.z, d.z, c.z, e.z, ref near, ref far) && near > 0)
+                {
+                    best = near;
+                    hitInfo = new RaycastHit { point = ray.GetPoint(near), collider = b };
+                }
+            }
+            return hitInfo.collider != null;
+        }
+
+        /// <summary>Narrows [near, far], the ray's distances inside the box, by one axis.</summary>
+        static bool Slab(float o, float d, float c, float e, ref float near, ref float far)
+        {
+            if (d == 0) return Math.Abs(o - c) <= e;
+            float t1 = (c - e - o) / d, t2 = (c + e - o) / d;
+            near = Math.Max(near, Math.Min(t1, t2));
+            far = Math.Min(far, Math.Max(t1, t2));
+            return near <= far;
+        }
+
+        /// <summary>One physics step: OnTriggerStay for each overlapping pair of live boxes where one is a trigger.</summary>
+        internal static void Step()
+        {
+            List<BoxCollider> all = Boxes();
+            for (int i = 0; i < all.Count; i++)
+                for (int j = i + 1; j < all.Count; j++)
+                {
+                    BoxCollider a = all[i], b = all[j];
+                    if (a.gameObject == b.gameObject || (!a.isTrigger && !b.isTrigger)) continue;
+                    if (!a.Live || !b.Live || !a.Overlaps(b)) continue;
+                    Physics2D.Send(a.gameObject, b, "OnTriggerStay");
+                    Physics2D.Send(b.gameObject, a, "OnTriggerStay");
+                }
         }
     }
 
@@ -129,7 +204,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One physics step: trigger enter, stay and exit between live colliders. As in Unity, a new
+        /// One physics step: trigger enter, stay and exit between live colliders where one is a
+        /// trigger, and collision enter between two solid ones. As in Unity, a new
         /// behaviour's Start runs before its first trigger message.
         /// </summary>
         internal static void Step()
@@ -138,18 +214,22 @@ namespace UnityEngine
                 if (!p[0].Live || !p[1].Live || !p[0].Overlaps(p[1]))
                 {
                     touching.Remove(p);
-                    Notify(p[0], p[1], "OnTriggerExit2D");
+                    if (p[0].isTrigger || p[1].isTrigger) Notify(p[0], p[1], "OnTriggerExit2D");
                 }
             List<Collider2D> all = Colliders();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     Collider2D a = all[i], b = all[j];
-                    if (a.gameObject == b.gameObject || (!a.isTrigger && !b.isTrigger)) continue;
-                    if (!a.Live || !b.Live || !a.Overlaps(b)) continue;
+                    if (a.gameObject == b.gameObject || !a.Live || !b.Live || !a.Overlaps(b)) continue;
                     bool known = touching.Exists(p => ReferenceEquals(p[0], a) && ReferenceEquals(p[1], b));
                     if (!known) touching.Add(new[] { a, b });
-                    Notify(a, b, known ? "OnTriggerStay2D" : "OnTriggerEnter2D");
+                    if (a.isTrigger || b.isTrigger) Notify(a, b, known ? "OnTriggerStay2D" : "OnTriggerEnter2D");
+                    else if (!known)
+                    {
+                        Send(a.gameObject, new Collision2D { collider = b }, "OnCollisionEnter2D");
+                        Send(b.gameObject, new Collision2D { collider = a }, "OnCollisionEnter2D");
+                    }
                 }
         }
 
@@ -159,7 +239,7 @@ namespace UnityEngine
             Send(b.gameObject, a, message);
         }
 
-        static void Send(GameObject g, Collider2D other, string message)
+        internal static void Send(GameObject g, object other, string message)
         {
             if (g.destroyed || !g.activeInHierarchy) return;
             foreach (Component c in g.components.ToArray())

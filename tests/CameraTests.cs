@@ -47,6 +47,7 @@ public class CameraTests : EngineTest
         minigun.GetComponent<BoxCollider2D>().isTrigger = true;
         AudioSource sound = Scenes.Build<TestAudioSource>(minigun, null, 1).GetComponent<AudioSource>();
         Scenes.Tappable("enemy", "enemy", new Vector3(-3, 0, 0));
+        Scenes.Make("Box", "Untagged", new Vector3(1, 2, 0)).AddComponent<BoxCollider>();
 
         Engine.Step(10);
         Assert.NotEqual(new Vector3(1, 2, -10), cam.transform.position);
@@ -60,6 +61,7 @@ public class CameraTests : EngineTest
 
         Engine.Run(0.5f);
         Assert.Equal(new Vector3(1, 2, -10), cam.transform.position);
+        cam.transform.rotation = Quaternion.identity;
         StringWriter log = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(log);
@@ -68,13 +70,16 @@ public class CameraTests : EngineTest
         {
             Engine.MouseDown(new Vector3(640, 360, 0));
             Engine.Step();
+            Engine.MouseMove(Vector3.zero);
+            Engine.Step();
         }
         finally
         {
             Console.SetOut(console);
             Debug.enabled = false;
         }
-        Assert.Contains("This hit at", log.ToString());
+        Assert.Contains("This hit at (1.0, 2.0, -0.5)", log.ToString());
+        Assert.Contains("This hit at (0.0, 0.0, 0.0)", log.ToString());
     }
 
     /// <summary>Holds the mouse at a screen height and moves it by a step of pixels a frame, then lets go.</summary>

@@ -177,6 +177,8 @@ public class HeroTests : EngineTest
         });
         CoMove shuttle = Scenes.Build<CoMove>(Scenes.Tappable("CoMove", "Untagged", new Vector3(0, 3, 0), 0.2f));
         MovementScript walker = Scenes.Build<MovementScript>(Scenes.Make("MovementScript", "Untagged", new Vector3(0, -2, 0)));
+        walker.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+        walker.healthBarSlider.value = 1;
 
         create.onClick.Invoke();
         Assert.False(create.gameObject.activeSelf);
@@ -185,6 +187,15 @@ public class HeroTests : EngineTest
         Engine.Run(1f);
         Engine.KeyUp(KeyCode.RightArrow);
         Assert.Equal(1f, walker.transform.position.x, 1);
+        Scenes.Make("Fire", "Untagged", walker.transform.position).AddComponent<BoxCollider>();
+        Engine.Step(10);
+        Assert.Equal(0.89f, walker.healthBarSlider.value, 3);
+        Scenes.Make("Rock", "Untagged", walker.transform.position).AddComponent<BoxCollider>();
+        float x = walker.transform.position.x;
+        Engine.KeyDown(KeyCode.RightArrow);
+        Engine.Step();
+        Engine.KeyUp(KeyCode.RightArrow);
+        Assert.Equal(x, walker.transform.position.x);
 
         Engine.Run(3f);
         OurTroopsManager made = GameObject.Find("OurTroop(Clone)").GetComponent<OurTroopsManager>();

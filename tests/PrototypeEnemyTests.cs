@@ -15,6 +15,10 @@ public class PrototypeEnemyTests : EngineTest
         Enemy bar = Scenes.Build<Enemy>(Scenes.Make("Enemy"));
         MoveWayPoint runner = Scenes.Build<MoveWayPoint>(Animated("Runner", "Untagged", new Vector3(-2, 0, 0)),
             m => m.waypoints = Path(new Vector3(-2, 1, 0), new Vector3(-1, 1, 0)));
+        GameObject blocker = Scenes.Tappable("Blocked", "Untagged", new Vector3(-2, -3, 0));
+        blocker.AddComponent<Animator>();
+        MoveWayPoint blocked = Scenes.Build<MoveWayPoint>(blocker, m => { m.waypoints = Path(new Vector3(3, -3, 0)); m.number = 2; });
+        Scenes.Tappable("OurTroops", "Untagged", new Vector3(0, -3, 0));
         TestJeep jeep = Scenes.Build<TestJeep>(Animated("Jeep", "Untagged", Vector3.zero),
             j => j.waysPoint = Path(Vector3.zero, new Vector3(0, -0.5f, 0)));
         TestEnemyMove tapped = Scenes.Build<TestEnemyMove>(Scenes.Make("Tapped", "Untagged", new Vector3(2, 0, 0)));
@@ -38,6 +42,7 @@ public class PrototypeEnemyTests : EngineTest
         Assert.InRange(patrol.transform.position.y, 0.95f, 1.1f);
         Assert.Equal(1f, bar.GetComponent<Slider>().value);
         Assert.True(Vector3.Distance(runner.transform.position, new Vector3(-1, 1, 0)) < 0.1f && !runner.ismove);
+        Assert.True(blocked.transform.position.x < 0 && blocked.GetComponent<Animator>().GetBool("isKill"));
         Assert.InRange(tapped.transform.position.y, 1.4f, 1.6f);
         Assert.Equal(2f, tapped.transform.position.x);
         Vector3 stopped = jeep.transform.position;
