@@ -654,7 +654,7 @@ void FireRight()
 
 
      /// <summary>
-     /// Any ice shot tag slows the doctor, but only leaving "ShotIce5" clears the slow again.
+     /// Any ice shot tag slows the doctor, and leaving any of them clears the slow again.
      /// </summary>
      void OnTriggerEnter2D(Collider2D other) 
      {
@@ -886,7 +886,9 @@ void FireRight()
             activeMove = false;
             SaveAnim();
         }
-        if(other.gameObject.tag == "ShotIce5")
+        if(other.gameObject.tag == "ShotIce1" || other.gameObject.tag == "ShotIce2" || other.gameObject.tag == "ShotIce3" || other.gameObject.tag == "ShotIce4" ||
+           other.gameObject.tag == "ShotIce5" || other.gameObject.tag == "ShotIce6" || other.gameObject.tag == "shootice7" || other.gameObject.tag == "shootice8" ||
+           other.gameObject.tag == "ShotIce9" || other.gameObject.tag == "ShotIce10")
         {
             isShotIce = false;
         }

@@ -233,7 +233,7 @@ public class JeepMoveWayPoint : MonoBehaviour {
 						ismove = false;
 						activeMove = false;
 						isFire = true;
-						isDead = true;
+						isDead = false;
 						desanthero.isFire = true;
 						desanthero.HealthBarParent.SetActive (false);
 						listHero.Remove (hero);

@@ -25,9 +25,7 @@ public class LaserGun : MonoBehaviour {
     private AudioSource _audio;
     void Start() {
         InitializationValues();
-        // FireEnemy runs every 5 s and ClearListEnemy every 8 s, so the target list is emptied on
-        // its own timer whatever the trigger callbacks have added; enemies still standing in range
-        // are only listed again after a fresh OnTriggerEnter2D.
+        // FireEnemy runs every 5 s and ClearListEnemy every 8 s, which drops destroyed enemies.
         InvokeRepeating("FireEnemy", 0.0f, 5f);
         InvokeRepeating("ClearListEnemy", 0.0f, 8.0f);
     }
@@ -43,7 +41,7 @@ public class LaserGun : MonoBehaviour {
         TestAnim();
     }
     void ClearListEnemy() {
-        _listEnemy.Clear();
+        _listEnemy.RemoveAll(e => e == null);
     }
     /// <summary>
     /// Fires at index 0 only, meaning the earliest enemy still listed, not the nearest. At most one
@@ -61,12 +59,8 @@ public class LaserGun : MonoBehaviour {
                     if (enemy.gameObject.tag == "doctor") {
                         CalDistance(righttop, rightdown, lefttop, leftdown, enemy);
                         DoctorEnemy _doctorEnemy = enemy.GetComponent<DoctorEnemy>();
-                        // After a hit the enemy leaves the list, so the next volley goes to the
-                        // next listed enemy even if this one survived; it returns only through
-                        // another trigger enter.
                         if (_doctorEnemy.CurrentHealth() > 0) {
                             _doctorEnemy.DecreasedHealth(_damageAll);
-                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "soldier") {
@@ -74,7 +68,6 @@ public class LaserGun : MonoBehaviour {
                         MoveEnemy _soldierEnemy = enemy.GetComponent<MoveEnemy>();
                         if (_soldierEnemy.CurrentHealth() > 0) {
                             _soldierEnemy.DecreaseHealth(_damageAll);
-                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "soldier2") {
@@ -82,7 +75,6 @@ public class LaserGun : MonoBehaviour {
                         Soldier2Parent _soldier2Enemy = enemy.GetComponent<Soldier2Parent>();
                         if (_soldier2Enemy.CurrentHealth() > 0) {
                             _soldier2Enemy.DecreasedHealth(_damageAll);
-                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "soldiermap2") {
@@ -90,7 +82,6 @@ public class LaserGun : MonoBehaviour {
                         SoldierParentMap2 _soldierMap2Enemy = enemy.GetComponent<SoldierParentMap2>();
                         if (_soldierMap2Enemy.CurrentHealth() > 0) {
                             _soldierMap2Enemy.DecreaseHealth(_damageAll);
-                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "moto") {
@@ -98,7 +89,6 @@ public class LaserGun : MonoBehaviour {
                         MotoParent _motoEnemy = enemy.GetComponent<MotoParent>();
                         if (_motoEnemy.CurrentHealth() > 0) {
                             _motoEnemy.DecreasedHealth(_damageAll);
-                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "EnemyJeep") {
@@ -106,7 +96,6 @@ public class LaserGun : MonoBehaviour {
                         JeepMoveWayPoint _enemyJeep = enemy.GetComponent<JeepMoveWayPoint>();
                         if (_enemyJeep.CurrentHealth() > 0) {
                             _enemyJeep.DecreaseHealth(_damageAll);
-                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "tankm") {
@@ -117,7 +106,6 @@ public class LaserGun : MonoBehaviour {
                             // and each uses its own damage field instead of _damageAll.
                             _tankm.HealbarParent.SetActive(true);
                             _tankm.DecreaseHealth(damageTankm);
-                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "cyberman") {
@@ -126,11 +114,8 @@ public class LaserGun : MonoBehaviour {
                         if (_tankm.CurrentHealth() > 0) {
                             _tankm.HealbarParent.SetActive(true);
                             _tankm.DecreaseHealth(damageCyberman);
-                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
-                    // Unlike the other branches, a "tank" is never removed after a hit, so it
-                    // stays at index 0 and draws every volley until it dies or leaves the trigger.
                     if (enemy.gameObject.tag == "tank") {
                         CalDistance(righttop, rightdown, lefttop, leftdown, enemy);
                         TankControll _tank = enemy.GetComponent<TankControll>();
@@ -347,8 +332,7 @@ public class LaserGun : MonoBehaviour {
         AddListLaser("cyberman", other, _listEnemy);
     }
     /// <summary>
-    /// List.Remove takes out only the first matching entry, so duplicates left by repeated enters
-    /// stay until the periodic clear.
+    /// List.Remove takes out only the first matching entry.
     /// </summary>
     void OnTriggerExit2D(Collider2D other) {
         RemoveListLaser("doctor", other, _listEnemy);

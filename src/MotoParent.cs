@@ -797,7 +797,7 @@ public class MotoParent : MonoBehaviour
 			if (desant.CurrentHealth () <= 0) {
 				ismove = false;
 				activeMove = false;
-				isDead = true;
+				isDead = false;
 				listDesantOfMoto.Remove(other.gameObject);
 				if (_saveanim == 1) {
 					SetAnimMotoRight();
@@ -831,7 +831,7 @@ public class MotoParent : MonoBehaviour
 				hero.isFire = true;
 				ismove = false;
 				activeMove = false;
-				isDead = true;
+				isDead = false;
 				listHero.Remove(other.gameObject);
 				if (_saveanim == 1) {
 					SetAnimMotoRight();

@@ -226,13 +226,11 @@ public class RocketgunCotroller : MonoBehaviour
 
         if (righttopDistance < rightdownDistance && righttopDistance < lefttopDistance && righttopDistance < leftdownDistance)
         {
-            // The nearest right marker selects the opposite vertical pose, so top maps to down and
-            // down to top, while left markers map straight.
-            SetAnimRightDown();
+            SetAnimRightTop();
         }
         if (rightdownDistance < righttopDistance && rightdownDistance < lefttopDistance && rightdownDistance < leftdownDistance)
         {
-            SetAnimRightTop();
+            SetAnimRightDown();
         }
         if (lefttopDistance < righttopDistance && lefttopDistance < rightdownDistance && lefttopDistance < leftdownDistance)
         {

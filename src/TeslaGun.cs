@@ -22,8 +22,7 @@ public class TeslaGun : MonoBehaviour {
 		_audio=GetComponent<AudioSource> ();		
 		_anim = GetComponent<Animator> ();
 		_listEnemy=new List<GameObject>();
-		// Fire runs every 1.6 s, and the list is emptied every 2 s. The list refills only from
-		// OnTriggerEnter2D.
+		// Fire runs every 1.6 s, and every 2 s the list drops destroyed enemies.
 		InvokeRepeating ("Fire", 0f, 1.6f);
 		InvokeRepeating ("ClearList", 0, 2);
 
@@ -210,7 +209,7 @@ public class TeslaGun : MonoBehaviour {
 		}
 	}
 	void ClearList(){
-		_listEnemy.Clear ();
+		_listEnemy.RemoveAll (e => e == null);
 	}
 	IEnumerator DisiableLighting(){
 		yield return new WaitForSeconds (0.5f);

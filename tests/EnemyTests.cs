@@ -309,4 +309,34 @@ public class EnemyTests : EngineTest
         Assert.False(moto.activeMove);
         Assert.True(moto.transform.position.x > at.x);
     }
+
+    /// <summary>
+    /// E5, E7: a moto that beat a paratrooper or the hero, and a jeep that beat the hero, still die
+    /// when shot. The heroes are made first, so the jeep sees its hero fall in FireDesantHero.
+    /// </summary>
+    [Fact]
+    public void AMotoOrJeepThatBeatItsTargetStillDiesPaysAndIsRemoved()
+    {
+        Purse();
+        DesantParent4 desant = Fighter<DesantParent4>("Desant", new Vector3(0.3f, 0, 0));
+        HeroDesantParent hero = Fighter<HeroDesantParent>("herodesant", new Vector3(0.3f, 5, 0));
+        HeroDesantParent hero2 = Fighter<HeroDesantParent>("herodesant", new Vector3(0.3f, 10, 0));
+        MotoParent moto = Enemy<MotoParent>("moto"), moto2 = Enemy<MotoParent>("moto", null, new Vector3(1, 5, 0));
+        JeepMoveWayPoint jeep = Enemy<JeepMoveWayPoint>("EnemyJeep", j => { j.Speed1 = 0.5f; j.Speed2 = 1; j.Values = 12; }, new Vector3(1, 10, 0));
+        moto2.transform.position = new Vector3(0, 5, 0);
+        jeep.transform.position = new Vector3(0, 10, 0);
+        Engine.Step(10);
+        Assert.True(moto.activeMove && moto2.activeMove && jeep.activeMove);
+        desant.DecreasedHealth(1);
+        hero.DecreasedHealBarHero(1);
+        hero2.DecreasedHealBarHero(1);
+        Engine.Run(2);
+        moto.DecreasedHealth(1);
+        moto2.DecreasedHealth(1);
+        jeep.DecreaseHealth(1);
+        Engine.Run(1.5f);
+        Assert.True(moto == null && moto2 == null && jeep == null);
+        Assert.Equal(142, PlayerPrefs.GetInt("gold"));
+        Assert.Equal(2, PlayerPrefs.GetInt("number"));
+    }
 }

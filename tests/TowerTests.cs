@@ -225,6 +225,54 @@ public class TowerTests : EngineTest
     }
 
     [Fact]
+    public void RocketTowerFacesTheNearestRightCornerWithItsOwnPose()
+    {
+        RocketgunCotroller gun = Tower<RocketgunCotroller>("rocket", Vector3.zero, r =>
+            Corners(r.transform, out r.lefttop, out r.leftdown, out r.righttop, out r.rightdown));
+        Animator anim = gun.GetComponent<Animator>();
+        ShipParent ship = Enemy<ShipParent>("ship", new Vector3(5, 5), e => e.wayPoints = Path(5, 5));
+        Engine.Step();
+        ship.transform.position = new Vector3(0.8f, 0.8f);
+        Engine.Step();
+        Assert.Equal(new[] { "mngrighttop" }, On(anim, Mng));
+        ship.transform.position = new Vector3(0.8f, -0.8f);
+        Engine.Step();
+        Assert.Equal(new[] { "mngrightdown" }, On(anim, Mng));
+    }
+
+    [Fact]
+    public void LaserAndTeslaKeepShootingAnEnemyThatStaysInRange()
+    {
+        LaserGun laser = Tower<LaserGun>("lasergun", Vector3.zero, l =>
+        {
+            Corners(l.transform, out l.lefttop, out l.leftdown, out l.righttop, out l.rightdown);
+            l._damageAll = 0.25f;
+        });
+        laser.gameObject.AddComponent<LineRenderer>();
+        Tower<TeslaGun>("tesla", new Vector3(0, 6), t => t.damageSoldier = 0.1f);
+        MoveEnemy lasered = Soldier(-3.005f, -0.5f, -1), zapped = Soldier(-3.005f, 5.5f, -1);
+
+        Engine.Run(10.1f);
+        Assert.Equal(0.5f, Health(lasered.Fill), 4);
+        Assert.Equal(0.4f, Health(zapped.Fill), 4);
+    }
+
+    [Fact]
+    public void ADoctorIsSlowOnlyWhileInsideAnIceRange()
+    {
+        Tower<ShootIceManager>("ShotIce1", Vector3.zero, null);
+        DoctorEnemy doctor = Enemy<DoctorEnemy>("doctor", new Vector3(-5, 0), e => { e.wayPoints = Path(-9, 0); e.virtualBoomBice = Bomb(); });
+        Engine.Step();
+        Assert.Equal(0.9f, doctor.Speed);
+        doctor.transform.position = Vector3.zero;
+        Engine.Step(5);
+        Assert.Equal(0.7f, doctor.Speed);
+        doctor.transform.position = new Vector3(-5, 0);
+        Engine.Step();
+        Assert.Equal(0.9f, doctor.Speed);
+    }
+
+    [Fact]
     public void T7_AnimationTestKeysSetTheMatchingBools()
     {
         Animator fg = Keyed<ManagerFireGun2>(), hero = Keyed<Hero>();
