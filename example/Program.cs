@@ -38,8 +38,7 @@ public static class Program
         MapCamera map = Camera.main.GetComponent<MapCamera>();
         Console.WriteLine("Coins shown: " + map.txt_Coint.text + "; dynamite " + PlayerPrefs.GetInt("dynamite")
             + ", ice bombs " + PlayerPrefs.GetInt("iceboom") + ", lasers " + PlayerPrefs.GetInt("laser"));
-        GameObject[] stages = { map.vtflat1, map.vtflat2, map.vtflat3, map.vtflat4, map.vtflat5, map.vtflat6, map.vtflat7 };
-        Console.WriteLine("Open stages: " + string.Join(", ", Array.ConvertAll(Array.FindAll(stages, s => s.activeSelf), s => s.name)));
+        Console.WriteLine("Open stages: " + string.Join(", ", Array.ConvertAll(Array.FindAll(Scenes.Stages(map), s => s.activeSelf), s => s.name)));
         Console.WriteLine("Drag the map to the left");
         Engine.MouseDown(new Vector3(900, 360, 0));
         for (int x = 900; x > 300; x -= 30) { Engine.MouseMove(new Vector3(x, 360, 0)); Engine.Step(); }

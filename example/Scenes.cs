@@ -104,6 +104,19 @@ public static class Scenes
         return (GameObject)script.GetType().GetField(name).GetValue(script);
     }
 
+    /// <summary>The map's seven stages, in order.</summary>
+    public static GameObject[] Stages(MapCamera m)
+    {
+        return new[] { m.vtflat1, m.vtflat2, m.vtflat3, m.vtflat4, m.vtflat5, m.vtflat6, m.vtflat7 };
+    }
+
+    /// <summary>The seven stage panels, in order.</summary>
+    public static Image[] Panels(MapCamera m)
+    {
+        return new[] { m.ImageParentLevel1, m.ImageParentLevel2, m.ImageParentLevel3, m.ImageParentLevel4,
+            m.ImageParentLevel5, m.ImageParentLevel6, m.ImageParentLevel7 };
+    }
+
     /// <summary>The map as its scene holds it at load: the camera with MapCamera, its four sources, the stages,
     /// their panels, the shop and lab, the flag of stage 1 and the buttons.</summary>
     public static MapCamera MapScene()
@@ -123,8 +136,7 @@ public static class Scenes
             m.vtflat5 = flats[4]; m.vtflat6 = flats[5]; m.vtflat7 = flats[6];
             m.txt_Coint = Make("txt_Coint").AddComponent<Text>();
         }, 4);
-        Image[] panels = { map.ImageParentLevel1, map.ImageParentLevel2, map.ImageParentLevel3, map.ImageParentLevel4,
-            map.ImageParentLevel5, map.ImageParentLevel6, map.ImageParentLevel7 };
+        Image[] panels = Panels(map);
         UnityAction[] plays = { map.ClickToBalletMap1, map.ClickToBalletMap2, map.ClickToBalletMap3, map.ClickToBalletMap4,
             map.ClickToBalletMap5, map.ClickToBalletMap6, map.ClickToBalletMap7 };
         // Held off at load: MapCamera.Start switches stars, path points and stages on from saved progress.
@@ -135,7 +147,7 @@ public static class Scenes
             Wire("ButtonMap" + n, panels[n - 1].transform, plays[n - 1]);
             off.Add(panels[n - 1].gameObject);
             off.Add(Field(map, "PointPath" + n));
-            if (n > 1) off.Add(Field(map, "vtflat" + n));
+            if (n > 1) off.Add(Stages(map)[n - 1]);
             for (int stars = 1; stars <= 3; stars++) off.Add(Field(map, "flat_" + stars + "_win" + (n > 1 ? "_map" + n : "")));
         }
         foreach (GameObject g in off) g.SetActive(false);

@@ -42,17 +42,6 @@ public class MapTests : EngineTest
         Engine.Step();
     }
 
-    static Image[] Panels(MapCamera m)
-    {
-        return new[] { m.ImageParentLevel1, m.ImageParentLevel2, m.ImageParentLevel3, m.ImageParentLevel4,
-            m.ImageParentLevel5, m.ImageParentLevel6, m.ImageParentLevel7 };
-    }
-
-    static GameObject[] Stages(MapCamera m)
-    {
-        return new[] { m.vtflat1, m.vtflat2, m.vtflat3, m.vtflat4, m.vtflat5, m.vtflat6, m.vtflat7 };
-    }
-
     static Animator Anim(GameObject g) { return g.GetComponent<Animator>(); }
 
     [Fact]
@@ -79,12 +68,12 @@ public class MapTests : EngineTest
         GameObject enemy = Scenes.Tappable("Close", "enemy", new Vector3(0, 3, 0));
         for (int i = 0; i < 7; i++)
         {
-            Engine.TapWorld(Stages(map)[i].transform.position);
+            Engine.TapWorld(Scenes.Stages(map)[i].transform.position);
             Assert.True(GameObject.Find("panel") != null);
-            Assert.True(Panels(map)[i].gameObject.activeSelf);
+            Assert.True(Scenes.Panels(map)[i].gameObject.activeSelf);
             Engine.TapWorld(enemy.transform.position);
             Assert.True(GameObject.Find("panel") == null);
-            Assert.All(Panels(map), p => Assert.False(p.gameObject.activeSelf));
+            Assert.All(Scenes.Panels(map), p => Assert.False(p.gameObject.activeSelf));
         }
         Engine.TapWorld(map.vtflat1.transform.position);
         Engine.Run(0.4f);
@@ -94,7 +83,7 @@ public class MapTests : EngineTest
         for (int i = 0; i < scenes.Length; i++)
         {
             map = LoadMap();
-            if (i < 7) Engine.TapWorld(Stages(map)[i].transform.position);
+            if (i < 7) Engine.TapWorld(Scenes.Stages(map)[i].transform.position);
             Press(i < 7 ? "ButtonMap" + (i + 1) : "ButtonBack");
             Engine.Step();
             Assert.Equal(scenes[i], Engine.LoadedScene);
