@@ -59,8 +59,12 @@ public class LaserGun : MonoBehaviour {
                     if (enemy.gameObject.tag == "doctor") {
                         CalDistance(righttop, rightdown, lefttop, leftdown, enemy);
                         DoctorEnemy _doctorEnemy = enemy.GetComponent<DoctorEnemy>();
+                        // After a hit the enemy leaves the list, so the next volley goes to the
+                        // next listed enemy even if this one survived; it returns only through
+                        // another trigger enter.
                         if (_doctorEnemy.CurrentHealth() > 0) {
                             _doctorEnemy.DecreasedHealth(_damageAll);
+                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "soldier") {
@@ -68,6 +72,7 @@ public class LaserGun : MonoBehaviour {
                         MoveEnemy _soldierEnemy = enemy.GetComponent<MoveEnemy>();
                         if (_soldierEnemy.CurrentHealth() > 0) {
                             _soldierEnemy.DecreaseHealth(_damageAll);
+                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "soldier2") {
@@ -75,6 +80,7 @@ public class LaserGun : MonoBehaviour {
                         Soldier2Parent _soldier2Enemy = enemy.GetComponent<Soldier2Parent>();
                         if (_soldier2Enemy.CurrentHealth() > 0) {
                             _soldier2Enemy.DecreasedHealth(_damageAll);
+                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "soldiermap2") {
@@ -82,6 +88,7 @@ public class LaserGun : MonoBehaviour {
                         SoldierParentMap2 _soldierMap2Enemy = enemy.GetComponent<SoldierParentMap2>();
                         if (_soldierMap2Enemy.CurrentHealth() > 0) {
                             _soldierMap2Enemy.DecreaseHealth(_damageAll);
+                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "moto") {
@@ -89,6 +96,7 @@ public class LaserGun : MonoBehaviour {
                         MotoParent _motoEnemy = enemy.GetComponent<MotoParent>();
                         if (_motoEnemy.CurrentHealth() > 0) {
                             _motoEnemy.DecreasedHealth(_damageAll);
+                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "EnemyJeep") {
@@ -96,6 +104,7 @@ public class LaserGun : MonoBehaviour {
                         JeepMoveWayPoint _enemyJeep = enemy.GetComponent<JeepMoveWayPoint>();
                         if (_enemyJeep.CurrentHealth() > 0) {
                             _enemyJeep.DecreaseHealth(_damageAll);
+                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "tankm") {
@@ -106,6 +115,7 @@ public class LaserGun : MonoBehaviour {
                             // and each uses its own damage field instead of _damageAll.
                             _tankm.HealbarParent.SetActive(true);
                             _tankm.DecreaseHealth(damageTankm);
+                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
                     if (enemy.gameObject.tag == "cyberman") {
@@ -114,8 +124,11 @@ public class LaserGun : MonoBehaviour {
                         if (_tankm.CurrentHealth() > 0) {
                             _tankm.HealbarParent.SetActive(true);
                             _tankm.DecreaseHealth(damageCyberman);
+                            _listEnemy.Remove(enemy.gameObject);
                         }
                     }
+                    // Unlike the other branches, a "tank" is never removed after a hit, so it
+                    // stays at index 0 and draws every volley until it dies or leaves the trigger.
                     if (enemy.gameObject.tag == "tank") {
                         CalDistance(righttop, rightdown, lefttop, leftdown, enemy);
                         TankControll _tank = enemy.GetComponent<TankControll>();

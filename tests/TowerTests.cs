@@ -241,7 +241,7 @@ public class TowerTests : EngineTest
     }
 
     [Fact]
-    public void LaserAndTeslaKeepShootingAnEnemyThatStaysInRange()
+    public void TheLaserHitsEachListedEnemyInTurnAndTheTeslaKeepsZappingOneThatStays()
     {
         LaserGun laser = Tower<LaserGun>("lasergun", Vector3.zero, l =>
         {
@@ -250,10 +250,12 @@ public class TowerTests : EngineTest
         });
         laser.gameObject.AddComponent<LineRenderer>();
         Tower<TeslaGun>("tesla", new Vector3(0, 6), t => t.damageSoldier = 0.1f);
-        MoveEnemy lasered = Soldier(-3.005f, -0.5f, -1), zapped = Soldier(-3.005f, 5.5f, -1);
+        MoveEnemy first = Soldier(-3.005f, -0.5f, -1), second = Soldier(-3.5f, 0.5f, -1), zapped = Soldier(-3.005f, 5.5f, -1);
 
-        Engine.Run(10.1f);
-        Assert.Equal(0.5f, Health(lasered.Fill), 4);
+        Engine.Run(5.1f);
+        Assert.Equal(new[] { 0.75f, 1f }, new[] { Health(first.Fill), Health(second.Fill) });
+        Engine.Run(5);
+        Assert.Equal(new[] { 0.75f, 0.75f }, new[] { Health(first.Fill), Health(second.Fill) });
         Assert.Equal(0.4f, Health(zapped.Fill), 4);
     }
 
