@@ -19,10 +19,8 @@ public class EnemyKill2 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Screen position of the offset point; y is then flipped so it is measured from the top of
-        // the screen.
+        // Screen position of the offset point, which is where the bar is placed.
         pos = Camera.main.WorldToScreenPoint(new Vector3(transform.position.x + xOffset, transform.position.y + yOffset, transform.position.z));
-        pos.y = Screen.height - pos.y;
         if (ismove)
         {
             // The bar follows the unit only while it moves; once stopped in combat it stays at its
@@ -39,7 +37,7 @@ public class EnemyKill2 : MonoBehaviour
     {
         if (other.gameObject.tag == "OurTroops")
         {
-            HealthBar.gameObject.SetActive(false);
+            HealthBar.gameObject.SetActive(true);
             HealthBar.value -= 0.01f ;
             ismove = false;
             anim.SetBool("isKill", true);

@@ -204,11 +204,9 @@ public class EnemyMoveWayPoint : MonoBehaviour
              ismove = true;
                  isIndex = true;
             }
+                listOurTroops.Add(other.gameObject);
                
            }
-                // Added even when the tag lacks DesantOurTroop, in which case FireDesant skips it
-                // each tick.
-                listOurTroops.Add(other.gameObject);
             
             
            
@@ -225,6 +223,10 @@ public class EnemyMoveWayPoint : MonoBehaviour
       if(other.gameObject.tag == "ShotIce1")
        {
           Speed = 1f;
+       }
+      if(other.gameObject.tag == "Desant")
+       {
+          listOurTroops.Remove(other.gameObject);
        }
        
       

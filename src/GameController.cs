@@ -15,7 +15,7 @@ public class GameController : MonoBehaviour {
 	
 
    private void SpawnWaves () { 
-		Instantiate(enemy, spawn , Quaternion.identity);
+		enemy = Instantiate(enemy, spawn , Quaternion.identity);
 	}
 
 	void Update () {

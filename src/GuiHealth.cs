@@ -23,9 +23,6 @@ public class GuiHealth : MonoBehaviour {
 	void Update () {
 
 		pos = Camera.main.WorldToScreenPoint (new Vector3 (transform.position.x + xOffset, transform.position.y + yOffset, transform.position.z));
-		// WorldToScreenPoint counts y from the bottom of the screen; flipping it gives the
-		// top-left origin that GUI drawing uses.
-		pos.y = Screen.height - pos.y;
 
 		// Once contact has started, both the slider and the object stay where they are.
 		if (!ismove) {

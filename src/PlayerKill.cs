@@ -25,9 +25,6 @@ public class PlayerKill : MonoBehaviour
     void Update()
     {
         pos = Camera.main.WorldToScreenPoint(new Vector3(transform.position.x + xOffset , transform.position.y + yOffset, transform.position.z));
-        // Screen points have a bottom-left origin, so this turns y into a distance from the top
-        // edge.
-        pos.y = Screen.height - pos.y;
         if (ismove)
         {
             HealthBar.transform.position = pos;

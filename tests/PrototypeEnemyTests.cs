@@ -22,11 +22,11 @@ public class PrototypeEnemyTests : EngineTest
         TestJeep jeep = Scenes.Build<TestJeep>(Animated("Jeep", "Untagged", Vector3.zero),
             j => j.waysPoint = Path(Vector3.zero, new Vector3(0, -0.5f, 0)));
         TestEnemyMove tapped = Scenes.Build<TestEnemyMove>(Scenes.Make("Tapped", "Untagged", new Vector3(2, 0, 0)));
-        GameObject tank = Scenes.Make("Tank", "Untagged", new Vector3(0, 4, 0));
+        GameObject tank = Scenes.Make("Tank", "Untagged", new Vector3(-5, 4, 0));
         GameController controller = Scenes.Build<GameController>(Scenes.Make("GameController"), c =>
         {
             c.enemy = tank;
-            c.spawn = new Vector3(5, 4, 0);
+            c.spawn = new Vector3(0, 4, 0);
             c.speed = 5;
             c.waypoints = new GameObject[11];
             for (int i = 0; i < 11; i++) c.waypoints[i] = Scenes.Make("waypoint", "Untagged", new Vector3(0.4f * (i + 1), 4, 0));
@@ -48,8 +48,8 @@ public class PrototypeEnemyTests : EngineTest
         Vector3 stopped = jeep.transform.position;
         Assert.True(Vector3.Distance(stopped, new Vector3(0, -0.5f, 0)) < 0.1f);
         Assert.True(controller == null);
-        Assert.True(tank.transform.position.x > 3.9f);
-        Assert.Equal(new Vector3(5, 4, 0), GameObject.Find("Tank(Clone)").transform.position);
+        Assert.Equal(new Vector3(-5, 4, 0), tank.transform.position);
+        Assert.True(GameObject.Find("Tank(Clone)").transform.position.x > 3.9f);
         Assert.Equal(2, GameObject.FindGameObjectsWithTag("zombie").Length);
 
         Engine.Run(1.8f);
@@ -85,8 +85,14 @@ public class PrototypeEnemyTests : EngineTest
         foe.transform.rotation = Quaternion.Euler(0, 180, 0);
         GuiHealth melee = Scenes.Build<GuiHealth>(foe);
         runner.HealthBar.value = player.HealthBar.value = melee.slider.value = 1;
+        runner.yOffset = player.yOffset = melee.yOffset = 1;
 
+        Engine.Step();
+        Assert.True(Vector3.Distance(Camera.main.WorldToScreenPoint(new Vector3(40, 1, 0)), runner.HealthBar.transform.position) < 0.1f);
+        Assert.True(Vector3.Distance(Camera.main.WorldToScreenPoint(new Vector3(60, 1, 0)), player.HealthBar.transform.position) < 0.1f);
+        Assert.True(Vector3.Distance(Camera.main.WorldToScreenPoint(new Vector3(62, 1, 0)), melee.slider.transform.position) < 0.1f);
         Engine.Run(2.5f);
+        Assert.True(runner.HealthBar.gameObject.activeSelf);
         Assert.True(soldier == null);
         Assert.NotNull(GameObject.Find("VirtualSoldier(Clone)"));
         Assert.True(patrol == null);
@@ -124,6 +130,30 @@ public class PrototypeEnemyTests : EngineTest
 
         Engine.Run(1.2f);
         Assert.True(troop == null);
+        Assert.True(walker.transform.position.y < y);
+    }
+
+    [Fact]
+    public void PrototypeEnemyDropsAParatrooperThatLeavesItsRangeOrIsDestroyedElsewhere()
+    {
+        EnemyMoveWayPoint walker = Walker(Vector3.zero, 1);
+        DesantOurTroop troop = Scenes.Build<DesantOurTroop>(Trigger(Scenes.Make("Troop", "Desant", new Vector3(0.3f, -1.2f, 0))));
+        Engine.Run(1.2f);
+        Assert.True(walker.GetComponent<Animator>().GetBool("isFire"));
+
+        troop.transform.position = new Vector3(10, 10, 0);
+        Engine.Run(0.6f);
+        float h = troop.HealthBar.transform.localScale.x;
+        float y = walker.transform.position.y;
+        Engine.Run(1f);
+        Assert.Equal(h, troop.HealthBar.transform.localScale.x);
+        Assert.True(walker.transform.position.y < y);
+
+        DesantOurTroop other = Scenes.Build<DesantOurTroop>(Trigger(Scenes.Make("Troop", "Desant", walker.transform.position)));
+        Engine.Run(0.6f);
+        y = walker.transform.position.y;
+        UnityEngine.Object.Destroy(other.gameObject);
+        Engine.Run(1f);
         Assert.True(walker.transform.position.y < y);
     }
 
