@@ -28,12 +28,13 @@ public class ManagerUI : MonoBehaviour {
 		if(Input.GetMouseButtonUp(0))
 		{
 			Vector3 vecRay = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			target = vecRay;
+			// ScreenToWorldPoint returns the camera's z; the marker belongs on the gameplay plane.
+			vecRay.z = 0;
 			RaycastHit2D hit2 = Physics2D.Raycast(vecRay,Vector2.zero);
-			// Only clicks on ground tagged VirtualLand launch the strike; target is taken from the
-			// click before the tag test.
+			// Only clicks on ground tagged VirtualLand launch the strike and set its target.
 			if(hit2.collider != null && hit2.transform.tag=="VirtualLand")
 			{
+				target = vecRay;
 				// The bomb starts at y = 6 above the clicked x and falls toward the click point.
 				Boom.transform.position = new Vector2(vecRay.x,6);
 				Boom.SetActive(true);

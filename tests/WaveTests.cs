@@ -234,10 +234,12 @@ public class WaveTests : EngineTest
 
         Engine.TapWorld(new Vector3(1, 3, 0));
         Assert.False(ui.Boom.activeSelf);
-        Engine.TapWorld(new Vector3(1, -2, 0));
+        Engine.Tap((Vector2)Camera.main.WorldToScreenPoint(new Vector3(1, -2, 0))); // a mouse position has z 0
         Assert.True(ui.Boom.activeSelf && ui.Virtual.activeSelf);
-        Assert.Equal(new Vector2(1, -2), (Vector2)ui.Virtual.transform.position);
+        Assert.Equal(new Vector3(1, -2, 0), ui.Virtual.transform.position);
         Assert.True(ui.Boom.transform.position.y > 5);
+        Engine.Run(0.5f);
+        Engine.TapWorld(new Vector3(3, 3, 0));
         Engine.Run(7);
         Assert.Equal(new Vector2(1, -2), (Vector2)ui.Boom.transform.position);
     }
