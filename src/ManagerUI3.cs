@@ -107,31 +107,37 @@ public class ManagerUI3 : MonoBehaviour {
 	{
 		Application.LoadLevel("Map2");
 		AudioListener.volume = 1;
+		Time.timeScale = 1;
 	}
 	public void RestartMap3()
 	{
 		Application.LoadLevel("Map3");
 		AudioListener.volume = 1;
+		Time.timeScale = 1;
 	}
 	public void RestartMap4()
 	{
 		Application.LoadLevel("Map4");
 		AudioListener.volume = 1;
+		Time.timeScale = 1;
 	}
 	public void RestartMap5()
 	{
 		Application.LoadLevel("Map5");
 		AudioListener.volume = 1;
+		Time.timeScale = 1;
 	}
 	public void RestartMap6()
 	{
 		Application.LoadLevel("Map6");
 		AudioListener.volume = 1;
+		Time.timeScale = 1;
 	}
 	public void RestartMap7()
 	{
 		Application.LoadLevel("Map7");
 		AudioListener.volume = 1;
+		Time.timeScale = 1;
 	}
 	public void ClickButtonMucsicMap2(){
 		MainCameraMap2._audio[0].Stop();

@@ -115,7 +115,7 @@ public class LevelMenuTests : EngineTest
             Engine.Step();
             Assert.Equal(scenes[i], Engine.LoadedScene);
             Assert.True(ui == null);
-            if (i < 3) Assert.Equal(1f, Time.timeScale);
+            if (i < 9) Assert.Equal(1f, Time.timeScale);
             if (i >= 2 && i < 9) Assert.Equal(1f, AudioListener.volume);
         }
         Assert.Equal(0, PlayerPrefs.GetInt("barrels"));
