@@ -78,14 +78,16 @@ public class MapCamera : MonoBehaviour
             anim_flat2.SetBool("tonho", true);
             anim_flat2.SetBool("normal", false);
 
-            // Runs on every Start while "coint1" is saved: the stored stage reward is added to the
-            // balance and the sum is written back to "coin". Example: a balance of 1000 with
-            // coint1 = 150 becomes 1150, and the three-star marker is placed on flat1.
+            // The first Start that finds "coint1" saved adds the stage reward to the balance,
+            // writes the sum back to "coin" and marks it paid under "paid1", so later loads only
+            // show the stars. Example: a balance of 1000 with coint1 = 150 becomes 1150 once, and
+            // the three-star marker is placed on flat1.
             if (PlayerPrefs.HasKey("coint1"))
             {
                 coint = PlayerPrefs.GetInt("coint1");
-                coin = coint + coin;
+                coin = PlayerPrefs.HasKey("paid1") ? coin : coint + coin;
                 PlayerPrefs.SetInt("coin", coin);
+                PlayerPrefs.SetInt("paid1", coint);
                 txt_Coint.text = "" + coin;
                 // Only the exact values 150, 100 and 50 show a marker. Any other saved reward
                 // still adds to the balance but shows none.
@@ -119,8 +121,9 @@ public class MapCamera : MonoBehaviour
             if (PlayerPrefs.HasKey("coint2"))
             {
                 coint = PlayerPrefs.GetInt("coint2");
-                coin = coint + coin;
+                coin = PlayerPrefs.HasKey("paid2") ? coin : coint + coin;
                 PlayerPrefs.SetInt("coin", coin);
+                PlayerPrefs.SetInt("paid2", coint);
                 txt_Coint.text = "" + coin;
                 if (coint == 150)
                 {
@@ -149,8 +152,9 @@ public class MapCamera : MonoBehaviour
             if (PlayerPrefs.HasKey("coint3"))
             {
                 coint = PlayerPrefs.GetInt("coint3");
-                coin = coint + coin;
+                coin = PlayerPrefs.HasKey("paid3") ? coin : coint + coin;
                 PlayerPrefs.SetInt("coin", coin);
+                PlayerPrefs.SetInt("paid3", coint);
                 txt_Coint.text = "" + coin;
                 if (coint == 150)
                 {
@@ -179,8 +183,9 @@ public class MapCamera : MonoBehaviour
             if (PlayerPrefs.HasKey("coint4"))
             {
                 coint = PlayerPrefs.GetInt("coint4");
-                coin = coint + coin;
+                coin = PlayerPrefs.HasKey("paid4") ? coin : coint + coin;
                 PlayerPrefs.SetInt("coin", coin);
+                PlayerPrefs.SetInt("paid4", coint);
                 txt_Coint.text = "" + coin;
                 if (coint == 150)
                 {
@@ -209,8 +214,9 @@ public class MapCamera : MonoBehaviour
             if (PlayerPrefs.HasKey("coint5"))
             {
                 coint = PlayerPrefs.GetInt("coint5");
-                coin = coint + coin;
+                coin = PlayerPrefs.HasKey("paid5") ? coin : coint + coin;
                 PlayerPrefs.SetInt("coin", coin);
+                PlayerPrefs.SetInt("paid5", coint);
                 txt_Coint.text = "" + coin;
                 if (coint == 150)
                 {
@@ -239,8 +245,9 @@ public class MapCamera : MonoBehaviour
             if (PlayerPrefs.HasKey("coint6"))
             {
                 coint = PlayerPrefs.GetInt("coint6");
-                coin = coint + coin;
+                coin = PlayerPrefs.HasKey("paid6") ? coin : coint + coin;
                 PlayerPrefs.SetInt("coin", coin);
+                PlayerPrefs.SetInt("paid6", coint);
                 txt_Coint.text = "" + coin;
                 if (coint == 150)
                 {
@@ -267,8 +274,9 @@ public class MapCamera : MonoBehaviour
             if (PlayerPrefs.HasKey("coint7"))
             {
                 coint = PlayerPrefs.GetInt("coint7");
-                coin = coint + coin;
+                coin = PlayerPrefs.HasKey("paid7") ? coin : coint + coin;
                 PlayerPrefs.SetInt("coin", coin);
+                PlayerPrefs.SetInt("paid7", coint);
                 txt_Coint.text = "" + coin;
                 if (coint == 150)
                 {

@@ -118,6 +118,11 @@ public class MapTests : EngineTest
         Animator flag = Anim(GameObject.Find("Flag1"));
         Assert.False(flag.GetBool("isFlag"));
         Assert.True(flag.GetBool("isFlagNormal"));
+
+        map = LoadMap(); // back on the map: the stars stay, the rewards are not added again
+        Assert.Equal(1400, PlayerPrefs.GetInt("coin"));
+        Assert.Equal("1400", map.txt_Coint.text);
+        Assert.Equal(new[] { "flat_3_win", "flat_2_win_map2", "flat_1_win_map3", "flat_2_win_map7" }, Shown(map, "flat_"));
     }
 
     [Fact]
