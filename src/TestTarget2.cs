@@ -15,9 +15,7 @@ public class TestTarget2 : MonoBehaviour {
 		// Aims at the single assigned Target every frame, whether or not it is in range.
 		Vector2 direction1 = Target.gameObject.transform.position  - gameObject.transform.position;
 			float angle1 = Mathf.Atan2(direction1.y,direction1.x) * Mathf.Rad2Deg;
-			// The x and y Euler angles take the object's position values; only z carries the aim
-			// angle.
-			transform.eulerAngles = new Vector3(transform.position.x,transform.position.y,angle1);
+			transform.eulerAngles = new Vector3(0,0,angle1);
 			Fire.transform.eulerAngles = new Vector3(0,0,angle1);
 	}
 	/// <summary>

@@ -92,6 +92,7 @@ public class PrototypeEnemyTests : EngineTest
         Assert.True(patrol == null);
         Assert.True(aimer.Fire.activeSelf && aimer.Fire.GetComponent<Animator>().GetBool("fire"));
         Assert.Equal(45f, aimer.Fire.transform.eulerAngles.z, 3);
+        Assert.Equal(0f, Vector3.Distance(new Vector3(0, 0, 45), aimer.transform.eulerAngles), 3);
 
         Engine.Run(4f);
         Assert.Null(GameObject.Find("VirtualSoldier(Clone)"));
