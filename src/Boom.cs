@@ -77,4 +77,11 @@ public class Boom : MonoBehaviour
             listEnemy1.Add(other.gameObject);
         }
     }
+    void OnTriggerExit2D(Collider2D other)
+    {
+        if (other.gameObject.tag == "enemy")
+        {
+            listEnemy1.Remove(other.gameObject);
+        }
+    }
 }

@@ -246,8 +246,6 @@ public class VirtualKillEnemy : MonoBehaviour {
 			audio_rocket.Play();
 			
 		}
-		// "doctor" is added here but has no branch in OnTriggerExit2D, so a doctor stays in the
-		// list after it leaves.
 		if(other.gameObject.tag == "doctor"){
 			list.Add(other.gameObject);
 		}
@@ -279,7 +277,10 @@ public class VirtualKillEnemy : MonoBehaviour {
 		if(other.gameObject.tag == "soldier2"){
 			list.Remove(other.gameObject);
 		}
-		if(other.gameObject.tag == "tank"){
+		if(other.gameObject.tag == "tankm"){
+			list.Remove(other.gameObject);
+		}
+		if(other.gameObject.tag == "doctor"){
 			list.Remove(other.gameObject);
 		}
 	}

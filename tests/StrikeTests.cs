@@ -294,6 +294,35 @@ public class StrikeTests : EngineTest
         Assert.Equal(health, passer.HealthBar.transform.localScale.x);
     }
 
+    [Fact]
+    public void TheRocketZoneAndTheOldBombStopHurtingAnEnemyThatLeaves()
+    {
+        Zone<VirtualKillEnemy>(Vector3.zero, 2, 1);
+        Zone<Boom>(new Vector3(0, 4, 0), 2, 0).gameObject.AddComponent<Animator>();
+        Engine.Step();
+        Transform[] away = { Scenes.Make("waypoint", "Untagged", new Vector3(4, 0, 0)).transform };
+        JeepMoveWayPoint tankm = Scenes.Build<JeepMoveWayPoint>(Scenes.Tappable("tankm", "tankm", away[0].position, 0.5f), j =>
+        {
+            j.wayPoints = away;
+            j.virtualBoombice = Scenes.Make("VirtualBoomBice").AddComponent<VirtualBoomBice>().gameObject;
+            j.miDistance = 0.05f;
+        }, 2);
+        EnemyMoveWayPoint walker = Walker(new Vector3(4, 4, 0), new Vector3(4, 4, 0));
+        Engine.Step();
+
+        tankm.transform.position = Vector3.zero;
+        walker.transform.position = new Vector3(0, 4, 0);
+        Engine.Step(3);
+        tankm.transform.position = away[0].position;
+        walker.transform.position = new Vector3(4, 4, 0);
+        Engine.Step();
+        float tankHealth = tankm.Healbar.transform.localScale.x, walkerHealth = walker.HealthBar.transform.localScale.x;
+        Assert.True(tankHealth < 1 && walkerHealth < 1);
+        Engine.Run(4f);
+        Assert.Equal(new[] { tankHealth, walkerHealth },
+            new[] { tankm.Healbar.transform.localScale.x, walker.HealthBar.transform.localScale.x });
+    }
+
     /// <summary>
     /// The level's item panel: counts saved, its landing zones (hidden until armed), the markers,
     /// the strike's damage zone under its marker, and the three item prefabs; buttons wired.
