@@ -17,10 +17,8 @@ public class Click : MonoBehaviour
         if (Input.GetMouseButton(0))
         {
             RaycastHit hit;
-            // The return value is ignored, so on a miss hit stays default and a zero point is
-            // logged.
-            Physics.Raycast(ray, out hit);
-            Debug.Log("This hit at " + hit.point);
+            if (Physics.Raycast(ray, out hit))
+                Debug.Log("This hit at " + hit.point);
         }
     }
 }

@@ -79,7 +79,7 @@ public class CameraTests : EngineTest
             Debug.enabled = false;
         }
         Assert.Contains("This hit at (1.0, 2.0, -0.5)", log.ToString());
-        Assert.Contains("This hit at (0.0, 0.0, 0.0)", log.ToString());
+        Assert.Single(log.ToString().Split('\n'), line => line.Contains("This hit")); // nothing is logged over nothing
     }
 
     /// <summary>Holds the mouse at a screen height and moves it by a step of pixels a frame, then lets go.</summary>
