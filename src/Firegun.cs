@@ -122,8 +122,8 @@ public class Firegun : MonoBehaviour {
                                 ActiveFireLeftDown();
                             }
 
-                            // Only this branch and the soldier2 branch hand the hit to a
-                            // coroutine, which shows the fire block 0.6 seconds later.
+                            // Only this branch and the soldier2 branch hand the fire block to a
+                            // coroutine, which shows it 0.6 seconds after the hit.
                             MoveEnemy soldier = item.GetComponent<MoveEnemy>();
                             if (soldier != null)
                             {
@@ -443,6 +443,7 @@ public class Firegun : MonoBehaviour {
                                 }
                                 else
                                 {
+                                    listEnemyFiregun.Remove(item);
                                     break;
                                 }
                             }
@@ -567,15 +568,14 @@ public class Firegun : MonoBehaviour {
     }
 
     /// <summary>
-    /// After 0.6 seconds this turns on the fire block and health bar and applies damageSoldier. It
-    /// does not check for null, so the soldier must still exist when the wait ends.
+    /// After 0.6 seconds this turns on the fire block and health bar; damage is applied directly by
+    /// FireEnemy. It does not check for null, so the soldier must still exist when the wait ends.
     /// </summary>
     IEnumerator VisiableFireBlockSoldier(MoveEnemy soldier)
     {
         yield return new WaitForSeconds(0.6f);
         soldier.Fire_Block.SetActive(true);
         soldier.HealthBarParent.SetActive(true);
-        soldier.DecreaseHealth(damageSoldier);
     }
 
     /// <summary>
@@ -627,15 +627,14 @@ public class Firegun : MonoBehaviour {
     }
 
     /// <summary>
-    /// Shows the fire block and health bar 0.6 seconds after a hit and applies damageSoldier again.
-    /// This is the soldier2 version and calls DecreasedHealth.
+    /// Shows the fire block and health bar 0.6 seconds after a hit. This is the soldier2 version;
+    /// damage is applied directly by FireEnemy.
     /// </summary>
     IEnumerator VisiableFireBlockSoldier2(Soldier2Parent soldier)
     {
         yield return new WaitForSeconds(0.6f);
         soldier.Fire_Block.SetActive(true);
         soldier.HealthBarParent.SetActive(true);
-        soldier.DecreasedHealth(damageSoldier);
     }
 
     /// <summary>

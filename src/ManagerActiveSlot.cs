@@ -118,8 +118,8 @@ public class ManagerActiveSlot : MonoBehaviour
     public int gold;
     /// <summary>
     /// Only one of these three flags is true after any purchase, and it records the type bought
-    /// most recently on any slot. The sell handlers use it to choose the refund, so the refund
-    /// follows the last purchase, not the turret standing on the slot being sold.
+    /// most recently on any slot. Each sell handler sets them again from the turret standing on
+    /// its own slot, so the refund follows that turret, not the last purchase.
     /// </summary>
     bool isActiveMinigun;
     bool isActiveFireGun;
@@ -683,8 +683,7 @@ public class ManagerActiveSlot : MonoBehaviour
                     click2 = 0;
                     click3 = 0;
 
-                    // The type just bought is recorded. The sell handlers read this to choose the
-                    // refund.
+                    // The type just bought is recorded.
                     isActiveMinigun = true;
                     isActiveFireGun = false;
                     isActiveShootIce = false;
@@ -874,6 +873,10 @@ public class ManagerActiveSlot : MonoBehaviour
         // refund is paid per sell.
         if(hit.collider != null && hit.transform.tag == "menu_sell")
         {
+            // The refund follows the turret standing on this slot, read before it is hidden.
+            isActiveMinigun = minigun1.activeSelf;
+            isActiveFireGun = firegun1.activeSelf;
+            isActiveShootIce = shootice1.activeSelf;
             active_slot1.gameObject.SetActive(true);          
             minigun1.SetActive(false);
             firegun1.SetActive(false);
@@ -881,8 +884,7 @@ public class ManagerActiveSlot : MonoBehaviour
             menu_upgrade.SetActive(false);
             Virtual1.SetActive(false);
             circle1.SetActive(false);
-            // Each refund clears its flag. A second sell before another purchase therefore pays
-            // nothing.
+            // Each refund clears its flag.
             if( isActiveMinigun == true)
             {
                     gold =  PlayerPrefs.GetInt("gold");
@@ -1227,9 +1229,12 @@ public class ManagerActiveSlot : MonoBehaviour
             SetCircle();
         }
 
-        // Slot 2 sell: the same cost-minus-15 refund, chosen by the shared last-purchase flags.
+        // Slot 2 sell: the same cost-minus-15 refund, for the turret standing on the slot.
         if(hit.collider != null && hit.transform.tag == "menu_sell2")
         {
+            isActiveMinigun = minigun2.activeSelf;
+            isActiveFireGun = firegun2.activeSelf;
+            isActiveShootIce = shootice2.activeSelf;
             active_slot2.gameObject.SetActive(true);          
             minigun2.SetActive(false);
             firegun2.SetActive(false);
@@ -1574,6 +1579,9 @@ public class ManagerActiveSlot : MonoBehaviour
         // Slot 3 sell shrinks the upgrade menu with a tween rather than deactivating it.
         if(hit.collider != null && hit.transform.tag == "menu_sell3")
         {
+            isActiveMinigun = minigun3.activeSelf;
+            isActiveFireGun = firegun3.activeSelf;
+            isActiveShootIce = shootice3.activeSelf;
             active_slot3.gameObject.SetActive(true);          
             minigun3.SetActive(false);
             firegun3.SetActive(false);
@@ -1915,9 +1923,12 @@ public class ManagerActiveSlot : MonoBehaviour
             SetCircle();
         }
 
-        // Slot 4 sell refunds cost minus 15 for the last type bought.
+        // Slot 4 sell refunds cost minus 15 for the turret standing on the slot.
         if(hit.collider != null && hit.transform.tag == "menu_sell4")
         {
+            isActiveMinigun = minigun4.activeSelf;
+            isActiveFireGun = firegun4.activeSelf;
+            isActiveShootIce = shootice4.activeSelf;
             active_slot4.gameObject.SetActive(true);          
             minigun4.SetActive(false);
             firegun4.SetActive(false);
@@ -2263,9 +2274,12 @@ public class ManagerActiveSlot : MonoBehaviour
             SetCircle();
         }
 
-        // Slot 5 sell refunds cost minus 15 for the last type bought.
+        // Slot 5 sell refunds cost minus 15 for the turret standing on the slot.
         if(hit.collider != null && hit.transform.tag == "menu_sell5")
         {
+            isActiveMinigun = minigun5.activeSelf;
+            isActiveFireGun = firegun5.activeSelf;
+            isActiveShootIce = shootice5.activeSelf;
             active_slot5.gameObject.SetActive(true);          
             minigun5.SetActive(false);
             firegun5.SetActive(false);
@@ -2602,10 +2616,13 @@ public class ManagerActiveSlot : MonoBehaviour
             SetCircle();
         }
 
-        // Slot 6 sell shrinks the upgrade menu with a tween and refunds cost minus 15 for the last
-        // type bought.
+        // Slot 6 sell shrinks the upgrade menu with a tween and refunds cost minus 15 for the
+        // turret standing on the slot.
         if(hit.collider != null && hit.transform.tag == "menu_sell6")
         {
+            isActiveMinigun = minigun6.activeSelf;
+            isActiveFireGun = firegun6.activeSelf;
+            isActiveShootIce = shootice6.activeSelf;
             active_slot6.gameObject.SetActive(true);          
             minigun6.SetActive(false);
             firegun6.SetActive(false);

@@ -214,7 +214,7 @@ public class SlotTests : SlotTest
     }
 
     [Fact]
-    public void SellRefundsThePriceLess15OfTheTypeJustBought()
+    public void SellRefundsThePriceLess15OfTheTypeStandingOnTheSlot()
     {
         Scene();
         int[] prices = { 100, 120, 90 }, refunds = { 85, 105, 75 };
@@ -227,6 +227,16 @@ public class SlotTests : SlotTest
             Assert.Equal(before - prices[t] + refunds[t], Gold);
             Assert.True(F("active_slot4").activeSelf);
         }
+
+        Build(1, "firegun");
+        Build(2, "minigun");
+        int gold = Gold;
+        Tap("Virtual1");
+        Tap(F("menu_upgrade").transform.Find("sell").gameObject);
+        Assert.Equal(gold + 105, Gold);
+        Tap("Virtual2");
+        Tap(F("menu_upgrade2").transform.Find("sell").gameObject);
+        Assert.Equal(gold + 105 + 85, Gold);
     }
 
     [Fact]

@@ -120,6 +120,23 @@ public class TowerTests : EngineTest
     }
 
     [Fact]
+    public void TheFiregunBurnsASoldierAndASoldier2OnceATickAndShowsTheirFireBlockLater()
+    {
+        Firegun gun = Tower<Firegun>("firegun", Vector3.zero, f =>
+        {
+            Corners(f.transform, out f.LeftTop, out f.LeftDown, out f.RightTop, out f.RightDown);
+            f.damageSoldier = 0.2f;
+        });
+        MoveEnemy soldier = Soldier(-0.5f, -0.5f, -0.5f);
+        Soldier2Parent soldier2 = Enemy<Soldier2Parent>("soldier2", new Vector3(-0.5f, 0.5f), e => { e.wayPoints = Path(-0.5f, 0.5f); e.virtualBoombice = Bomb(); });
+
+        Until(() => Health(soldier.Fill) < 1);
+        Engine.Run(0.7f);
+        Assert.True(soldier.Fire_Block.activeSelf && soldier2.Fire_Block.activeSelf);
+        Assert.Equal(new[] { 0.8f, 0.8f }, new[] { Health(soldier.Fill), Health(soldier2.FillHealthBar) });
+    }
+
+    [Fact]
     public void T4_LaserTowerHitsEveryFiveSecondsDrawingItsBeamForAFifthOfASecond()
     {
         LaserGun gun = Tower<LaserGun>("lasergun", Vector3.zero, l =>
