@@ -77,6 +77,13 @@ public class FireKillEnemy : MonoBehaviour {
 						SetFire ();         
 					}
 				}
+				
+				else{
+				
+					// An object without the enemy component is never shot; it leaves the list so
+					// the next tick moves on to the next enemy in range.
+					listEnemy.Remove (objEnemy);
+				}
 		   }
 		   
 		}

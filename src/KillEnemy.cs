@@ -40,8 +40,9 @@ public class KillEnemy : MonoBehaviour
             GameObject go = listEnemy[index].gameObject;
             if(go!=null)
             {
-                // Only soldier and EnemyJeep targets are handled here. An object tagged enemy sits
-                // in the list but is never shot or aimed at.
+                // Only soldier and EnemyJeep targets are shot here. An object tagged enemy is never
+                // shot or aimed at; it leaves the list below, so the next frame aims at the next
+                // target.
                 if(go.gameObject.tag=="soldier")
                 {
                     SoldierParent soldier = go.GetComponent<SoldierParent>();
@@ -89,6 +90,10 @@ public class KillEnemy : MonoBehaviour
                         jeepDead = Instantiate(VirtualJeep, jeep.transform.position, jeep.transform.rotation);
                         Destroy(jeepDead, 1.2f);
                     }
+                }
+                if(go.gameObject.tag=="enemy")
+                {
+                    listEnemy.Remove(go);
                 }
                 
             }

@@ -108,6 +108,23 @@ public class PrototypeEnemyTests : EngineTest
     }
 
     [Fact]
+    public void PrototypeTurretsPassOverAnEnemyTaggedObjectTheyCannotShoot()
+    {
+        KillEnemy killer = Turret<KillEnemy>(new Vector3(-20, 0, 0));
+        FireKillEnemy fireKiller = Turret<FireKillEnemy>(new Vector3(20, 0, 0));
+        Engine.Step();
+        Scenes.Tappable("Blocker", "enemy", new Vector3(-20, -2, 0), 0.5f);
+        Scenes.Tappable("Blocker", "enemy", new Vector3(20, -2, 0), 0.5f);
+        Engine.Step();
+        SoldierParent soldier = OldSoldier(new Vector3(-24.2f, 0.3f, 0), 1);
+        EnemyMoveWayPoint walker = Walker(new Vector3(21, 0.3f, 0), 1);
+
+        Engine.Run(2.5f);
+        Assert.InRange(soldier.FillHealBar.transform.localScale.x, 0.01f, 0.99f);
+        Assert.InRange(walker.HealthBar.transform.localScale.x, 0.01f, 0.99f);
+    }
+
+    [Fact]
     public void PrototypeEnemyStopsToShootAParatrooperEveryHalfSecondAndWalksOnWhenItIsGone()
     {
         EnemyMoveWayPoint walker = Walker(Vector3.zero, 1);
