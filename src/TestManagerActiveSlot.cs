@@ -175,8 +175,8 @@ public class TestManagerActiveSlot : MonoBehaviour
                      }
                     if(click1 == 2)
                     {
-                        // InstantiateTower returns its Virtual argument, not the spawned object,
-                        // so vt1 and vt2 hold that prefab.
+                        // InstantiateTower returns the spawned Virtual, or the one it was given
+                        // when its slot is not the one confirmed.
                         vt1 = InstantiateTower(clickActiveSlot1,mg1,vt1,Virtual,Circle,active_slot1,posActiveSlot,"minigun1","virtual1");
                         vt2 = InstantiateTower(clickActiveSlot2,mg2,vt2,Virtual,Circle,active_slot2,posActiveSlot,"minigun2","virtual2");
                         menu_mainpanel1.SetActive(false);
@@ -241,7 +241,7 @@ public class TestManagerActiveSlot : MonoBehaviour
              circles.SetActive(false);
              activeSlot.SetActive(false);
          }
-         return vt;
+         return objvt;
      }
    
 }
