@@ -422,8 +422,8 @@ public class HeroDesantParent : MonoBehaviour
             isFire = false;
             Soldier2Parent soldier = other.GetComponent<Soldier2Parent>();
             // Contains prevents duplicates, and the hero engages at most three enemies at once. A
-            // fourth one in range is ignored until a slot frees.
-            if (!listEnemyofHero.Contains(other.gameObject) && listEnemyofHero.Count < 3)
+            // fourth one in range is ignored until a slot frees, and a dead one is not taken again.
+            if (!listEnemyofHero.Contains(other.gameObject) && listEnemyofHero.Count < 3 && soldier.CurrentHealth() > 0)
             {
                 // The soldier is told about this hero so it can shoot back.
                 soldier.AddHero(this);
@@ -433,17 +433,18 @@ public class HeroDesantParent : MonoBehaviour
                 soldier.isFire = false;
                 soldier.isDead = true;
             }
-            // A dead soldier is dropped from the list. If it is still inside the trigger, the next
-            // step re-adds it and drops it again.
+            // A dead soldier is dropped from the list and stays out while it is still inside the
+            // trigger.
             if (soldier.CurrentHealth() <= 0)
             {
                 soldier.ismove = false;
                 listEnemyofHero.Remove(other.gameObject);
             }
-            // The hero stops firing once its own health is gone.
+            // The hero stops firing and dies once its own health is gone.
             if (CurrentHealth() <= 0)
             {
                 isFire = true;
+                isDead = false;
             }
         }
 
@@ -466,6 +467,11 @@ public class HeroDesantParent : MonoBehaviour
             if (solMap2.CurrentHealth() <= 0)
             {
                 listEnemyofHero.Remove(other.gameObject);
+            }
+            if (CurrentHealth() <= 0)
+            {
+                isFire = true;
+                isDead = false;
             }
         }
 
@@ -515,8 +521,8 @@ public class HeroDesantParent : MonoBehaviour
             {
                 listEnemyofHero.Remove(other.gameObject);
             }
-            // A hit that empties the hero's bar while near a jeep, tankm, tank or cyberman
-            // triggers death. Soldiers only stop the firing.
+            // A hit that empties the hero's bar while near a jeep, tankm, tank, cyberman or soldier
+            // triggers death. Bikes mark the dead hero themselves.
             if (CurrentHealth() <= 0)
             {
                 isFire = true;
@@ -573,7 +579,7 @@ public class HeroDesantParent : MonoBehaviour
         if (other.gameObject.tag == "tank")
         {
             TankControll tank = other.GetComponent<TankControll>();
-            if (!listEnemyofHero.Contains(other.gameObject) && listEnemyofHero.Count < 3)
+            if (!listEnemyofHero.Contains(other.gameObject) && listEnemyofHero.Count < 3 && tank.CurrentHealth() > 0)
             {
                 isFire = false;
                 tank.AddHero(this);
@@ -607,15 +613,18 @@ public class HeroDesantParent : MonoBehaviour
     }
 
     /// <summary>
-    /// Leaving range removes the enemy from the list. Only soldier2 also resets isFire. Other types
-    /// leave the idle reset to the empty-list check in Update.
+    /// Leaving range removes the enemy from the list. Only soldier2 also resets isFire, once no
+    /// enemy is left. Other types leave the idle reset to the empty-list check in Update.
     /// </summary>
     void OnTriggerExit2D(Collider2D other)
     {
         if (other.gameObject.tag == "soldier2")
         {
-            isFire = true;
             listEnemyofHero.Remove(other.gameObject);
+            if (listEnemyofHero.Count <= 0)
+            {
+                isFire = true;
+            }
         }
         if (other.gameObject.tag == "soldiermap2")
         {

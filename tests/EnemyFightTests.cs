@@ -46,6 +46,21 @@ public class EnemyFightTests : EngineTest
     }
 
     /// <summary>
+    /// The soldier is in the scene before the hero, so it updates first and lets go of the emptied
+    /// hero in its trigger step: the hero's own step then marks it dead.
+    /// </summary>
+    [Fact]
+    public void HeroEmptiedByASoldierThatUpdatesFirstStillFalls()
+    {
+        SoldierParentMap2 soldier = Soldier();
+        HeroDesantParent hero = Hero(0.03f);
+
+        Engine.Run(3.5f);
+        Assert.False(hero.gameObject.activeSelf);
+        Assert.True(hero.HeadStone.activeSelf);
+    }
+
+    /// <summary>
     /// Issue 3: the soldier drops a dead paratrooper on its tag "Desant" (OnTriggerStay2D); the
     /// paratrooper's own death also cancels the attack (DesantParent4.RemoveAttack).
     /// </summary>

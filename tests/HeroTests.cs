@@ -44,6 +44,20 @@ public class HeroTests : EngineTest
 
     internal static float Health(GameObject fill) { return fill.transform.localScale.x; }
 
+    /// <summary>An enemy soldier2 standing on its only waypoint, frozen by nothing.</summary>
+    static Soldier2Parent Soldier2(Vector3 position)
+    {
+        GameObject ice = Scenes.Make("VirtualBoomBice");
+        ice.AddComponent<VirtualBoomBice>();
+        Soldier2Parent s = Scenes.Build<Soldier2Parent>(Scenes.Tappable("Soldier2", "soldier2", position, 0.2f), x =>
+        {
+            x.wayPoints = new[] { Scenes.Make("Soldier2Goal", "Untagged", position).transform };
+            x.virtualBoombice = ice;
+        }, 2);
+        s.Fire_Block.SetActive(false);
+        return s;
+    }
+
     [Fact]
     public void H1_TapSelectsTheHeroAndATapOnASpotWalksItThere()
     {
@@ -121,6 +135,55 @@ public class HeroTests : EngineTest
         Engine.Run(1.5f);
         Assert.True(Health(first.FillHealthBar) <= 0);
         Assert.True(Health(late.FillHealthBar) < 1);
+    }
+
+    [Fact]
+    public void HeroShootsOnWhenASoldierLeavesAndStopsOnceTheTankDies()
+    {
+        hero = Hero();
+        hero.damageTank = 0.01f;
+        TankControll tank = Tank(new Vector3(1, 0.5f, 0), new Vector3(1, 0.5f, 0), 0.2f);
+        Soldier2Parent soldier = Soldier2(new Vector3(1, -0.5f, 0));
+        Engine.Run(0.2f);
+        float tankHealth = Health(tank.FillHealthBar);
+        Assert.True(tankHealth < 1);
+        soldier.transform.position = new Vector3(1, -10, 0);
+        Engine.Run(0.2f);
+        Assert.True(Health(tank.FillHealthBar) < tankHealth);
+
+        Engine.Run(2f);
+        Assert.True(Health(tank.FillHealthBar) <= 0);
+        Engine.Step(2);
+        Assert.True(hero.hero_desant.GetComponent<Animator>().GetBool("heronormal"));
+    }
+
+    /// <summary>The soldier comes before the hero, so the hero's trigger step is the last to touch its flags.</summary>
+    [Fact]
+    public void ASoldierTheHeroKillsInItsRangeDiesAndPays()
+    {
+        PlayerPrefs.SetInt("gold", 100);
+        Soldier2Parent soldier = Soldier2(new Vector3(1, 0, 0));
+        hero = Hero();
+        hero.damageSoldier = 0.05f;
+        Engine.Run(0.6f);
+        Assert.True(soldier.CurrentHealth() <= 0);
+        Engine.Run(1f);
+        Assert.True(soldier == null);
+        Assert.Equal(107, PlayerPrefs.GetInt("gold"));
+    }
+
+    /// <summary>The soldier comes before the hero, so it updates first and lets go of the hero in its trigger step.</summary>
+    [Fact]
+    public void HeroEmptiedByASoldierFallsAndLeavesAHeadstone()
+    {
+        Soldier2Parent soldier = Soldier2(new Vector3(1, 0, 0));
+        hero = Hero();
+        hero.HeadStone.SetActive(false);
+        hero.HealthBarHero.transform.localScale = new Vector3(0.01f, 1, 1);
+        soldier.damageHero = 0.002f;
+        Engine.Run(2f);
+        Assert.False(hero.gameObject.activeSelf);
+        Assert.True(hero.HeadStone.activeSelf);
     }
 
     [Fact]
