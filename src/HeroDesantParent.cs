@@ -453,7 +453,7 @@ public class HeroDesantParent : MonoBehaviour
         if (other.gameObject.tag == "soldiermap2")
         {
             SoldierParentMap2 solMap2 = other.GetComponent<SoldierParentMap2>();
-            if (!listEnemyofHero.Contains(other.gameObject) && listEnemyofHero.Count < 3)
+            if (!listEnemyofHero.Contains(other.gameObject) && listEnemyofHero.Count < 3 && solMap2.CurrentHealth() > 0)
             {
                 isFire = false;
                 solMap2.SetAttackHero(this);

@@ -157,19 +157,26 @@ public class HeroTests : EngineTest
         Assert.True(hero.hero_desant.GetComponent<Animator>().GetBool("heronormal"));
     }
 
-    /// <summary>The soldier comes before the hero, so the hero's trigger step is the last to touch its flags.</summary>
+    /// <summary>The soldiers come before the hero, so the hero's trigger step is the last to touch their flags.</summary>
     [Fact]
-    public void ASoldierTheHeroKillsInItsRangeDiesAndPays()
+    public void SoldiersTheHeroKillsInItsRangeDieAndPay()
     {
         PlayerPrefs.SetInt("gold", 100);
         Soldier2Parent soldier = Soldier2(new Vector3(1, 0, 0));
+        GameObject ice = Scenes.Make("VirtualBoomBice");
+        ice.AddComponent<VirtualBoomBice>();
+        Vector3 at = new Vector3(-1, 0, 0);
+        SoldierParentMap2 soldierMap2 = Scenes.Build<SoldierParentMap2>(Scenes.Tappable("SoldierMap2", "soldiermap2", at, 0.2f), s =>
+        {
+            s.wayPoints = new[] { Scenes.Make("SoldierMap2Goal", "Untagged", at).transform };
+            s.virtualBoomBice = ice;
+        }, 2);
+        soldierMap2.Fire_Block.SetActive(false);
         hero = Hero();
         hero.damageSoldier = 0.05f;
-        Engine.Run(0.6f);
-        Assert.True(soldier.CurrentHealth() <= 0);
-        Engine.Run(1f);
-        Assert.True(soldier == null);
-        Assert.Equal(107, PlayerPrefs.GetInt("gold"));
+        Engine.Run(3f);
+        Assert.True(soldier == null && soldierMap2 == null);
+        Assert.Equal(114, PlayerPrefs.GetInt("gold"));
     }
 
     /// <summary>The soldier comes before the hero, so it updates first and lets go of the hero in its trigger step.</summary>
