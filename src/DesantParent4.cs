@@ -62,13 +62,14 @@ public class DesantParent4 : MonoBehaviour
 	
 	void Update ()
     {
-        // With no targets left, wandering resumes and firing stops. The trigger handlers clear
-        // isFire again as soon as an enemy stays in range.
+        // With no targets left, wandering resumes at normal speed and firing stops. The trigger
+        // handlers clear isFire again as soon as an enemy stays in range.
         if (listEnemy.Count <= 0)
         {
             isRandom = false;
             ismove = false;
             isFire = true;
+            Speed = 1f;
         }
 		// Health is read from the bar before the death check, so DeleteDesant always sees this
 		// frame's bar width.

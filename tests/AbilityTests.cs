@@ -176,6 +176,20 @@ public class AbilityTests : EngineTest
     }
 
     [Fact]
+    public void ParatrooperWandersAgainOnceItsLastTargetIsDead()
+    {
+        DesantParent4 p = Paratrooper("Desant", Vector3.zero);
+        TankControll tank = HeroTests.Tank(new Vector3(0.5f, 0, 0), new Vector3(0.5f, 0, 0), 0.2f);
+        Engine.Step();
+        p.damageTank = 0.1f;
+        Engine.Run(0.5f);
+        Assert.True(HeroTests.Health(tank.FillHealthBar) <= 0);
+        Vector3 at = p.transform.position;
+        Engine.Run(3f);
+        Assert.NotEqual(at, p.transform.position);
+    }
+
+    [Fact]
     public void H5_RocketStrikeSavesTheTapAndSendsRocketsAndThePlane()
     {
         TestManager2 m = Abilities();
