@@ -24,7 +24,8 @@ public class Move : MonoBehaviour {
 
 	void MoveToward(){
 		Vector3 dir = currentwayPoint.transform.position - transform.position;
-		Vector3 velocity = dir.normalized*Time.deltaTime*moveSpeed;
+		// The step ends on the waypoint when it is nearer than one frame's move.
+		Vector3 velocity = Vector3.MoveTowards(Vector3.zero, dir, Time.deltaTime*moveSpeed);
 		
 		            transform.position+=velocity ;	
 	

@@ -36,7 +36,7 @@ public class MovementScript : MonoBehaviour {
         else
         {
             isGameOver = true;
-            gameOverText.enabled = false;
+            gameOverText.enabled = true;
             print("game over");
 
         }

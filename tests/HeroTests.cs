@@ -249,6 +249,10 @@ public class HeroTests : EngineTest
         MovementScript walker = Scenes.Build<MovementScript>(Scenes.Make("MovementScript", "Untagged", new Vector3(0, -2, 0)));
         walker.gameObject.AddComponent<BoxCollider>().isTrigger = true;
         walker.healthBarSlider.value = 1;
+        GameObject soldier = Scenes.Make("Soldier", "Untagged", new Vector3(0, 5, 0));
+        soldier.AddComponent<Animator>();
+        Transform[] path = { Scenes.Make("W0", "Untagged", new Vector3(0.25f, 5, 0)).transform, Scenes.Make("W1", "Untagged", new Vector3(0.25f, 6, 0)).transform };
+        Scenes.Build<Move>(soldier, m => { m.waypoints = path; m.moveSpeed = 5; });
 
         create.onClick.Invoke();
         Assert.False(create.gameObject.activeSelf);
@@ -266,6 +270,8 @@ public class HeroTests : EngineTest
         Engine.Step();
         Engine.KeyUp(KeyCode.RightArrow);
         Assert.Equal(x, walker.transform.position.x);
+        Assert.True(walker.gameOverText.enabled);
+        Assert.Equal(path[1].position, soldier.transform.position);
 
         Engine.Run(3f);
         OurTroopsManager made = GameObject.Find("OurTroop(Clone)").GetComponent<OurTroopsManager>();
