@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Follows wayPoints in a loop and, while touching an "enemy"-tagged collider, stops and drains its
-/// own health fill until it is disabled.
+/// own health fill until it is disabled; it walks on once that enemy's bar is empty.
 /// </summary>
 public class OurTroopsManager : MonoBehaviour
 {
@@ -82,6 +82,7 @@ private void Start()
             {
                 anim.SetBool("isKill", false);
                 anim.SetBool("isRun", true);
+                ismove = true;
 
 
             }

@@ -289,6 +289,24 @@ public class HeroTests : EngineTest
     }
 
     [Fact]
+    public void OurTroopWalksOnOnceTheEnemyItFightsIsDead()
+    {
+        GameObject troopObject = Scenes.Tappable("OurTroop", "OurTroops", Vector3.zero, 0.5f);
+        troopObject.GetComponent<BoxCollider2D>().isTrigger = true;
+        Transform goal = Scenes.Make("Goal", "Untagged", new Vector3(3, 0, 0)).transform;
+        OurTroopsManager troop = Scenes.Build<OurTroopsManager>(troopObject, t => { t.wayPoints = new[] { goal }; t.Speed = 2; });
+        ManagerEnemy enemy = Scenes.Build<ManagerEnemy>(Scenes.Tappable("Enemy", "enemy", new Vector3(1, 0, 0), 0.5f), e => e.waypoints = new[] { goal });
+        enemy.Speed = 0;
+        Engine.Run(0.5f);
+        Assert.False(troop.ismove);
+        float x = troop.transform.position.x;
+        enemy.HealthBar.transform.localScale = new Vector3(0, 1, 1);
+        Engine.Run(0.5f);
+        Assert.True(troop.transform.position.x > x + 0.5f);
+        Assert.True(troop.OurTroop.GetComponent<Animator>().GetBool("isRun"));
+    }
+
+    [Fact]
     public void H9_DecoysAlwaysShowTheDeadAnimation()
     {
         Animator soldier = Scenes.Make("SoldierVirtual").AddComponent<Animator>();
