@@ -257,8 +257,8 @@ public class TestManager2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Arms rocket targeting only with a full bar. It hides the desant aiming area and its cancel
-    /// button, and it stops the hero and stores its animation.
+    /// Arms rocket targeting only with a full bar. It disarms the desant and hides its aiming area
+    /// and cancel button, and it stops the hero and stores its animation.
     /// </summary>
     public void CickButtonRocket()
     {
@@ -270,6 +270,7 @@ public class TestManager2 : MonoBehaviour
             Button_Rocket_Enable.gameObject.SetActive(true);
             VirtualLand.SetActive(false);
             Button_desant_enable.gameObject.SetActive(false);
+            isDesant = false;
             if (HeroOngGiaParent != null)
             {
                 HeroDesantParent s = HeroOngGiaParent.GetComponent<HeroDesantParent>();
@@ -309,8 +310,8 @@ public class TestManager2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Arms paratrooper aiming with a full bar. It hides rocket targeting and pauses the hero, the
-    /// same way the rocket button does.
+    /// Arms paratrooper aiming with a full bar. It disarms and hides rocket targeting and pauses the
+    /// hero, the same way the rocket button does.
     /// </summary>
     public void ClickButtonDesant()
     {
@@ -322,6 +323,7 @@ public class TestManager2 : MonoBehaviour
             StartCoroutine(ActiveVirtualLandDesant());
             Button_Rocket_Enable.gameObject.SetActive(false);
             VirtualLandRocket.SetActive(false);
+            isFullRocket = false;
             if (HeroOngGiaParent != null)
             {
                 HeroDesantParent s = HeroOngGiaParent.GetComponent<HeroDesantParent>();

@@ -276,6 +276,35 @@ public class AbilityTests : EngineTest
     }
 
     [Fact]
+    public void ArmingOneAbilityDisarmsTheOtherSoATapOnAnEnemyFiresOnlyTheLast()
+    {
+        TestManager2 m = Abilities();
+        Vector3 enemy = new Vector3(0, 2, 0);
+        Scenes.Tappable("Dron", "dron", enemy);
+        Image desantGauge = m.Button_desant.GetComponent<Image>();
+        Engine.Run(2.1f);
+
+        Press(m.Button_Rocket);
+        Engine.Run(0.2f);
+        Press(m.Button_desant);
+        Engine.Run(0.2f);
+        Engine.TapWorld(enemy);
+        Assert.NotNull(GameObject.Find("Desant(Clone)"));
+        Assert.Null(GameObject.Find("Rocket1(Clone)"));
+        Assert.Equal(1f, m.Button_Rocket.GetComponent<Image>().fillAmount);
+
+        Engine.Run(2.1f);
+        Press(m.Button_desant);
+        Engine.Run(0.2f);
+        Press(m.Button_Rocket);
+        Engine.Run(0.2f);
+        Engine.TapWorld(enemy);
+        Assert.NotNull(GameObject.Find("Rocket1(Clone)"));
+        Assert.Null(GameObject.Find("Desant(Clone)"));
+        Assert.Equal(1f, desantGauge.fillAmount);
+    }
+
+    [Fact]
     public void TapWhileNotArmedOrWithTheGaugeNotFullDoesNothing()
     {
         TestManager2 m = Abilities();
