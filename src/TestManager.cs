@@ -30,6 +30,7 @@ public class TestManager : MonoBehaviour {
 				Virtual.SetActive (true);
 				// The marker sits 0.8 units below the tap.
 				Virtual.transform.position = new Vector3 (VtPoint.x, VtPoint.y - 0.8f, 0f);
+				StartCoroutine (ActiveVirtual ());
 				StartCoroutine (ActiveVirtualLand ());
 			}
 		}
