@@ -71,8 +71,9 @@ public class HeroHealthBar : MonoBehaviour
             
         }
         // Any enemy in the hero's list sets increased back to false every frame, so the refill
-        // pauses while enemies are near and resumes once the list is empty.
-        if (HeroDesantParent.GetComponent<HeroDesantParent>().listEnemyofHero.Count==0)
+        // pauses while enemies are near and resumes once the list is empty. An empty bar waits
+        // for IncreaseHealth instead.
+        if (HeroDesantParent.GetComponent<HeroDesantParent>().listEnemyofHero.Count==0 && HealthBarHero.transform.localScale.x>0)
         {
             increased = true;
         }
