@@ -176,6 +176,20 @@ public class AbilityTests : EngineTest
     }
 
     [Fact]
+    public void ParatrooperWandersAgainOnceItsLastTargetIsDead()
+    {
+        DesantParent4 p = Paratrooper("Desant", Vector3.zero);
+        TankControll tank = HeroTests.Tank(new Vector3(0.5f, 0, 0), new Vector3(0.5f, 0, 0), 0.2f);
+        Engine.Step();
+        p.damageTank = 0.1f;
+        Engine.Run(0.5f);
+        Assert.True(HeroTests.Health(tank.FillHealthBar) <= 0);
+        Vector3 at = p.transform.position;
+        Engine.Run(3f);
+        Assert.NotEqual(at, p.transform.position);
+    }
+
+    [Fact]
     public void H5_RocketStrikeSavesTheTapAndSendsRocketsAndThePlane()
     {
         TestManager2 m = Abilities();
@@ -259,6 +273,35 @@ public class AbilityTests : EngineTest
         Engine.Run(1f);
         Assert.Equal(3, GameObject.FindGameObjectsWithTag("landmine").Length);
         Assert.Contains(mines, g => g != null && !g.activeSelf);
+    }
+
+    [Fact]
+    public void ArmingOneAbilityDisarmsTheOtherSoATapOnAnEnemyFiresOnlyTheLast()
+    {
+        TestManager2 m = Abilities();
+        Vector3 enemy = new Vector3(0, 2, 0);
+        Scenes.Tappable("Dron", "dron", enemy);
+        Image desantGauge = m.Button_desant.GetComponent<Image>();
+        Engine.Run(2.1f);
+
+        Press(m.Button_Rocket);
+        Engine.Run(0.2f);
+        Press(m.Button_desant);
+        Engine.Run(0.2f);
+        Engine.TapWorld(enemy);
+        Assert.NotNull(GameObject.Find("Desant(Clone)"));
+        Assert.Null(GameObject.Find("Rocket1(Clone)"));
+        Assert.Equal(1f, m.Button_Rocket.GetComponent<Image>().fillAmount);
+
+        Engine.Run(2.1f);
+        Press(m.Button_desant);
+        Engine.Run(0.2f);
+        Press(m.Button_Rocket);
+        Engine.Run(0.2f);
+        Engine.TapWorld(enemy);
+        Assert.NotNull(GameObject.Find("Rocket1(Clone)"));
+        Assert.Null(GameObject.Find("Desant(Clone)"));
+        Assert.Equal(1f, desantGauge.fillAmount);
     }
 
     [Fact]

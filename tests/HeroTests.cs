@@ -44,6 +44,20 @@ public class HeroTests : EngineTest
 
     internal static float Health(GameObject fill) { return fill.transform.localScale.x; }
 
+    /// <summary>An enemy soldier2 standing on its only waypoint, frozen by nothing.</summary>
+    static Soldier2Parent Soldier2(Vector3 position)
+    {
+        GameObject ice = Scenes.Make("VirtualBoomBice");
+        ice.AddComponent<VirtualBoomBice>();
+        Soldier2Parent s = Scenes.Build<Soldier2Parent>(Scenes.Tappable("Soldier2", "soldier2", position, 0.2f), x =>
+        {
+            x.wayPoints = new[] { Scenes.Make("Soldier2Goal", "Untagged", position).transform };
+            x.virtualBoombice = ice;
+        }, 2);
+        s.Fire_Block.SetActive(false);
+        return s;
+    }
+
     [Fact]
     public void H1_TapSelectsTheHeroAndATapOnASpotWalksItThere()
     {
@@ -124,6 +138,62 @@ public class HeroTests : EngineTest
     }
 
     [Fact]
+    public void HeroShootsOnWhenASoldierLeavesAndStopsOnceTheTankDies()
+    {
+        hero = Hero();
+        hero.damageTank = 0.01f;
+        TankControll tank = Tank(new Vector3(1, 0.5f, 0), new Vector3(1, 0.5f, 0), 0.2f);
+        Soldier2Parent soldier = Soldier2(new Vector3(1, -0.5f, 0));
+        Engine.Run(0.2f);
+        float tankHealth = Health(tank.FillHealthBar);
+        Assert.True(tankHealth < 1);
+        soldier.transform.position = new Vector3(1, -10, 0);
+        Engine.Run(0.2f);
+        Assert.True(Health(tank.FillHealthBar) < tankHealth);
+
+        Engine.Run(2f);
+        Assert.True(Health(tank.FillHealthBar) <= 0);
+        Engine.Step(2);
+        Assert.True(hero.hero_desant.GetComponent<Animator>().GetBool("heronormal"));
+    }
+
+    /// <summary>The soldiers come before the hero, so the hero's trigger step is the last to touch their flags.</summary>
+    [Fact]
+    public void SoldiersTheHeroKillsInItsRangeDieAndPay()
+    {
+        PlayerPrefs.SetInt("gold", 100);
+        Soldier2Parent soldier = Soldier2(new Vector3(1, 0, 0));
+        GameObject ice = Scenes.Make("VirtualBoomBice");
+        ice.AddComponent<VirtualBoomBice>();
+        Vector3 at = new Vector3(-1, 0, 0);
+        SoldierParentMap2 soldierMap2 = Scenes.Build<SoldierParentMap2>(Scenes.Tappable("SoldierMap2", "soldiermap2", at, 0.2f), s =>
+        {
+            s.wayPoints = new[] { Scenes.Make("SoldierMap2Goal", "Untagged", at).transform };
+            s.virtualBoomBice = ice;
+        }, 2);
+        soldierMap2.Fire_Block.SetActive(false);
+        hero = Hero();
+        hero.damageSoldier = 0.05f;
+        Engine.Run(3f);
+        Assert.True(soldier == null && soldierMap2 == null);
+        Assert.Equal(114, PlayerPrefs.GetInt("gold"));
+    }
+
+    /// <summary>The soldier comes before the hero, so it updates first and lets go of the hero in its trigger step.</summary>
+    [Fact]
+    public void HeroEmptiedByASoldierFallsAndLeavesAHeadstone()
+    {
+        Soldier2Parent soldier = Soldier2(new Vector3(1, 0, 0));
+        hero = Hero();
+        hero.HeadStone.SetActive(false);
+        hero.HealthBarHero.transform.localScale = new Vector3(0.01f, 1, 1);
+        soldier.damageHero = 0.002f;
+        Engine.Run(2f);
+        Assert.False(hero.gameObject.activeSelf);
+        Assert.True(hero.HeadStone.activeSelf);
+    }
+
+    [Fact]
     public void H7_OldParatrooperAndSoldierFightUntilOneIsRemoved()
     {
         GameObject ice = Scenes.Make("VirtualBoomBice");
@@ -179,6 +249,10 @@ public class HeroTests : EngineTest
         MovementScript walker = Scenes.Build<MovementScript>(Scenes.Make("MovementScript", "Untagged", new Vector3(0, -2, 0)));
         walker.gameObject.AddComponent<BoxCollider>().isTrigger = true;
         walker.healthBarSlider.value = 1;
+        GameObject soldier = Scenes.Make("Soldier", "Untagged", new Vector3(0, 5, 0));
+        soldier.AddComponent<Animator>();
+        Transform[] path = { Scenes.Make("W0", "Untagged", new Vector3(0.25f, 5, 0)).transform, Scenes.Make("W1", "Untagged", new Vector3(0.25f, 6, 0)).transform };
+        Scenes.Build<Move>(soldier, m => { m.waypoints = path; m.moveSpeed = 5; });
 
         create.onClick.Invoke();
         Assert.False(create.gameObject.activeSelf);
@@ -196,6 +270,8 @@ public class HeroTests : EngineTest
         Engine.Step();
         Engine.KeyUp(KeyCode.RightArrow);
         Assert.Equal(x, walker.transform.position.x);
+        Assert.True(walker.gameOverText.enabled);
+        Assert.Equal(path[1].position, soldier.transform.position);
 
         Engine.Run(3f);
         OurTroopsManager made = GameObject.Find("OurTroop(Clone)").GetComponent<OurTroopsManager>();
@@ -210,6 +286,24 @@ public class HeroTests : EngineTest
         Assert.Equal(ran.ToString(), wall.txt_Health.text);
         Assert.Equal("1/5", wall.NumberTrouser.text);
         Assert.True(create.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void OurTroopWalksOnOnceTheEnemyItFightsIsDead()
+    {
+        GameObject troopObject = Scenes.Tappable("OurTroop", "OurTroops", Vector3.zero, 0.5f);
+        troopObject.GetComponent<BoxCollider2D>().isTrigger = true;
+        Transform goal = Scenes.Make("Goal", "Untagged", new Vector3(3, 0, 0)).transform;
+        OurTroopsManager troop = Scenes.Build<OurTroopsManager>(troopObject, t => { t.wayPoints = new[] { goal }; t.Speed = 2; });
+        ManagerEnemy enemy = Scenes.Build<ManagerEnemy>(Scenes.Tappable("Enemy", "enemy", new Vector3(1, 0, 0), 0.5f), e => e.waypoints = new[] { goal });
+        enemy.Speed = 0;
+        Engine.Run(0.5f);
+        Assert.False(troop.ismove);
+        float x = troop.transform.position.x;
+        enemy.HealthBar.transform.localScale = new Vector3(0, 1, 1);
+        Engine.Run(0.5f);
+        Assert.True(troop.transform.position.x > x + 0.5f);
+        Assert.True(troop.OurTroop.GetComponent<Animator>().GetBool("isRun"));
     }
 
     [Fact]
