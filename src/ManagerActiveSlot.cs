@@ -465,16 +465,17 @@ public class ManagerActiveSlot : MonoBehaviour
             SetHintPanelDisiable();
 
             // A preview left half-done on another slot is cleared. Its translucent turret and
-            // confirm icon on slots 2–6 are hidden, and the shared counter is reset so the next
-            // tap here starts a new preview instead of confirming the old one.
+            // confirm icon on slots 2–6 are hidden (a turret built on a slot, whose slot is hidden,
+            // stays), and the shared counter is reset so the next tap here starts a new preview
+            // instead of confirming the old one.
             if(click1 == 1)
             {
                
-                minigun6.SetActive(false);
-                minigun5.SetActive(false);
-                minigun4.SetActive(false);
-                minigun3.SetActive(false);
-                minigun2.SetActive(false);
+                minigun6.SetActive(minigun6.activeSelf && !active_slot6.activeSelf);
+                minigun5.SetActive(minigun5.activeSelf && !active_slot5.activeSelf);
+                minigun4.SetActive(minigun4.activeSelf && !active_slot4.activeSelf);
+                minigun3.SetActive(minigun3.activeSelf && !active_slot3.activeSelf);
+                minigun2.SetActive(minigun2.activeSelf && !active_slot2.activeSelf);
 
                 icon_ok2.SetActive(false);
                 icon_ok3.SetActive(false);
@@ -487,11 +488,11 @@ public class ManagerActiveSlot : MonoBehaviour
 
             if(click2 == 1)
             {
-                firegun2.SetActive(false);
-                firegun3.SetActive(false);
-                firegun4.SetActive(false);
-                firegun5.SetActive(false);
-                firegun6.SetActive(false);
+                firegun2.SetActive(firegun2.activeSelf && !active_slot2.activeSelf);
+                firegun3.SetActive(firegun3.activeSelf && !active_slot3.activeSelf);
+                firegun4.SetActive(firegun4.activeSelf && !active_slot4.activeSelf);
+                firegun5.SetActive(firegun5.activeSelf && !active_slot5.activeSelf);
+                firegun6.SetActive(firegun6.activeSelf && !active_slot6.activeSelf);
 
                 icon_ok2.SetActive(false);
                 icon_ok3.SetActive(false);
@@ -504,11 +505,11 @@ public class ManagerActiveSlot : MonoBehaviour
 
             if(click3 == 1)
             {
-                shootice2.SetActive(false);
-                shootice3.SetActive(false);
-                shootice4.SetActive(false);
-                shootice5.SetActive(false);
-                shootice6.SetActive(false);
+                shootice2.SetActive(shootice2.activeSelf && !active_slot2.activeSelf);
+                shootice3.SetActive(shootice3.activeSelf && !active_slot3.activeSelf);
+                shootice4.SetActive(shootice4.activeSelf && !active_slot4.activeSelf);
+                shootice5.SetActive(shootice5.activeSelf && !active_slot5.activeSelf);
+                shootice6.SetActive(shootice6.activeSelf && !active_slot6.activeSelf);
 
                 icon_ok2.SetActive(false);
                 icon_ok3.SetActive(false);
@@ -570,34 +571,34 @@ public class ManagerActiveSlot : MonoBehaviour
             hint_panel_firegun.SetActive(false);
             hint_panel_shootice.SetActive(false);
 
-            // Any preview still showing for a counter at 1 is removed on all six slots. The
-            // counters themselves are not reset here.
+            // Any preview still showing for a counter at 1 is removed on all six slots; built
+            // turrets stay. The counters themselves are not reset here.
             if (click1 == 1)
             {
-                minigun1.SetActive(false);
-                minigun2.SetActive(false);
-                minigun3.SetActive(false);
-                minigun4.SetActive(false);
-                minigun5.SetActive(false);
-                minigun6.SetActive(false);
+                minigun1.SetActive(minigun1.activeSelf && !active_slot1.activeSelf);
+                minigun2.SetActive(minigun2.activeSelf && !active_slot2.activeSelf);
+                minigun3.SetActive(minigun3.activeSelf && !active_slot3.activeSelf);
+                minigun4.SetActive(minigun4.activeSelf && !active_slot4.activeSelf);
+                minigun5.SetActive(minigun5.activeSelf && !active_slot5.activeSelf);
+                minigun6.SetActive(minigun6.activeSelf && !active_slot6.activeSelf);
             }
             if (click2 == 1)
             {
-                firegun1.SetActive(false);
-                firegun2.SetActive(false);
-                firegun3.SetActive(false);
-                firegun4.SetActive(false);
-                firegun5.SetActive(false);
-                firegun6.SetActive(false);
+                firegun1.SetActive(firegun1.activeSelf && !active_slot1.activeSelf);
+                firegun2.SetActive(firegun2.activeSelf && !active_slot2.activeSelf);
+                firegun3.SetActive(firegun3.activeSelf && !active_slot3.activeSelf);
+                firegun4.SetActive(firegun4.activeSelf && !active_slot4.activeSelf);
+                firegun5.SetActive(firegun5.activeSelf && !active_slot5.activeSelf);
+                firegun6.SetActive(firegun6.activeSelf && !active_slot6.activeSelf);
             }
             if (click3 == 1)
             {
-                shootice1.SetActive(false);
-                shootice2.SetActive(false);
-                shootice3.SetActive(false);
-                shootice4.SetActive(false);
-                shootice5.SetActive(false);
-                shootice6.SetActive(false);
+                shootice1.SetActive(shootice1.activeSelf && !active_slot1.activeSelf);
+                shootice2.SetActive(shootice2.activeSelf && !active_slot2.activeSelf);
+                shootice3.SetActive(shootice3.activeSelf && !active_slot3.activeSelf);
+                shootice4.SetActive(shootice4.activeSelf && !active_slot4.activeSelf);
+                shootice5.SetActive(shootice5.activeSelf && !active_slot5.activeSelf);
+                shootice6.SetActive(shootice6.activeSelf && !active_slot6.activeSelf);
             }
 
         }
@@ -941,11 +942,11 @@ public class ManagerActiveSlot : MonoBehaviour
             // confirm icon and the shared counter.
             if (click1 == 1)
             {
-                minigun1.SetActive(false);
-                minigun3.SetActive(false);
-                minigun4.SetActive(false);
-                minigun5.SetActive(false);
-                minigun6.SetActive(false);
+                minigun1.SetActive(minigun1.activeSelf && !active_slot1.activeSelf);
+                minigun3.SetActive(minigun3.activeSelf && !active_slot3.activeSelf);
+                minigun4.SetActive(minigun4.activeSelf && !active_slot4.activeSelf);
+                minigun5.SetActive(minigun5.activeSelf && !active_slot5.activeSelf);
+                minigun6.SetActive(minigun6.activeSelf && !active_slot6.activeSelf);
 
                 icon_ok.SetActive(false);
                 icon_ok3.SetActive(false);
@@ -958,11 +959,11 @@ public class ManagerActiveSlot : MonoBehaviour
 
             if(click2 == 1)
             {
-                firegun1.SetActive(false);
-                firegun3.SetActive(false);
-                firegun4.SetActive(false);
-                firegun5.SetActive(false);
-                firegun6.SetActive(false);
+                firegun1.SetActive(firegun1.activeSelf && !active_slot1.activeSelf);
+                firegun3.SetActive(firegun3.activeSelf && !active_slot3.activeSelf);
+                firegun4.SetActive(firegun4.activeSelf && !active_slot4.activeSelf);
+                firegun5.SetActive(firegun5.activeSelf && !active_slot5.activeSelf);
+                firegun6.SetActive(firegun6.activeSelf && !active_slot6.activeSelf);
 
                 icon_ok.SetActive(false);
                 icon_ok3.SetActive(false);
@@ -975,11 +976,11 @@ public class ManagerActiveSlot : MonoBehaviour
 
             if(click3 == 1)
             {
-                shootice1.SetActive(false);
-                shootice3.SetActive(false);
-                shootice4.SetActive(false);
-                shootice5.SetActive(false);
-                shootice6.SetActive(false);
+                shootice1.SetActive(shootice1.activeSelf && !active_slot1.activeSelf);
+                shootice3.SetActive(shootice3.activeSelf && !active_slot3.activeSelf);
+                shootice4.SetActive(shootice4.activeSelf && !active_slot4.activeSelf);
+                shootice5.SetActive(shootice5.activeSelf && !active_slot5.activeSelf);
+                shootice6.SetActive(shootice6.activeSelf && !active_slot6.activeSelf);
 
                 icon_ok.SetActive(false);
                 icon_ok3.SetActive(false);
@@ -1297,11 +1298,11 @@ public class ManagerActiveSlot : MonoBehaviour
             if (click1 == 1)
             {
                 
-                minigun1.SetActive(false);
-                minigun2.SetActive(false);
-                minigun4.SetActive(false);
-                minigun5.SetActive(false);
-                minigun6.SetActive(false);
+                minigun1.SetActive(minigun1.activeSelf && !active_slot1.activeSelf);
+                minigun2.SetActive(minigun2.activeSelf && !active_slot2.activeSelf);
+                minigun4.SetActive(minigun4.activeSelf && !active_slot4.activeSelf);
+                minigun5.SetActive(minigun5.activeSelf && !active_slot5.activeSelf);
+                minigun6.SetActive(minigun6.activeSelf && !active_slot6.activeSelf);
 
                 icon_ok.SetActive(false);
                 icon_ok2.SetActive(false);
@@ -1314,11 +1315,11 @@ public class ManagerActiveSlot : MonoBehaviour
 
             if(click2 == 1)
             {
-                firegun1.SetActive(false);
-                firegun2.SetActive(false);
-                firegun4.SetActive(false);
-                firegun5.SetActive(false);
-                firegun6.SetActive(false);
+                firegun1.SetActive(firegun1.activeSelf && !active_slot1.activeSelf);
+                firegun2.SetActive(firegun2.activeSelf && !active_slot2.activeSelf);
+                firegun4.SetActive(firegun4.activeSelf && !active_slot4.activeSelf);
+                firegun5.SetActive(firegun5.activeSelf && !active_slot5.activeSelf);
+                firegun6.SetActive(firegun6.activeSelf && !active_slot6.activeSelf);
 
                  icon_ok.SetActive(false);
                 icon_ok2.SetActive(false);
@@ -1331,11 +1332,11 @@ public class ManagerActiveSlot : MonoBehaviour
 
             if(click3 == 1)
             {
-               shootice1.SetActive(false);
-                shootice2.SetActive(false);
-                shootice4.SetActive(false);
-                shootice5.SetActive(false);
-                shootice6.SetActive(false);
+               shootice1.SetActive(shootice1.activeSelf && !active_slot1.activeSelf);
+                shootice2.SetActive(shootice2.activeSelf && !active_slot2.activeSelf);
+                shootice4.SetActive(shootice4.activeSelf && !active_slot4.activeSelf);
+                shootice5.SetActive(shootice5.activeSelf && !active_slot5.activeSelf);
+                shootice6.SetActive(shootice6.activeSelf && !active_slot6.activeSelf);
 
                  icon_ok.SetActive(false);
                 icon_ok2.SetActive(false);
@@ -1642,11 +1643,11 @@ public class ManagerActiveSlot : MonoBehaviour
             // A pending preview on the other slots is cleared.
             if (click1 == 1)
             {
-                minigun1.SetActive(false);
-                minigun2.SetActive(false);
-                minigun3.SetActive(false);
-                minigun5.SetActive(false);
-                minigun6.SetActive(false);
+                minigun1.SetActive(minigun1.activeSelf && !active_slot1.activeSelf);
+                minigun2.SetActive(minigun2.activeSelf && !active_slot2.activeSelf);
+                minigun3.SetActive(minigun3.activeSelf && !active_slot3.activeSelf);
+                minigun5.SetActive(minigun5.activeSelf && !active_slot5.activeSelf);
+                minigun6.SetActive(minigun6.activeSelf && !active_slot6.activeSelf);
 
                 icon_ok.SetActive(false);
                 icon_ok2.SetActive(false);
@@ -1659,11 +1660,11 @@ public class ManagerActiveSlot : MonoBehaviour
 
             if(click2 == 1)
             {
-                firegun1.SetActive(false);
-                firegun2.SetActive(false);
-                firegun3.SetActive(false);
-                firegun5.SetActive(false);
-                firegun6.SetActive(false);
+                firegun1.SetActive(firegun1.activeSelf && !active_slot1.activeSelf);
+                firegun2.SetActive(firegun2.activeSelf && !active_slot2.activeSelf);
+                firegun3.SetActive(firegun3.activeSelf && !active_slot3.activeSelf);
+                firegun5.SetActive(firegun5.activeSelf && !active_slot5.activeSelf);
+                firegun6.SetActive(firegun6.activeSelf && !active_slot6.activeSelf);
 
                 icon_ok.SetActive(false);
                 icon_ok2.SetActive(false);
@@ -1676,11 +1677,11 @@ public class ManagerActiveSlot : MonoBehaviour
 
             if(click3 == 1)
             {
-                shootice1.SetActive(false);
-                shootice2.SetActive(false);
-                shootice3.SetActive(false);
-                shootice5.SetActive(false);
-                shootice6.SetActive(false);
+                shootice1.SetActive(shootice1.activeSelf && !active_slot1.activeSelf);
+                shootice2.SetActive(shootice2.activeSelf && !active_slot2.activeSelf);
+                shootice3.SetActive(shootice3.activeSelf && !active_slot3.activeSelf);
+                shootice5.SetActive(shootice5.activeSelf && !active_slot5.activeSelf);
+                shootice6.SetActive(shootice6.activeSelf && !active_slot6.activeSelf);
 
                  icon_ok.SetActive(false);
                 icon_ok2.SetActive(false);
@@ -1988,11 +1989,11 @@ public class ManagerActiveSlot : MonoBehaviour
             if (click1 == 1)
             {
              
-                minigun1.SetActive(false);
-                minigun2.SetActive(false);
-                minigun3.SetActive(false);
-                minigun4.SetActive(false);
-                minigun6.SetActive(false);
+                minigun1.SetActive(minigun1.activeSelf && !active_slot1.activeSelf);
+                minigun2.SetActive(minigun2.activeSelf && !active_slot2.activeSelf);
+                minigun3.SetActive(minigun3.activeSelf && !active_slot3.activeSelf);
+                minigun4.SetActive(minigun4.activeSelf && !active_slot4.activeSelf);
+                minigun6.SetActive(minigun6.activeSelf && !active_slot6.activeSelf);
 
                 icon_ok.SetActive(false);
                 icon_ok2.SetActive(false);
@@ -2005,11 +2006,11 @@ public class ManagerActiveSlot : MonoBehaviour
 
             if(click2 == 1)
             {
-                firegun1.SetActive(false);
-                firegun2.SetActive(false);
-                firegun3.SetActive(false);
-                firegun4.SetActive(false);
-                firegun6.SetActive(false);
+                firegun1.SetActive(firegun1.activeSelf && !active_slot1.activeSelf);
+                firegun2.SetActive(firegun2.activeSelf && !active_slot2.activeSelf);
+                firegun3.SetActive(firegun3.activeSelf && !active_slot3.activeSelf);
+                firegun4.SetActive(firegun4.activeSelf && !active_slot4.activeSelf);
+                firegun6.SetActive(firegun6.activeSelf && !active_slot6.activeSelf);
 
                 icon_ok.SetActive(false);
                 icon_ok2.SetActive(false);
@@ -2022,11 +2023,11 @@ public class ManagerActiveSlot : MonoBehaviour
 
             if(click3 == 1)
             {
-                shootice1.SetActive(false);
-                shootice2.SetActive(false);
-                shootice3.SetActive(false);
-                shootice4.SetActive(false);
-                shootice6.SetActive(false);
+                shootice1.SetActive(shootice1.activeSelf && !active_slot1.activeSelf);
+                shootice2.SetActive(shootice2.activeSelf && !active_slot2.activeSelf);
+                shootice3.SetActive(shootice3.activeSelf && !active_slot3.activeSelf);
+                shootice4.SetActive(shootice4.activeSelf && !active_slot4.activeSelf);
+                shootice6.SetActive(shootice6.activeSelf && !active_slot6.activeSelf);
 
                  icon_ok.SetActive(false);
                 icon_ok2.SetActive(false);
@@ -2339,11 +2340,11 @@ public class ManagerActiveSlot : MonoBehaviour
             if (click1 == 1)
             {
                
-                minigun1.SetActive(false);
-                minigun2.SetActive(false);
-                minigun3.SetActive(false);
-                minigun4.SetActive(false);
-                minigun5.SetActive(false);
+                minigun1.SetActive(minigun1.activeSelf && !active_slot1.activeSelf);
+                minigun2.SetActive(minigun2.activeSelf && !active_slot2.activeSelf);
+                minigun3.SetActive(minigun3.activeSelf && !active_slot3.activeSelf);
+                minigun4.SetActive(minigun4.activeSelf && !active_slot4.activeSelf);
+                minigun5.SetActive(minigun5.activeSelf && !active_slot5.activeSelf);
 
                 icon_ok.SetActive(false);
                 icon_ok2.SetActive(false);
@@ -2356,11 +2357,11 @@ public class ManagerActiveSlot : MonoBehaviour
 
             if(click2 == 1)
             {
-                firegun1.SetActive(false);
-                firegun2.SetActive(false);
-                firegun3.SetActive(false);
-                firegun4.SetActive(false);
-                firegun5.SetActive(false);
+                firegun1.SetActive(firegun1.activeSelf && !active_slot1.activeSelf);
+                firegun2.SetActive(firegun2.activeSelf && !active_slot2.activeSelf);
+                firegun3.SetActive(firegun3.activeSelf && !active_slot3.activeSelf);
+                firegun4.SetActive(firegun4.activeSelf && !active_slot4.activeSelf);
+                firegun5.SetActive(firegun5.activeSelf && !active_slot5.activeSelf);
 
                 icon_ok.SetActive(false);
                 icon_ok2.SetActive(false);
@@ -2373,11 +2374,11 @@ public class ManagerActiveSlot : MonoBehaviour
 
             if(click3 == 1)
             {
-                shootice1.SetActive(false);
-                shootice2.SetActive(false);
-                shootice3.SetActive(false);
-                shootice4.SetActive(false);
-                shootice5.SetActive(false);
+                shootice1.SetActive(shootice1.activeSelf && !active_slot1.activeSelf);
+                shootice2.SetActive(shootice2.activeSelf && !active_slot2.activeSelf);
+                shootice3.SetActive(shootice3.activeSelf && !active_slot3.activeSelf);
+                shootice4.SetActive(shootice4.activeSelf && !active_slot4.activeSelf);
+                shootice5.SetActive(shootice5.activeSelf && !active_slot5.activeSelf);
 
                 icon_ok.SetActive(false);
                 icon_ok2.SetActive(false);

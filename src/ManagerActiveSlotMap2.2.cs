@@ -359,7 +359,8 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
 				if(a == index){
 					continue;
 				}
-				list1[a].SetActive(false);
+				// A preview shows its slot's OK icon; a built turret, whose icon is hidden, stays.
+				list1[a].SetActive(list1[a].activeSelf && !list2[a].activeSelf);
 				list2[a].SetActive(false);
 			}
 			// The click field is reset only when it matched; otherwise the incoming value is

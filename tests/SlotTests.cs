@@ -214,6 +214,24 @@ public class SlotTests : SlotTest
     }
 
     [Fact]
+    public void ClearingAPreviewLeavesABuiltTowerOfThatTypeStanding()
+    {
+        Scene();
+        Build(1, "minigun");
+        Tap("active_slot3");
+        Tap("menu_minigun3");
+        Tap("active_slot2");
+        Assert.False(F("minigun3").activeSelf);
+        Assert.True(F("minigun1").activeSelf);
+
+        Tap("active_slot4");
+        Tap("menu_minigun4");
+        Engine.TapWorld(new Vector3(0, 4.5f, 0));
+        Assert.False(F("minigun4").activeSelf);
+        Assert.True(F("minigun1").activeSelf);
+    }
+
+    [Fact]
     public void SellRefundsThePriceLess15OfTheTypeStandingOnTheSlot()
     {
         Scene();
