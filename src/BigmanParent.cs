@@ -78,7 +78,7 @@ public class BigmanParent : MonoBehaviour
         Vector3 dir = currentWayPoint.transform.position - gameObject.transform.position;
         // Zeroing z keeps movement in the 2D plane.
         dir.z = 0;
-        Vector3 pos = dir.normalized * Time.deltaTime * Speed;
+        Vector3 pos = dir.normalized * Mathf.Clamp(Time.deltaTime * Speed, 0, dir.magnitude);
         pos.z = 0;
         transform.position += pos;
     }
@@ -93,8 +93,8 @@ public class BigmanParent : MonoBehaviour
             BigmanMoveToward();
         }
         // Distance includes z, which never changes, so waypoints must share the object's z or they
-        // are never reached. A frame step (Speed * deltaTime) much larger than 0.01 can jump past
-        // the arrival window.
+        // are never reached. A frame step never goes past the waypoint, so it lands inside the
+        // arrival window whatever the speed.
         if (Vector3.Distance(currentWayPoint.transform.position, transform.position) < minDistance)
         {
             // Called before the increment, so it compares the reached waypoint with the next one,

@@ -102,9 +102,9 @@ public class MoveEnemy : MonoBehaviour
     {
         Vector3 distance = currentWayPoint.transform.position - gameObject.transform.position;
         distance.z = 0;
-        // The step is Speed * deltaTime along the direction and does not depend on how far away
-        // the waypoint is.
-        Vector3 positionVector = distance.normalized * Time.deltaTime * Speed;
+        // The step is Speed * deltaTime along the direction, cut to the distance left so it never
+        // goes past the waypoint and the arrival check always sees it.
+        Vector3 positionVector = distance.normalized * Mathf.Clamp(Time.deltaTime * Speed, 0, distance.magnitude);
         positionVector.z = 0;
         transform.position += positionVector;
     }

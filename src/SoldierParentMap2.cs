@@ -118,8 +118,8 @@ public class SoldierParentMap2 : MonoBehaviour
         movement.z = 0;
         // z is cleared before normalizing so depth does not shorten the step in the plane. It is
         // cleared again after, so the soldier never drifts in z. Each frame it moves Speed ×
-        // deltaTime toward the waypoint.
-        movement = movement.normalized * Time.deltaTime * Speed;
+        // deltaTime toward the waypoint, and no further than the waypoint itself.
+        movement = movement.normalized * Mathf.Clamp(Time.deltaTime * Speed, 0, movement.magnitude);
         movement.z = 0;
         transform.position += movement;
     }
@@ -131,9 +131,8 @@ public class SoldierParentMap2 : MonoBehaviour
             MoveToward();
         }
 
-        // The arrival test also runs while movement is stopped. Because minDistance is reset to
-        // 0.01 in InitializationValues, a large Speed × deltaTime can step past a waypoint without
-        // ever landing inside this radius.
+        // The arrival test also runs while movement is stopped. minDistance is reset to 0.01 in
+        // InitializationValues; MoveToward never steps past the waypoint, so it still lands inside.
         if (Vector3.Distance(currentWayPoint.transform.position, transform.position) < minDistance)
         {
             // The direction is picked before the index moves on, so it uses the segment from the

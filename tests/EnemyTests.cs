@@ -188,6 +188,26 @@ public class EnemyTests : EngineTest
         Assert.True(Vector3.Distance(e.transform.position, new Vector3(2, 0, 0)) < 0.05f);
     }
 
+    /// <summary>
+    /// E1, E3, E11 at 30 frames a second: a step (about 0.033, or 0.03 for the map-2 soldier) is
+    /// wider than the 0.01 arrival radius these scripts force, and the first waypoint lies between
+    /// two steps; each still arrives there and walks its second leg.
+    /// </summary>
+    [Fact]
+    public void AtThirtyFramesASecondSoldiersAndTheBigmanStillReachTheirWaypoints()
+    {
+        Engine.FrameTime = 1f / 30;
+        MoveEnemy soldier = Enemy<MoveEnemy>("soldier", null, new Vector3(1.05f, 0, 0), new Vector3(1.05f, 1, 0));
+        BigmanParent bigman = Enemy<BigmanParent>("bigman", null, new Vector3(1.05f, -2, 0), new Vector3(1.05f, -1, 0));
+        SoldierParentMap2 map2 = Enemy<SoldierParentMap2>("soldiermap2", null, new Vector3(1.065f, -4, 0), new Vector3(1.065f, -3, 0));
+        bigman.transform.position = new Vector3(0, -2, 0);
+        map2.transform.position = new Vector3(0, -4, 0);
+        Engine.Run(1.7f);
+        Assert.True(soldier.transform.position.y > 0.3f);
+        Assert.True(bigman.transform.position.y > -1.7f);
+        Assert.True(map2.transform.position.y > -3.7f);
+    }
+
     /// <summary>A paratrooper (or the hero) with its trigger, standing at a point.</summary>
     static T Fighter<T>(string tag, Vector3 at) where T : MonoBehaviour
     {
