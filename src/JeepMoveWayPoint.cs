@@ -96,8 +96,9 @@ public class JeepMoveWayPoint : MonoBehaviour {
 
 
 		
-		// With no targets left, resume the path and restore the last travel-direction animation.
-		if (listHero.Count <= 0 && listDesantOfJeep.Count <= 0 ) {
+		// When the last target is gone, resume the path and restore the last travel-direction
+		// animation, once, so a jeep stopped at its route's end stays there.
+		if (listHero.Count <= 0 && listDesantOfJeep.Count <= 0 && !isFire) {
 
 			activeMove = false;
 			ismove = false;

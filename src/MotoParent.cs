@@ -87,9 +87,9 @@ public class MotoParent : MonoBehaviour
 			FireDesant ();
 			FireHero ();
 		}
-		// With no targets left, stop shooting, resume the path and turn back to the saved travel
-		// facing.
-		if (listHero.Count <= 0 && listDesantOfMoto.Count <= 0) {
+		// When the last target is gone, stop shooting, resume the path and turn back to the saved
+		// travel facing, once, so a bike stopped at its route's end stays there.
+		if (listHero.Count <= 0 && listDesantOfMoto.Count <= 0 && !isFire) {
 			activeMove = false;
 			ismove = false;
 			isFire = true;

@@ -75,9 +75,9 @@ public class Soldier2Parent : MonoBehaviour {
 			FireDesant ();
 			FireDesantHero ();
 		}
-		// When no targets remain, the soldier goes back to walking and the facing saved in
-		// saveanim is restored. A saveanim of 0 leaves the current animation unchanged.
-		if (listHero.Count <= 0 && listDesantOfSoldier2.Count <= 0) {
+		// When the last target is gone, the soldier goes back to walking, once, and the facing
+		// saved in saveanim is restored. A saveanim of 0 leaves the current animation unchanged.
+		if (listHero.Count <= 0 && listDesantOfSoldier2.Count <= 0 && !isFire) {
 			activeMove = false;
 			ismove = false;
 			isFire = true;

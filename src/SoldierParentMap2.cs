@@ -293,9 +293,9 @@ public class SoldierParentMap2 : MonoBehaviour
             FireHero();
         }
 
-        // With no targets left, firing stops (isFire = true), movement resumes, and the saved walk
-        // facing is restored. While any target remains, isFire is not changed here.
-        if (listHero.Count <= 0 && listDesant.Count <= 0)
+        // When the last target is gone, firing stops (isFire = true), movement resumes, and the
+        // saved walk facing is restored, once, so a soldier stopped at its route's end stays there.
+        if (listHero.Count <= 0 && listDesant.Count <= 0 && !isFire)
         {
             isFire = true;
             activeMove = false;

@@ -208,6 +208,27 @@ public class EnemyTests : EngineTest
         Assert.True(map2.transform.position.y > -3.7f);
     }
 
+    /// <summary>
+    /// E2, E3, E5, E7: with no target met, the map-2 soldier, soldier2, moto and jeep stop at their
+    /// last waypoint and stay there.
+    /// </summary>
+    [Fact]
+    public void SoldiersBikesAndJeepsStayAtTheirRoutesEnd()
+    {
+        MonoBehaviour[] enemies =
+        {
+            Enemy<SoldierParentMap2>("soldiermap2", null, new Vector3(1, 0, 0), new Vector3(1, 1, 0)),
+            Enemy<Soldier2Parent>("soldier2", null, new Vector3(1, -2, 0), new Vector3(1, -1, 0)),
+            Enemy<MotoParent>("moto", null, new Vector3(1, -4, 0), new Vector3(1, -3, 0)),
+            Enemy<JeepMoveWayPoint>("EnemyJeep", j => { j.Speed1 = 0.5f; j.Speed2 = 1; }, new Vector3(1, -6, 0), new Vector3(1, -5, 0)),
+        };
+        for (int i = 1; i < enemies.Length; i++) enemies[i].transform.position = new Vector3(0, -2 * i, 0);
+        Engine.Run(4);
+        for (int frame = 0; frame < 50; frame++, Engine.Step())
+            for (int i = 0; i < enemies.Length; i++)
+                Assert.True(Vector3.Distance(enemies[i].transform.position, new Vector3(1, 1 - 2 * i, 0)) < 0.05f);
+    }
+
     /// <summary>A paratrooper (or the hero) with its trigger, standing at a point.</summary>
     static T Fighter<T>(string tag, Vector3 at) where T : MonoBehaviour
     {
