@@ -913,9 +913,11 @@ public class MotoParent : MonoBehaviour
 			isDead = false;		
 		}
 
-		// This runs on every stay frame, so the same doctor is added again each frame.
+		// This runs on every stay frame, so the doctor is added only when not listed yet.
 		if (other.gameObject.tag == "doctor") {
-			_listDoctor.Add(other.gameObject);
+			if (!_listDoctor.Contains(other.gameObject)) {
+				_listDoctor.Add(other.gameObject);
+			}
 			
 			DoctorEnemy doc = other.GetComponent<DoctorEnemy>();
 			if(doc.CurrentHealth() <= 0)

@@ -608,8 +608,7 @@ public class Soldier2Parent : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Doctors are added on every frame that they stay inside the trigger, so the list can hold the
-	/// same doctor many times. OnTriggerExit2D removes one entry per exit.
+	/// A doctor inside the trigger is listed once, so OnTriggerExit2D's one Remove drops it.
 	/// </summary>
 	void OnTriggerStay2D(Collider2D other){
 		if (other.gameObject.tag == "herodesant") {
@@ -637,7 +636,9 @@ public class Soldier2Parent : MonoBehaviour {
 			}
 		}
 		if (other.gameObject.tag == "doctor") {
-			_listDoctor.Add (other.gameObject);
+			if (!_listDoctor.Contains (other.gameObject)) {
+				_listDoctor.Add (other.gameObject);
+			}
 			DoctorEnemy d = other.GetComponent<DoctorEnemy> ();
 			if (d.CurrentHealth () <= 0) {
 				_increasedHealth = false;

@@ -317,6 +317,30 @@ public class EnemyTests : EngineTest
         Assert.False(doctor.activeMove);
     }
 
+    /// <summary>
+    /// E2, E8: a doctor that stood by a stopped soldier2 for some frames and left is listed no
+    /// more, so its death far away does not cut off the healing that a second doctor gives.
+    /// </summary>
+    [Fact]
+    public void ADoctorThatLeftASoldierAndDiesElsewhereDoesNotStopAnotherDoctorsHealing()
+    {
+        Soldier2Parent soldier = Enemy<Soldier2Parent>("soldier2", null, Vector3.zero);
+        Fighter<DesantParent4>("Desant", new Vector3(-0.4f, 0, 0));
+        DoctorEnemy first = Enemy<DoctorEnemy>("doctor", null, new Vector3(0.5f, 0, 0));
+        first.transform.position = new Vector3(0.5f, 0, 0);
+        Engine.Step();
+        soldier.DecreasedHealth(0.5f);
+        Engine.Step(10);
+        first.transform.position = new Vector3(5, -5, 0);
+        DoctorEnemy second = Enemy<DoctorEnemy>("doctor", null, new Vector3(0.5f, 0, 0));
+        second.transform.position = new Vector3(0.5f, 0, 0);
+        Engine.Step(10);
+        Assert.True(soldier.Healing.activeSelf);
+        first.DecreasedHealth(1);
+        Engine.Step(3);
+        Assert.True(soldier.Healing.activeSelf);
+    }
+
     [Fact]
     public void ATankDropsAHeroThatWalkedAwayAndNoLongerShootsIt()
     {
