@@ -60,7 +60,11 @@ public class SoldierParent : MonoBehaviour {
 
 		anim_soldier = Soldier.GetComponent<Animator> ();
 
-		listOtherTroopsSoldier = new List<GameObject> ();
+		// The list is shared by every soldier: a new one is made only while it holds no troop that
+		// is still there (at the first start, or after a scene load), so fights go on.
+		if (listOtherTroopsSoldier == null || !listOtherTroopsSoldier.Exists (t => t != null)) {
+			listOtherTroopsSoldier = new List<GameObject> ();
+		}
 
 		listJeep = new List<GameObject> ();
 
@@ -159,9 +163,8 @@ public class SoldierParent : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This fights only the first troop in the static list, which is shared by every soldier and
-	/// cleared again each time any soldier starts. At 0.001 per frame, a troop at full scale 1
-	/// lasts about 1000 frames.
+	/// This fights only the first troop in the static list, which is shared by every soldier. At
+	/// 0.001 per frame, a troop at full scale 1 lasts about 1000 frames.
 	/// </summary>
 	void FireDesant(){
 
@@ -197,12 +200,14 @@ public class SoldierParent : MonoBehaviour {
 		}
 
 
-		// Once no troop is left, the soldier faces down and ismove is cleared so it walks on.
+		// Once no troop is left, the soldier faces down and ismove is cleared so it walks on;
+		// isFire is cleared too, so this runs once and a stop at the route's end holds.
 		if (listOtherTroopsSoldier.Count == 0) {
 
 			SetAnimSoldierDown ();
 
 			ismove = false;
+			isFire = false;
 		}
 	
 	}

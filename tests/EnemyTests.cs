@@ -229,6 +229,29 @@ public class EnemyTests : EngineTest
                 Assert.True(Vector3.Distance(enemies[i].transform.position, new Vector3(1, 1 - 2 * i, 0)) < 0.05f);
     }
 
+    /// <summary>
+    /// E4, H7: a second old soldier that starts while the first fights a troop leaves the shared
+    /// troop list alone, so the fight goes on until the troop is removed; the first soldier then
+    /// walks to its last waypoint and stays there.
+    /// </summary>
+    [Fact]
+    public void AnOldSoldierFightsOnWhenAnotherStartsThenStaysAtItsRoutesEnd()
+    {
+        GameObject troopObject = Scenes.Tappable("DesantOurTroop", "desantt", new Vector3(1, 0.5f, 0));
+        troopObject.GetComponent<BoxCollider2D>().isTrigger = true;
+        DesantOurTroop troop = Scenes.Build<DesantOurTroop>(troopObject);
+        troop.HealthBar.transform.localScale = new Vector3(0.05f, 1, 1);
+        SoldierParent soldier = Enemy<SoldierParent>("soldier", null, new Vector3(1, 0, 0), new Vector3(1, 1, 0), new Vector3(2, 1, 0));
+        Engine.Run(1);
+        Assert.True(troop.CurrentHealth() < 0.05f);
+        Enemy<SoldierParent>("soldier", null, new Vector3(-5, -5, 0)).transform.position = new Vector3(-5, -5, 0);
+        Engine.Run(2);
+        Assert.True(troop == null);
+        Engine.Run(6);
+        for (int frame = 0; frame < 50; frame++, Engine.Step())
+            Assert.True(Vector3.Distance(soldier.transform.position, new Vector3(2, 1, 0)) < 0.05f);
+    }
+
     /// <summary>A paratrooper (or the hero) with its trigger, standing at a point.</summary>
     static T Fighter<T>(string tag, Vector3 at) where T : MonoBehaviour
     {
