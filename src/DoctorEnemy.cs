@@ -215,6 +215,7 @@ void InitializationValues()
                        SaveAnim();
                        activeMove = false;
                        isFire = true;
+                       tk._increasedHealth = false;
                        _list.Remove(other.gameObject);
                 }
                         

@@ -520,6 +520,7 @@ public class SoldierParentMap2 : MonoBehaviour
             ismove = true;
             activeMove = true;
             damageDesant = 0;
+            damageHero = 0;
             HealthBarParent.SetActive(false);
             // The 1.1 s delay lets the death animation and sound play. Update keeps running during
             // that time, so the lines above repeat every frame.
