@@ -87,9 +87,9 @@ public class MotoParent : MonoBehaviour
 			FireDesant ();
 			FireHero ();
 		}
-		// With no targets left, stop shooting, resume the path and turn back to the saved travel
-		// facing.
-		if (listHero.Count <= 0 && listDesantOfMoto.Count <= 0) {
+		// When the last target is gone, stop shooting, resume the path and turn back to the saved
+		// travel facing, once, so a bike stopped at its route's end stays there.
+		if (listHero.Count <= 0 && listDesantOfMoto.Count <= 0 && !isFire) {
 			activeMove = false;
 			ismove = false;
 			isFire = true;
@@ -913,9 +913,11 @@ public class MotoParent : MonoBehaviour
 			isDead = false;		
 		}
 
-		// This runs on every stay frame, so the same doctor is added again each frame.
+		// This runs on every stay frame, so the doctor is added only when not listed yet.
 		if (other.gameObject.tag == "doctor") {
-			_listDoctor.Add(other.gameObject);
+			if (!_listDoctor.Contains(other.gameObject)) {
+				_listDoctor.Add(other.gameObject);
+			}
 			
 			DoctorEnemy doc = other.GetComponent<DoctorEnemy>();
 			if(doc.CurrentHealth() <= 0)

@@ -188,6 +188,70 @@ public class EnemyTests : EngineTest
         Assert.True(Vector3.Distance(e.transform.position, new Vector3(2, 0, 0)) < 0.05f);
     }
 
+    /// <summary>
+    /// E1, E3, E11 at 30 frames a second: a step (about 0.033, or 0.03 for the map-2 soldier) is
+    /// wider than the 0.01 arrival radius these scripts force, and the first waypoint lies between
+    /// two steps; each still arrives there and walks its second leg.
+    /// </summary>
+    [Fact]
+    public void AtThirtyFramesASecondSoldiersAndTheBigmanStillReachTheirWaypoints()
+    {
+        Engine.FrameTime = 1f / 30;
+        MoveEnemy soldier = Enemy<MoveEnemy>("soldier", null, new Vector3(1.05f, 0, 0), new Vector3(1.05f, 1, 0));
+        BigmanParent bigman = Enemy<BigmanParent>("bigman", null, new Vector3(1.05f, -2, 0), new Vector3(1.05f, -1, 0));
+        SoldierParentMap2 map2 = Enemy<SoldierParentMap2>("soldiermap2", null, new Vector3(1.065f, -4, 0), new Vector3(1.065f, -3, 0));
+        bigman.transform.position = new Vector3(0, -2, 0);
+        map2.transform.position = new Vector3(0, -4, 0);
+        Engine.Run(1.7f);
+        Assert.True(soldier.transform.position.y > 0.3f);
+        Assert.True(bigman.transform.position.y > -1.7f);
+        Assert.True(map2.transform.position.y > -3.7f);
+    }
+
+    /// <summary>
+    /// E2, E3, E5, E7: with no target met, the map-2 soldier, soldier2, moto and jeep stop at their
+    /// last waypoint and stay there.
+    /// </summary>
+    [Fact]
+    public void SoldiersBikesAndJeepsStayAtTheirRoutesEnd()
+    {
+        MonoBehaviour[] enemies =
+        {
+            Enemy<SoldierParentMap2>("soldiermap2", null, new Vector3(1, 0, 0), new Vector3(1, 1, 0)),
+            Enemy<Soldier2Parent>("soldier2", null, new Vector3(1, -2, 0), new Vector3(1, -1, 0)),
+            Enemy<MotoParent>("moto", null, new Vector3(1, -4, 0), new Vector3(1, -3, 0)),
+            Enemy<JeepMoveWayPoint>("EnemyJeep", j => { j.Speed1 = 0.5f; j.Speed2 = 1; }, new Vector3(1, -6, 0), new Vector3(1, -5, 0)),
+        };
+        for (int i = 1; i < enemies.Length; i++) enemies[i].transform.position = new Vector3(0, -2 * i, 0);
+        Engine.Run(4);
+        for (int frame = 0; frame < 50; frame++, Engine.Step())
+            for (int i = 0; i < enemies.Length; i++)
+                Assert.True(Vector3.Distance(enemies[i].transform.position, new Vector3(1, 1 - 2 * i, 0)) < 0.05f);
+    }
+
+    /// <summary>
+    /// E4, H7: a second old soldier that starts while the first fights a troop leaves the shared
+    /// troop list alone, so the fight goes on until the troop is removed; the first soldier then
+    /// walks to its last waypoint and stays there.
+    /// </summary>
+    [Fact]
+    public void AnOldSoldierFightsOnWhenAnotherStartsThenStaysAtItsRoutesEnd()
+    {
+        GameObject troopObject = Scenes.Tappable("DesantOurTroop", "desantt", new Vector3(1, 0.5f, 0));
+        troopObject.GetComponent<BoxCollider2D>().isTrigger = true;
+        DesantOurTroop troop = Scenes.Build<DesantOurTroop>(troopObject);
+        troop.HealthBar.transform.localScale = new Vector3(0.05f, 1, 1);
+        SoldierParent soldier = Enemy<SoldierParent>("soldier", null, new Vector3(1, 0, 0), new Vector3(1, 1, 0), new Vector3(2, 1, 0));
+        Engine.Run(1);
+        Assert.True(troop.CurrentHealth() < 0.05f);
+        Enemy<SoldierParent>("soldier", null, new Vector3(-5, -5, 0)).transform.position = new Vector3(-5, -5, 0);
+        Engine.Run(2);
+        Assert.True(troop == null);
+        Engine.Run(6);
+        for (int frame = 0; frame < 50; frame++, Engine.Step())
+            Assert.True(Vector3.Distance(soldier.transform.position, new Vector3(2, 1, 0)) < 0.05f);
+    }
+
     /// <summary>A paratrooper (or the hero) with its trigger, standing at a point.</summary>
     static T Fighter<T>(string tag, Vector3 at) where T : MonoBehaviour
     {
@@ -274,6 +338,30 @@ public class EnemyTests : EngineTest
         Assert.True(soldier.FillHealthBar.transform.localScale.x >= 1);
         Assert.False(soldier.Healing.activeSelf);
         Assert.False(doctor.activeMove);
+    }
+
+    /// <summary>
+    /// E2, E8: a doctor that stood by a stopped soldier2 for some frames and left is listed no
+    /// more, so its death far away does not cut off the healing that a second doctor gives.
+    /// </summary>
+    [Fact]
+    public void ADoctorThatLeftASoldierAndDiesElsewhereDoesNotStopAnotherDoctorsHealing()
+    {
+        Soldier2Parent soldier = Enemy<Soldier2Parent>("soldier2", null, Vector3.zero);
+        Fighter<DesantParent4>("Desant", new Vector3(-0.4f, 0, 0));
+        DoctorEnemy first = Enemy<DoctorEnemy>("doctor", null, new Vector3(0.5f, 0, 0));
+        first.transform.position = new Vector3(0.5f, 0, 0);
+        Engine.Step();
+        soldier.DecreasedHealth(0.5f);
+        Engine.Step(10);
+        first.transform.position = new Vector3(5, -5, 0);
+        DoctorEnemy second = Enemy<DoctorEnemy>("doctor", null, new Vector3(0.5f, 0, 0));
+        second.transform.position = new Vector3(0.5f, 0, 0);
+        Engine.Step(10);
+        Assert.True(soldier.Healing.activeSelf);
+        first.DecreasedHealth(1);
+        Engine.Step(3);
+        Assert.True(soldier.Healing.activeSelf);
     }
 
     [Fact]
