@@ -253,6 +253,8 @@ public class Soldier2Parent : MonoBehaviour {
 			HealthBarParent.SetActive (false);
 			ismove = true;
 			activeMove = true;
+			damageDesant = 0;
+			damageHero = 0;
 			SetAnimSoldier2Dead ();
 			Destroy (this.gameObject, 0.8f);
 		}
