@@ -25,7 +25,7 @@ public class Move : MonoBehaviour {
 	void MoveToward(){
 		Vector3 dir = currentwayPoint.transform.position - transform.position;
 		// The step ends on the waypoint when it is nearer than one frame's move.
-		Vector3 velocity = Vector3.MoveTowards(Vector3.zero, dir, Time.deltaTime*moveSpeed);
+		Vector3 velocity = dir.normalized*Mathf.Clamp(Time.deltaTime*moveSpeed, 0, dir.magnitude);
 		
 		            transform.position+=velocity ;	
 	
