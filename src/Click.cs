@@ -18,7 +18,9 @@ public class Click : MonoBehaviour
         {
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit))
+            {
                 Debug.Log("This hit at " + hit.point);
+            }
         }
     }
 }

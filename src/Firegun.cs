@@ -122,8 +122,8 @@ public class Firegun : MonoBehaviour {
                                 ActiveFireLeftDown();
                             }
 
-                            // Only this branch and the soldier2 branch hand the fire block to a
-                            // coroutine, which shows it 0.6 seconds after the hit.
+                            // The soldier, soldier2 and doctor branches hand the fire block to a
+                            // coroutine, which shows it 0.6 seconds after the hit applied here.
                             MoveEnemy soldier = item.GetComponent<MoveEnemy>();
                             if (soldier != null)
                             {
@@ -579,7 +579,8 @@ public class Firegun : MonoBehaviour {
     }
 
     /// <summary>
-    /// Same delayed show-and-damage as the soldier version, for the map 2 soldier component.
+    /// Shows the block 0.6 s later and applies damageSoldier, for the map 2 soldier component; the
+    /// soldier and soldier2 versions only show theirs.
     /// </summary>
     IEnumerator VisiableFireBlockSoldierMap2(SoldierParentMap2 soldier)
     {

@@ -78,10 +78,10 @@ public class MapCamera : MonoBehaviour
             anim_flat2.SetBool("tonho", true);
             anim_flat2.SetBool("normal", false);
 
-            // The first Start that finds "coint1" saved adds the stage reward to the balance,
-            // writes the sum back to "coin" and marks it paid under "paid1", so later loads only
-            // show the stars. Example: a balance of 1000 with coint1 = 150 becomes 1150 once, and
-            // the three-star marker is placed on flat1.
+            // The first Start after a win (WallTest clears "paid1") adds the saved stage reward to
+            // the balance, writes the sum back to "coin" and marks it paid under "paid1", so later
+            // loads only show the stars. Example: a balance of 1000 with coint1 = 150 becomes 1150
+            // once, and the three-star marker is placed on flat1.
             if (PlayerPrefs.HasKey("coint1"))
             {
                 coint = PlayerPrefs.GetInt("coint1");

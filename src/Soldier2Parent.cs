@@ -373,7 +373,8 @@ public class Soldier2Parent : MonoBehaviour {
 	/// <summary>
 	/// Follows the waypoints in order. After the last one the index wraps to 0 and ismove turns on,
 	/// so MoveToWardSoldier2 is skipped from then on. Nothing in this class clears ismove again
-	/// except OnTriggerExit2D for a hero and CancelAttack.
+	/// except OnTriggerExit2D for a hero, CancelAttack and the no-target block in Update, once a
+	/// fight ends.
 	/// </summary>
 	private void Soldier2MoveWayPoint(){
 		if (!ismove) {

@@ -130,11 +130,13 @@ public class WallTest : MonoBehaviour {
 				ActiveImageViectory();
 
 				// This counter keeps climbing on every victory frame. Playing only when it equals
-				// 1 starts the sound a single time per scene load.
+				// 1 starts the sound a single time per scene load; that win's reward is then
+				// unpaid, for the map screen to add once.
 				play1lan++;
 				if(play1lan==1)
 				{
 					_audio.Play();
+					PlayerPrefs.DeleteKey("paid1");
 				}
 				
 				// Star bands by remaining life: 16 to 20 gives three stars and 150 coins, 11 to 15
@@ -168,6 +170,7 @@ public class WallTest : MonoBehaviour {
 				if(play1lan==1)
 				{
 					_audio.Play();
+					PlayerPrefs.DeleteKey("paid2");
 				}
 				ActiveImageViectory();
 				
@@ -200,6 +203,7 @@ public class WallTest : MonoBehaviour {
 				if(play1lan==1)
 				{
 					_audio.Play();
+					PlayerPrefs.DeleteKey("paid3");
 				}
 				ActiveImageViectory();
 				
@@ -232,6 +236,7 @@ public class WallTest : MonoBehaviour {
 				if(play1lan==1)
 				{
 					_audio.Play();
+					PlayerPrefs.DeleteKey("paid4");
 				}
 				ActiveImageViectory();
 				
@@ -264,6 +269,7 @@ public class WallTest : MonoBehaviour {
 				if(play1lan==1)
 				{
 					_audio.Play();
+					PlayerPrefs.DeleteKey("paid5");
 				}
 				ActiveImageViectory();
 				
@@ -296,6 +302,7 @@ public class WallTest : MonoBehaviour {
 				if(play1lan==1)
 				{
 					_audio.Play();
+					PlayerPrefs.DeleteKey("paid6");
 				}
 				ActiveImageViectory();
 				
@@ -328,6 +335,7 @@ public class WallTest : MonoBehaviour {
 				if(play1lan==1)
 				{
 					_audio.Play();
+					PlayerPrefs.DeleteKey("paid7");
 				}
 				ActiveImageViectory();
 				

@@ -50,6 +50,7 @@ public class BaseTests : EngineTest
     public void F13_Wave8AtTheMapTotalShowsVictoryWithStarsByLifeAndSavesCoins()
     {
         WallTest wall = BuildBase();
+        PlayerPrefs.SetInt("paid1", 50); // stage 1 was won and paid before
         // As ManagerWave and the enemies' deaths save them: the last wave is out, 49 of map 1's 50 are gone.
         PlayerPrefs.SetInt("wave", 8);
         PlayerPrefs.SetInt("number", -49);
@@ -66,6 +67,11 @@ public class BaseTests : EngineTest
         Assert.True(wall.GetComponent<AudioSource>().isPlaying);
         Assert.False(defeatPanel.activeSelf);
         Assert.Equal(1, Time.timeScale);
+
+        PlayerPrefs.SetInt("coin", 1000);
+        PlayerPrefs.SetInt("map1", 1); // as Continue saves it; back on the map, this win is paid
+        MapTests.LoadMap();
+        Assert.Equal(1150, PlayerPrefs.GetInt("coin"));
     }
 
     [Fact]

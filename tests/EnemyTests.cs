@@ -341,27 +341,38 @@ public class EnemyTests : EngineTest
     }
 
     /// <summary>
-    /// E2, E8: a doctor that stood by a stopped soldier2 for some frames and left is listed no
-    /// more, so its death far away does not cut off the healing that a second doctor gives.
+    /// E2, E7, E8: a doctor that stood by a stopped soldier2 or moto for some frames and left is
+    /// listed no more, so its death far away does not cut off the healing that a second doctor gives.
     /// </summary>
     [Fact]
     public void ADoctorThatLeftASoldierAndDiesElsewhereDoesNotStopAnotherDoctorsHealing()
     {
         Soldier2Parent soldier = Enemy<Soldier2Parent>("soldier2", null, Vector3.zero);
-        Fighter<DesantParent4>("Desant", new Vector3(-0.4f, 0, 0));
-        DoctorEnemy first = Enemy<DoctorEnemy>("doctor", null, new Vector3(0.5f, 0, 0));
-        first.transform.position = new Vector3(0.5f, 0, 0);
+        MotoParent moto = Enemy<MotoParent>("moto", null, new Vector3(0, -20, 0));
+        moto.transform.position = new Vector3(0, -20, 0);
+        DoctorEnemy[] first = new DoctorEnemy[2];
+        for (int i = 0; i < 2; i++)
+        {
+            Fighter<DesantParent4>("Desant", new Vector3(-0.4f, -20 * i, 0));
+            first[i] = Enemy<DoctorEnemy>("doctor", null, new Vector3(0.5f, -20 * i, 0));
+            first[i].transform.position = new Vector3(0.5f, -20 * i, 0);
+        }
         Engine.Step();
         soldier.DecreasedHealth(0.5f);
+        moto.DecreasedHealth(0.5f);
         Engine.Step(10);
-        first.transform.position = new Vector3(5, -5, 0);
-        DoctorEnemy second = Enemy<DoctorEnemy>("doctor", null, new Vector3(0.5f, 0, 0));
-        second.transform.position = new Vector3(0.5f, 0, 0);
+        for (int i = 0; i < 2; i++)
+        {
+            first[i].transform.position = new Vector3(5, -5 - 20 * i, 0);
+            Enemy<DoctorEnemy>("doctor", null, new Vector3(0.5f, -20 * i, 0)).transform.position = new Vector3(0.5f, -20 * i, 0);
+        }
         Engine.Step(10);
-        Assert.True(soldier.Healing.activeSelf);
-        first.DecreasedHealth(1);
+        Assert.True(soldier.Healing.activeSelf && moto.Healing.activeSelf);
+        first[0].DecreasedHealth(1);
+        first[1].DecreasedHealth(1);
         Engine.Step(3);
         Assert.True(soldier.Healing.activeSelf);
+        Assert.True(moto.Healing.activeSelf);
     }
 
     [Fact]

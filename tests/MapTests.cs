@@ -6,7 +6,7 @@ using Xunit;
 public class MapTests : EngineTest
 {
     /// <summary>Loads the example's map scene and runs its Start.</summary>
-    static MapCamera LoadMap()
+    internal static MapCamera LoadMap()
     {
         Engine.RegisterScene("MapScene", () => Scenes.MapScene());
         Engine.LoadScene("MapScene");

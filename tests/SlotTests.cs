@@ -246,15 +246,20 @@ public class SlotTests : SlotTest
             Assert.True(F("active_slot4").activeSelf);
         }
 
-        Build(1, "firegun");
-        Build(2, "minigun");
-        int gold = Gold;
-        Tap("Virtual1");
-        Tap(F("menu_upgrade").transform.Find("sell").gameObject);
-        Assert.Equal(gold + 105, Gold);
-        Tap("Virtual2");
-        Tap(F("menu_upgrade2").transform.Find("sell").gameObject);
-        Assert.Equal(gold + 105 + 85, Gold);
+        PlayerPrefs.SetInt("gold", 1000);
+        for (int s = 1; s <= 6; s++)
+        {
+            int other = s % 6 + 1, gold;
+            Build(s, "firegun");
+            Build(other, "minigun");
+            foreach (int sold in new[] { s, other })
+            {
+                gold = Gold;
+                Tap("Virtual" + sold);
+                Tap(F("menu_upgrade" + (sold == 1 ? "" : sold.ToString())).transform.Find("sell").gameObject);
+                Assert.Equal(gold + (sold == s ? 105 : 85), Gold);
+            }
+        }
     }
 
     [Fact]
