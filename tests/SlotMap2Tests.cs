@@ -35,12 +35,7 @@ public class SlotMap2Tests : SlotTest
     public void OpeningAnotherSlotClearsThePreviewButLeavesABuiltTowerStanding()
     {
         Scene();
-        Build(1, "minigun");
-        Tap("active_slot3");
-        Tap("menu_minigun3");
-        Tap("active_slot2");
-        Assert.False(F("minigun3").activeSelf);
-        Assert.True(F("minigun1").activeSelf);
+        OpeningAnotherSlotKeepsTheBuiltMinigun();
     }
 
     [Fact]

@@ -97,6 +97,16 @@ public abstract class SlotTest : EngineTest
             Engine.Run(0.6f);
         }
     }
+    /// <summary>With a minigun built on slot 1 and one previewed on slot 3, opening slot 2 clears only the preview.</summary>
+    protected void OpeningAnotherSlotKeepsTheBuiltMinigun()
+    {
+        Build(1, "minigun");
+        Tap("active_slot3");
+        Tap("menu_minigun3");
+        Tap("active_slot2");
+        Assert.False(F("minigun3").activeSelf);
+        Assert.True(F("minigun1").activeSelf);
+    }
     protected static int Gold { get { return PlayerPrefs.GetInt("gold"); } }
     protected string GoldText { get { return ((UnityEngine.UI.Text)m.GetType().GetField("txtGold").GetValue(m)).text; } }
     protected static float Alpha(GameObject g) { return g.GetComponent<SpriteRenderer>().color.a; }
@@ -217,12 +227,7 @@ public class SlotTests : SlotTest
     public void ClearingAPreviewLeavesABuiltTowerOfThatTypeStanding()
     {
         Scene();
-        Build(1, "minigun");
-        Tap("active_slot3");
-        Tap("menu_minigun3");
-        Tap("active_slot2");
-        Assert.False(F("minigun3").activeSelf);
-        Assert.True(F("minigun1").activeSelf);
+        OpeningAnotherSlotKeepsTheBuiltMinigun();
 
         Tap("active_slot4");
         Tap("menu_minigun4");
