@@ -18,7 +18,7 @@ public class EnemyMoveWayPoint : MonoBehaviour
     int currIndex;
     float minDistance = 0.1f;
     float currenthealth;
-    bool isIndex;
+    bool isFiring;
     int index;
     float damage;
     List<GameObject> listOurTroops;
@@ -43,7 +43,7 @@ public class EnemyMoveWayPoint : MonoBehaviour
        
     }
     
-    void SetAnim1()
+    void SetAnimDown()
     {
         anim.SetBool("isDown",true);
         anim.SetBool("isLeft",false);
@@ -51,7 +51,7 @@ public class EnemyMoveWayPoint : MonoBehaviour
         anim.SetBool("isFire",false);
     }
 
-    void SetAnim2()
+    void SetAnimLeft()
     {
         anim.SetBool("isDown",false);
         anim.SetBool("isLeft",true);
@@ -59,7 +59,7 @@ public class EnemyMoveWayPoint : MonoBehaviour
         anim.SetBool("isFire",false);
     }
 
-    void SetAnim3()
+    void SetAnimRight()
     {
         anim.SetBool("isDown",false);
         anim.SetBool("isLeft",false);
@@ -81,19 +81,19 @@ public class EnemyMoveWayPoint : MonoBehaviour
     {
          if(currIndex == 1 )
        {
-           SetAnim1();
+           SetAnimDown();
        }
        if(currIndex == 2)
        {
-           SetAnim2();
+           SetAnimLeft();
        }
        if(currIndex == 3)
        {
-           SetAnim1();
+           SetAnimDown();
        }
        if(currIndex == 4)
        {
-           SetAnim3();
+           SetAnimRight();
        }
     }
     public void movewaypoint()
@@ -103,7 +103,7 @@ public class EnemyMoveWayPoint : MonoBehaviour
        MoveTowardWaypoint();
        }
       
-      if(Vector2.Distance((Vector2)currWaypoint.transform.position, (Vector2)Enemy.transform.position)< minDistance)
+      if(Vector2.Distance(currWaypoint.transform.position, Enemy.transform.position)< minDistance)
       {
        
         currIndex++;
@@ -115,8 +115,8 @@ public class EnemyMoveWayPoint : MonoBehaviour
         }
         currWaypoint = waypoints[currIndex];
       }
-       // isIndex is set while firing, so walking animations do not override the fire animation.
-       if(!isIndex)
+       // isFiring is set while firing, so walking animations do not override the fire animation.
+       if(!isFiring)
        {
        SetAnim(currIndex);
        }
@@ -196,13 +196,13 @@ public class EnemyMoveWayPoint : MonoBehaviour
          if(dp.numberenemy > 2 )
              {
                  ismove = false;
-                isIndex = false ;
+                isFiring = false ;
             }
          else
              {
              SetAnimFire();
              ismove = true;
-                 isIndex = true;
+                 isFiring = true;
             }
                 listOurTroops.Add(other.gameObject);
                
@@ -259,7 +259,7 @@ public class EnemyMoveWayPoint : MonoBehaviour
          if(listOurTroops.Count == 0)
          {
            ismove = false;
-           isIndex = false ;
+           isFiring = false ;
          }
     }
     void OnTriggerStay2D(Collider2D other) 
