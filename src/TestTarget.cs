@@ -20,7 +20,7 @@ public class TestTarget : MonoBehaviour {
 		listEnemy = new List<GameObject>();
 		// Damage lands on a fixed 0.5 second tick rather than every frame, so 0.1 per tick is 0.2
 		// health per second.
-		InvokeRepeating("FireEnemy1",0f,0.5f);
+		InvokeRepeating("FireEnemy",0f,0.5f);
 		index = 0;
 	}
 	IEnumerator ActiveFire(ManagerEnemy me){
@@ -28,16 +28,16 @@ public class TestTarget : MonoBehaviour {
         me.Fire2.SetActive(false);
     }
 
-	void FireEnemy1(){
+	void FireEnemy(){
 		if(listEnemy.Count > 0){
 			// index is never changed from 0, so the turret always targets the earliest enemy that
 			// is still in the list.
 			GameObject enemy = listEnemy[index].gameObject;
             ManagerEnemy me = enemy.GetComponent<ManagerEnemy>();
             me.HealthBarParent.SetActive(true);
-			Vector2 direction1 = enemy.transform.position - gameObject.transform.position;
-			float angle1 = Mathf.Atan2(direction1.y,direction1.x) * Mathf.Rad2Deg;
-			SetAnim(angle1);
+			Vector2 direction = enemy.transform.position - gameObject.transform.position;
+			float angle = Mathf.Atan2(direction.y,direction.x) * Mathf.Rad2Deg;
+			SetAnim(angle);
 			// The kill step happens one tick after health reaches 0, and only then is the enemy
 			// removed from the list.
 			if(me.CurrentHealth() > 0){
@@ -46,16 +46,16 @@ public class TestTarget : MonoBehaviour {
 			else{
 				listEnemy.Remove(listEnemy[index].gameObject);
 				me.DeleteEnemy();
-				SetFire();
+				SetFireNone();
 			}
 		}
 		else{
-			AnimFirts();
+			AnimIdle();
 			return;
 		}
 		
 	}
-	void AnimFirts(){
+	void AnimIdle(){
 		anim.SetBool("rightup",false);
 		anim.SetBool("rightdown",false);
 		anim.SetBool("leftup",false);
@@ -87,7 +87,7 @@ public class TestTarget : MonoBehaviour {
 		Fire4.SetActive(true);
 	}
 
-	void SetFire(){
+	void SetFireNone(){
 		Fire1.SetActive(false);
 		Fire2.SetActive(false);
 		Fire3.SetActive(false);
@@ -166,7 +166,7 @@ public class TestTarget : MonoBehaviour {
 			SetFire4();
 		}
 		else {
-			SetFire();
+			SetFireNone();
 		}
 	}
 	
@@ -185,8 +185,8 @@ public class TestTarget : MonoBehaviour {
 			// Leaving the range clears the pose even when other enemies are still in the list; the
 			// next tick sets it again.
 			listEnemy.Remove(other.gameObject);
-			AnimFirts();
-			SetFire();
+			AnimIdle();
+			SetFireNone();
 		}
 	}
 }

@@ -13,10 +13,10 @@ public class TestTarget2 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Aims at the single assigned Target every frame, whether or not it is in range.
-		Vector2 direction1 = Target.gameObject.transform.position  - gameObject.transform.position;
-			float angle1 = Mathf.Atan2(direction1.y,direction1.x) * Mathf.Rad2Deg;
-			transform.eulerAngles = new Vector3(0,0,angle1);
-			Fire.transform.eulerAngles = new Vector3(0,0,angle1);
+		Vector2 direction = Target.gameObject.transform.position  - gameObject.transform.position;
+			float angle = Mathf.Atan2(direction.y,direction.x) * Mathf.Rad2Deg;
+			transform.eulerAngles = new Vector3(0,0,angle);
+			Fire.transform.eulerAngles = new Vector3(0,0,angle);
 	}
 	/// <summary>
 	/// Firing starts on the first enemy to enter, and no exit handler here turns it off.
