@@ -10,11 +10,11 @@ public class GameController : MonoBehaviour {
 
     // Use this for initialization
     public void Start () { 
-		SpawnWaves();
+		SpawnEnemy();
 	}
 	
 
-   private void SpawnWaves () { 
+   private void SpawnEnemy () { 
 		enemy = Instantiate(enemy, spawn , Quaternion.identity);
 	}
 

@@ -48,7 +48,7 @@ public class ManagerEnemy : MonoBehaviour {
 		}
 	}
 	
-	void moveletfright()
+	void moveleftright()
 	{
 		if(ismove)
 		{
