@@ -22,7 +22,7 @@ public class TestManager2 : MonoBehaviour
     public GameObject VirtualLand;
     public GameObject Desant;
 
-    private GameObject DeleteDesant;
+    private GameObject droppedDesant;
     bool isDesant;
 
     public Button Button_Landmine, Button_Lamine_Enable;
@@ -78,9 +78,9 @@ public class TestManager2 : MonoBehaviour
             // The paratrooper bar is a Unity Image fill, which stays within 0 to 1, so it can
             // reach exactly 1. While it sits at 1 and paratroopers from the last drop still exist,
             // DeleteDesant2 is called every frame and the bar stops growing.
-            if (Image_desant.fillAmount == 1 && DeleteDesant != null)
+            if (Image_desant.fillAmount == 1 && droppedDesant != null)
             {
-                DeleteDesant.GetComponent<DesantParent4>().DeleteDesant2();
+                droppedDesant.GetComponent<DesantParent4>().DeleteDesant2();
             }
             else
             {
@@ -109,8 +109,8 @@ public class TestManager2 : MonoBehaviour
             // A zero direction makes this a point test, so it reports whichever collider lies
             // under the tap.
             RaycastHit2D hit = Physics2D.Raycast(worldPoint, Vector2.zero);
-            InstatiatedDesant(worldPoint, hit);
-            InstatiatedLandmine(worldPoint, hit);
+            InstantiateDesant(worldPoint, hit);
+            InstantiateLandmine(worldPoint, hit);
         }
 
     }
@@ -124,7 +124,7 @@ public class TestManager2 : MonoBehaviour
         if (Input.GetMouseButtonUp(0))
         {
             point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            var point1 = point;
+            var tapPoint = point;
             // The raw tap position is written to PlayerPrefs under the keys x, y and z, with z
             // always 0, before the rockets start high above the tap.
             PlayerPrefs.SetFloat("x", point.x);
@@ -214,16 +214,16 @@ public class TestManager2 : MonoBehaviour
                 StartCoroutine(ActiveVirtual());
                 // The marker sits 0.65 below the tap and is shown after 1.73 s through
                 // ActiveVirtual.
-                Virtual.transform.position = new Vector3(point1.x, point1.y - 0.65f, -6.5f);
-                StartCoroutine(DisiableVirtualLand());
+                Virtual.transform.position = new Vector3(tapPoint.x, tapPoint.y - 0.65f, -6.5f);
+                StartCoroutine(DisableVirtualLand());
                 // Spending the strike empties its bar and returns the normal button. The bar must
                 // refill to 1 before CickButtonRocket will arm it again.
                 Image_Rocket.fillAmount = 0;
                 Button_Rocket_Enable.gameObject.SetActive(false);
                 Button_Rocket.gameObject.SetActive(true);
                 VirtualPlane.SetActive(true);
-                VirtualPlane s = VirtualPlane.GetComponent<VirtualPlane>();
-                s.ismove = false;
+                VirtualPlane virtualPlane = VirtualPlane.GetComponent<VirtualPlane>();
+                virtualPlane.ismove = false;
                 StartCoroutine(SetClick2());
                 // Clearing this flag stops FireRocket from being polled until the button is
                 // pressed again.
@@ -244,7 +244,7 @@ public class TestManager2 : MonoBehaviour
     /// <summary>
     /// Hides the rocket aiming area 2.5 s after the strike.
     /// </summary>
-    IEnumerator DisiableVirtualLand()
+    IEnumerator DisableVirtualLand()
     {
         yield return new WaitForSeconds(2.5f);
         VirtualLandRocket.SetActive(false);
@@ -273,9 +273,9 @@ public class TestManager2 : MonoBehaviour
             isDesant = false;
             if (HeroOngGiaParent != null)
             {
-                HeroDesantParent s = HeroOngGiaParent.GetComponent<HeroDesantParent>();
-                s.movePlayer = false;
-                s.SaveAnim();
+                HeroDesantParent hero = HeroOngGiaParent.GetComponent<HeroDesantParent>();
+                hero.movePlayer = false;
+                hero.SaveAnim();
             }
         }
     }
@@ -285,7 +285,7 @@ public class TestManager2 : MonoBehaviour
         isFullRocket = true;
         VirtualLandRocket.SetActive(true);
     }
-    IEnumerator DisiableVitualLandRocket()
+    IEnumerator DisableVirtualLandRocket()
     {
         yield return new WaitForSeconds(0.15f);
         VirtualLandRocket.SetActive(false);
@@ -305,7 +305,7 @@ public class TestManager2 : MonoBehaviour
             click = 0;
             VirtualLandRocket.SetActive(false);
             PlayerPrefs.SetInt("buttonrocket", 0);
-            isFullRocket = false; ;
+            isFullRocket = false;
         }
     }
 
@@ -326,9 +326,9 @@ public class TestManager2 : MonoBehaviour
             isFullRocket = false;
             if (HeroOngGiaParent != null)
             {
-                HeroDesantParent s = HeroOngGiaParent.GetComponent<HeroDesantParent>();
-                s.movePlayer = false;
-                s.SaveAnim();
+                HeroDesantParent hero = HeroOngGiaParent.GetComponent<HeroDesantParent>();
+                hero.movePlayer = false;
+                hero.SaveAnim();
             }
         }
     }
@@ -355,7 +355,7 @@ public class TestManager2 : MonoBehaviour
     /// listed tags. Nothing happens on an empty tap or another tag, and aiming stays armed for the
     /// next tap.
     /// </summary>
-    private void InstatiatedDesant(Vector2 worldPoint, RaycastHit2D hit)
+    private void InstantiateDesant(Vector2 worldPoint, RaycastHit2D hit)
     {
         if (isDesant)
         {
@@ -428,9 +428,9 @@ public class TestManager2 : MonoBehaviour
            (hit.collider != null && hit.transform.tag == "lasergun9" ||
            (hit.collider != null && hit.transform.tag == "lasergun10")))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))))
             {
-                // The spawned paratroopers are kept in DeleteDesant so that Update can call
+                // The spawned paratroopers are kept in droppedDesant so that Update can call
                 // DeleteDesant2 on them once the desant bar is full again.
-                DeleteDesant = Instantiate(Desant, worldPoint, hit.transform.rotation);
+                droppedDesant = Instantiate(Desant, worldPoint, hit.transform.rotation);
                 Image_desant.fillAmount = 0;
                 Button_desant_enable.gameObject.SetActive(false);
                 Button_desant.gameObject.SetActive(true);
@@ -444,7 +444,7 @@ public class TestManager2 : MonoBehaviour
     /// Places four mines in a cluster around the tap, all with the hit object's rotation. It runs
     /// only while mine aiming is armed and the tap landed on an accepted tag.
     /// </summary>
-    private void InstatiatedLandmine(Vector2 worldPoint, RaycastHit2D hit)
+    private void InstantiateLandmine(Vector2 worldPoint, RaycastHit2D hit)
     {
         if (isLandmine)
         {
@@ -531,7 +531,7 @@ public class TestManager2 : MonoBehaviour
             }
         }
     }
-    IEnumerator DisiableIconX()
+    IEnumerator DisableIconX()
     {
         yield return new WaitForSeconds(1f);
     }
@@ -539,7 +539,7 @@ public class TestManager2 : MonoBehaviour
     /// The 0.12 s delay before arming mine aiming keeps the button's own release from placing
     /// mines.
     /// </summary>
-    IEnumerator ActiveVitualLandmine()
+    IEnumerator ActiveVirtualLandmine()
     {
         yield return new WaitForSeconds(0.12f);
         VirtualLandMine.SetActive(true);
@@ -554,12 +554,12 @@ public class TestManager2 : MonoBehaviour
         if (Image_Landmine.fillAmount == 1)
         {
             Button_Lamine_Enable.gameObject.SetActive(true);
-            StartCoroutine(ActiveVitualLandmine());
+            StartCoroutine(ActiveVirtualLandmine());
             if (HeroOngGiaParent != null)
             {
-                HeroDesantParent s = HeroOngGiaParent.GetComponent<HeroDesantParent>();
-                s.movePlayer = false;
-                s.SaveAnim();
+                HeroDesantParent hero = HeroOngGiaParent.GetComponent<HeroDesantParent>();
+                hero.movePlayer = false;
+                hero.SaveAnim();
             }
         }
     }
