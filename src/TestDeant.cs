@@ -10,7 +10,7 @@ public class TestDeant : MonoBehaviour {
 	Image imgDesant;
 	public float Speed;
 	public GameObject Desant;
-	GameObject DeleteDesantt;
+	GameObject droppedDesant;
 	public GameObject VirtualLand;
 	Vector3 worldPoint;
 	RaycastHit2D hit;
@@ -25,8 +25,8 @@ public class TestDeant : MonoBehaviour {
 	void Update () {
 		// While the gauge is full and a previous drop exists, that drop's DeleteDesant2 is called
 		// every frame. Otherwise the gauge keeps filling at Speed per second.
-		if (imgDesant.fillAmount == 1 && DeleteDesantt != null) {
-			DeleteDesantt.GetComponent<DesantParent4> ().DeleteDesant2 ();
+		if (imgDesant.fillAmount == 1 && droppedDesant != null) {
+			droppedDesant.GetComponent<DesantParent4> ().DeleteDesant2 ();
 		} else {
 			imgDesant.fillAmount += this.Speed*Time.deltaTime;
 		}
@@ -44,7 +44,7 @@ public class TestDeant : MonoBehaviour {
 				// on "Virtual" count regardless.
 				if ((hit.collider != null && hit.transform.tag == "Virtual") || (hit.collider != null && hit.transform.tag == "soldier" && isFull)) {
 
-					DeleteDesantt = Instantiate (Desant, worldPoint, hit.transform.rotation);
+					droppedDesant = Instantiate (Desant, worldPoint, hit.transform.rotation);
 					this.VirtualLand.SetActive (false);
 					
 					// Emptying the gauge restarts the fill and stops the previous drop from being
@@ -58,7 +58,7 @@ public class TestDeant : MonoBehaviour {
 			}
 		}
 	}
-	IEnumerator DisiableBtnDesantEnable(){
+	IEnumerator DisableBtnDesantEnable(){
 		yield return new WaitForSeconds (2f);
 		btnDesantEnable.gameObject.SetActive (false);
 	}

@@ -17,7 +17,7 @@ public class TestManager : MonoBehaviour {
 		// happens even when no rocket is fired.
 		if (Input.GetMouseButtonUp (0)) {
 			point = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-			Vector3 VtPoint = point;
+			Vector3 tapPoint = point;
 			PlayerPrefs.SetFloat ("x", point.x);
 			PlayerPrefs.SetFloat ("y", point.y);
 			PlayerPrefs.SetFloat ("z", 0f);
@@ -29,7 +29,7 @@ public class TestManager : MonoBehaviour {
 				Instantiate (Rocket, point, Rocket.transform.rotation);
 				Virtual.SetActive (true);
 				// The marker sits 0.8 units below the tap.
-				Virtual.transform.position = new Vector3 (VtPoint.x, VtPoint.y - 0.8f, 0f);
+				Virtual.transform.position = new Vector3 (tapPoint.x, tapPoint.y - 0.8f, 0f);
 				StartCoroutine (ActiveVirtual ());
 				StartCoroutine (ActiveVirtualLand ());
 			}

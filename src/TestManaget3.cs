@@ -37,7 +37,7 @@ public class TestManaget3 : MonoBehaviour {
 			click2++;
 			if(click2 == 2){
 				point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-				var vitualPos = point;
+				var tapPoint = point;
 
 	    	// The tap position is stored in PlayerPrefs as x, y and z, with z forced to 0.
 	    	PlayerPrefs.SetFloat("x",point.x);
@@ -47,15 +47,15 @@ public class TestManaget3 : MonoBehaviour {
 
 				// A zero direction turns the raycast into a point test of whatever collider lies
 				// under the tap.
-				RaycastHit2D hit_cartest = Physics2D.Raycast(point,Vector3.zero);
+				RaycastHit2D hit = Physics2D.Raycast(point,Vector3.zero);
 				// The rocket spawns at fixed height 6 and depth -6.5, keeping only the tapped x.
 				point = new Vector3(point.x,6f,-6.5f);
-				if(hit_cartest.collider != null && hit_cartest.transform.tag =="VirtualRocket"){
+				if(hit.collider != null && hit.transform.tag =="VirtualRocket"){
 					
 					Instantiate(Rocket,point,Rocket.transform.rotation);
 					StartCoroutine(ActiveVirtual());
 					// Sits 0.8 units below the tap so the marker lines up under the impact point.
-					Virtual.transform.position = new Vector3(vitualPos.x,vitualPos.y-0.8f,-6.5f);
+					Virtual.transform.position = new Vector3(tapPoint.x,tapPoint.y-0.8f,-6.5f);
 					StartCoroutine(ActiveVirtualLand());
 					Image_Rocket.fillAmount = 0f;
 					Button_Rocket_Enable.gameObject.SetActive(false);
@@ -97,7 +97,7 @@ public class TestManaget3 : MonoBehaviour {
 			VirtualLand.SetActive(true);
 		}
 	}
-	IEnumerator DisiableVitualLand(){
+	IEnumerator DisableVirtualLand(){
 		yield return new WaitForSeconds(2f);
 		VirtualLand.SetActive(false);
 	}
