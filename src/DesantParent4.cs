@@ -44,7 +44,7 @@ public class DesantParent4 : MonoBehaviour
 	/// Index 0 is the death sound and index 1 the firing sound, so the GameObject needs at least
 	/// two AudioSources.
 	/// </summary>
-	AudioSource[] audio_desant_dead;
+	AudioSource[] audio_desant;
 	int move;
 	public bool isRandom;
 	/// <summary>
@@ -157,7 +157,7 @@ public class DesantParent4 : MonoBehaviour
 		damageCyberman = 0.0015f;
 		// Every AudioSource on this object, in component order, which fixes the index meaning
 		// above.
-		audio_desant_dead = gameObject.GetComponents<AudioSource>();	
+		audio_desant = gameObject.GetComponents<AudioSource>();	
 		posUp=PointUp.transform.position;	
 		posDown=PointDown.transform.position;	
 		posLeft=PointLeft.transform.position;
@@ -173,8 +173,8 @@ public class DesantParent4 : MonoBehaviour
         {
 			GameObject enemy = listEnemy[0].gameObject;
 			if (enemy != null) {
-				if (!audio_desant_dead [1].isPlaying) {
-					audio_desant_dead [1].PlayScheduled(2);
+				if (!audio_desant [1].isPlaying) {
+					audio_desant [1].PlayScheduled(2);
 				}
 				// Stops wandering while a target exists.
 				ismove = true;
@@ -183,7 +183,7 @@ public class DesantParent4 : MonoBehaviour
 				FireJeep (enemy);
 				FireSoldier2 (enemy);
 				FireMoto (enemy);
-				FireDcotor (enemy);
+				FireDoctor (enemy);
 				FireTank (enemy);
 				FireTankm (enemy);
 				FireCyberman (enemy);
@@ -199,8 +199,8 @@ public class DesantParent4 : MonoBehaviour
 		if(enemy.gameObject.tag == "soldier")
         {
 			Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
 			HealthBarParent.SetActive(true);
 			
@@ -227,9 +227,9 @@ public class DesantParent4 : MonoBehaviour
 		if(enemy.gameObject.tag == "soldiermap2")
         {
 			Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying)
+			if (!audio_desant [1].isPlaying)
             {
-				audio_desant_dead [1].PlayScheduled (2);
+				audio_desant [1].PlayScheduled (2);
 			}
 			HealthBarParent.SetActive(true);
 			
@@ -256,8 +256,8 @@ public class DesantParent4 : MonoBehaviour
         if (enemy.gameObject.tag == "soldier2")
         {
             Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
             HealthBarParent.SetActive(true);
             
@@ -282,8 +282,8 @@ public class DesantParent4 : MonoBehaviour
 		if(enemy.gameObject.tag == "EnemyJeep")
         {
 			Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
 			HealthBarParent.SetActive(true);
 			
@@ -313,8 +313,8 @@ public class DesantParent4 : MonoBehaviour
         if (enemy.gameObject.tag == "tankm")
         {
             Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
             HealthBarParent.SetActive(true);
 
@@ -345,8 +345,8 @@ public class DesantParent4 : MonoBehaviour
         {
 
             Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
             HealthBarParent.SetActive(true);
 
@@ -375,37 +375,37 @@ public class DesantParent4 : MonoBehaviour
         if (enemy.gameObject.tag == "moto" )
         {
             Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
             HealthBarParent.SetActive(true);
             
-            MotoParent soldier = enemy.GetComponent<MotoParent>();
-            soldier.HealthBarParent.SetActive(true);
+            MotoParent moto = enemy.GetComponent<MotoParent>();
+            moto.HealthBarParent.SetActive(true);
             dirToSoldier = transform.position - enemy.transform.position;
             angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
             SetAnimFollowAngle(angleWithSoldier);
-            if (soldier.CurrentHealth() > 0)
+            if (moto.CurrentHealth() > 0)
             {
                 // The motorbike takes jeep damage.
-                soldier.DecreasedHealth(damageJeep);
+                moto.DecreasedHealth(damageJeep);
             }
             else
             {
-                soldier.isFire = true;
-				soldier.isDead = false;
-                soldier.HealthBarParent.SetActive(false);
+                moto.isFire = true;
+				moto.isDead = false;
+                moto.HealthBarParent.SetActive(false);
                 Speed = 1f;
             }
         }
     }
-    void FireDcotor(GameObject enemy)
+    void FireDoctor(GameObject enemy)
     {
 		if(enemy.gameObject.tag == "doctor")
         {
 			Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
 			// The doctor branch leaves this unit's own health bar as it is.
 			DoctorEnemy doctor=enemy.GetComponent<DoctorEnemy>();
@@ -429,8 +429,8 @@ public class DesantParent4 : MonoBehaviour
 		if(enemy.gameObject.tag == "tank")
         {
 			Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
 			TankControll tank=enemy.GetComponent<TankControll>();
 			dirToSoldier = transform.position - enemy.transform.position;
@@ -468,9 +468,9 @@ public class DesantParent4 : MonoBehaviour
 			// Only the first dead frame triggers the death sound.
 			if(sound1lan == 1)
 			{
-            	if (!audio_desant_dead [0].isPlaying)
+            	if (!audio_desant [0].isPlaying)
             	{
-                	audio_desant_dead[0].Play();
+                	audio_desant[0].Play();
             	}
 			}
             isFire = true;
