@@ -101,7 +101,7 @@ public class DesantOurTroop : MonoBehaviour
         }
     }
 
-     IEnumerator Deletee()
+     IEnumerator DeleteLater()
     {
         yield return new WaitForSeconds(2f);
         Destroy(gameObject);
@@ -233,9 +233,9 @@ public class DesantOurTroop : MonoBehaviour
             // Angle from the enemy to the troop in degrees, in the range -180 to 180; for example
             // p of (-1, 1) gives 135.
             Vector3 p = gameObject.transform.position - other.transform.position;
-            float ff = Mathf.Atan2(p.y, p.x) * Mathf.Rad2Deg;
+            float angle = Mathf.Atan2(p.y, p.x) * Mathf.Rad2Deg;
             // Only the jeep and soldier tags move the health bar; the enemy tag does not.
-            SetPositionHealthBarParent(ff);
+            SetPositionHealthBarParent(angle);
         }
         if (other.gameObject.tag == "soldier")
         {
@@ -243,8 +243,8 @@ public class DesantOurTroop : MonoBehaviour
             listEnemy.Add(other.gameObject);
             HealthBarParent.SetActive(true);
             Vector3 p = gameObject.transform.position - other.transform.position;
-            float ff = Mathf.Atan2(p.y, p.x) * Mathf.Rad2Deg;
-            SetPositionHealthBarParent(ff);
+            float angle = Mathf.Atan2(p.y, p.x) * Mathf.Rad2Deg;
+            SetPositionHealthBarParent(angle);
         }
 
     }
