@@ -78,10 +78,10 @@ public class HeroDesantParent : MonoBehaviour
         if (Input.GetMouseButtonUp(0))
         {
             //получаем основание луча 
-            Vector3 pz = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            worldPoint2 = pz;
+            Vector3 tapPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            worldPoint2 = tapPoint;
             worldPoint2.z = 0f;
-            RaycastHit2D hit = Physics2D.Raycast(pz, Vector2.zero);
+            RaycastHit2D hit = Physics2D.Raycast(tapPoint, Vector2.zero);
             // The hero must carry the tag "herodesant" for selection to work. Other tags never
             // change clickHero.
             if (hit.collider != null && hit.transform.tag == "herodesant")
@@ -106,10 +106,10 @@ public class HeroDesantParent : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             //получаем основание луча 
-            Vector3 pz = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            worldPoint2 = pz;
+            Vector3 tapPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            worldPoint2 = tapPoint;
             worldPoint2.z = 0f;
-            RaycastHit2D hit = Physics2D.Raycast(pz, Vector2.zero);
+            RaycastHit2D hit = Physics2D.Raycast(tapPoint, Vector2.zero);
             // && binds tighter than ||, so the "mot" clause alone starts a move even with nothing
             // selected. Every other tag also needs clickHero == 1. A press that hits none of these
             // tags, or nothing at all, stops the hero.
