@@ -94,13 +94,13 @@ public class LandMine : MonoBehaviour
             // Each triggering contact starts another recycle coroutine, so several overlapping
             // enemies call Recycle more than once.
             StartCoroutine(RecycleLandmine());
-            JeepMoveWayPoint enenemyJeep = other.GetComponent<JeepMoveWayPoint>();
-            if (enenemyJeep!=null )
+            JeepMoveWayPoint enemyJeep = other.GetComponent<JeepMoveWayPoint>();
+            if (enemyJeep!=null )
             {
-                if(enenemyJeep.CurrentHealth()>0)
+                if(enemyJeep.CurrentHealth()>0)
                 {
-                    enenemyJeep.HealbarParent.SetActive(true);
-                    enenemyJeep.DecreaseHealth(damageJeep);
+                    enemyJeep.HealbarParent.SetActive(true);
+                    enemyJeep.DecreaseHealth(damageJeep);
                 }
                 
             }

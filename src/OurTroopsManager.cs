@@ -48,7 +48,7 @@ private void Start()
             }
 
 
-            currwayPoints = wayPoints[currentIndex]; ;
+            currwayPoints = wayPoints[currentIndex];
         }
 
     }
