@@ -38,8 +38,8 @@ public class DesantParent4 : MonoBehaviour
     public float damageTank;
     public float damageTankm;
     public float damageCyberman;
-	Vector3 dirToSoldier;
-	float angleWithSoldier;
+	Vector3 dirFromEnemy;
+	float angleWithEnemy;
 	/// <summary>
 	/// Index 0 is the death sound and index 1 the firing sound, so the GameObject needs at least
 	/// two AudioSources.
@@ -208,9 +208,9 @@ public class DesantParent4 : MonoBehaviour
 			soldier.HealthBarParent.SetActive(true);
 			// Vector from the enemy to this unit. Atan2 gives degrees in (-180, 180], which
 			// SetAnimFollowAngle maps to a left or right firing pose.
-			dirToSoldier = transform.position - enemy.transform.position;
-			angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+			dirFromEnemy = transform.position - enemy.transform.position;
+			angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (soldier.CurrentHealth () > 0)
             {
                 soldier.DecreaseHealth(damageSoldier);
@@ -235,9 +235,9 @@ public class DesantParent4 : MonoBehaviour
 			
 			SoldierParentMap2 soldier=enemy.GetComponent<SoldierParentMap2>();
 			soldier.HealthBarParent.SetActive(true);
-			dirToSoldier = transform.position - enemy.transform.position;
-			angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+			dirFromEnemy = transform.position - enemy.transform.position;
+			angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (soldier.CurrentHealth () > 0)
             {
 				soldier.DecreaseHealth (damageSoldier);
@@ -263,9 +263,9 @@ public class DesantParent4 : MonoBehaviour
             
             Soldier2Parent soldier = enemy.GetComponent<Soldier2Parent>();
             soldier.HealthBarParent.SetActive(true);
-            dirToSoldier = transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+            dirFromEnemy = transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
             if (soldier.CurrentHealth() > 0)
             {
                 soldier.DecreasedHealth(damageSoldier);
@@ -289,9 +289,9 @@ public class DesantParent4 : MonoBehaviour
 			
 			JeepMoveWayPoint jeep=enemy.GetComponent<JeepMoveWayPoint>();
 			jeep.HealbarParent.SetActive(true);
-			dirToSoldier = transform.position - enemy.transform.position;
-			angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+			dirFromEnemy = transform.position - enemy.transform.position;
+			angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (jeep.CurrentHealth () > 0)
             {
 				jeep.DecreaseHealth(damageJeep);
@@ -320,9 +320,9 @@ public class DesantParent4 : MonoBehaviour
 
             JeepMoveWayPoint jeep = enemy.GetComponent<JeepMoveWayPoint>();
             jeep.HealbarParent.SetActive(true);
-            dirToSoldier = transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+            dirFromEnemy = transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (jeep.CurrentHealth () > 0)
             {
 				// Uses the same vehicle component as the jeep, with a smaller per-frame damage.
@@ -352,9 +352,9 @@ public class DesantParent4 : MonoBehaviour
 
             JeepMoveWayPoint jeep = enemy.GetComponent<JeepMoveWayPoint>();
             jeep.HealbarParent.SetActive(true);
-            dirToSoldier = transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+            dirFromEnemy = transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (jeep.CurrentHealth () > 0)
             {
 				jeep.DecreaseHealth(damageCyberman);
@@ -382,9 +382,9 @@ public class DesantParent4 : MonoBehaviour
             
             MotoParent moto = enemy.GetComponent<MotoParent>();
             moto.HealthBarParent.SetActive(true);
-            dirToSoldier = transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-            SetAnimFollowAngle(angleWithSoldier);
+            dirFromEnemy = transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+            SetAnimFollowAngle(angleWithEnemy);
             if (moto.CurrentHealth() > 0)
             {
                 // The motorbike takes jeep damage.
@@ -410,9 +410,9 @@ public class DesantParent4 : MonoBehaviour
 			// The doctor branch leaves this unit's own health bar as it is.
 			DoctorEnemy doctor=enemy.GetComponent<DoctorEnemy>();
 			doctor.HealthBarParent.SetActive(true);
-			dirToSoldier = transform.position - enemy.transform.position;
-			angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+			dirFromEnemy = transform.position - enemy.transform.position;
+			angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (doctor.CurrentHealth () > 0)
             {
 				doctor.DecreasedHealth(damageDoctor);
@@ -433,9 +433,9 @@ public class DesantParent4 : MonoBehaviour
 				audio_desant [1].PlayScheduled (2);
 			}
 			TankControll tank=enemy.GetComponent<TankControll>();
-			dirToSoldier = transform.position - enemy.transform.position;
-			angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+			dirFromEnemy = transform.position - enemy.transform.position;
+			angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (tank.CurrentHealth () > 0)
             {
 				// A tank's bar is shown only while it still has health.

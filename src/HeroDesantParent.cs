@@ -21,8 +21,8 @@ public class HeroDesantParent : MonoBehaviour
     Animator _anim_hero;
     public List<GameObject> listEnemyofHero;
     AudioSource[] _audio;
-    Vector3 dirToSoldier;
-    float angleWithSoldier;
+    Vector3 dirFromEnemy;
+    float angleWithEnemy;
     public float damageSoldier, currentHealth, damageJeep;
     public float damageTank, damageDoctor, damageTankm, damageCyberman;
     public bool isFire;
@@ -714,9 +714,9 @@ public class HeroDesantParent : MonoBehaviour
             soldier2.ismove = true;
             // The vector points from the enemy to the hero. An enemy on the left gives an angle
             // between -90 and 90, which selects the left-firing animation.
-            dirToSoldier = gameObject.transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-            SetAnimFollowAngle(angleWithSoldier);
+            dirFromEnemy = gameObject.transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+            SetAnimFollowAngle(angleWithEnemy);
             // A kill sets the enemy's own flags and removes it from the list, so the next frame
             // moves on to the next target.
             if (soldier2.CurrentHealth() > 0)
@@ -747,9 +747,9 @@ public class HeroDesantParent : MonoBehaviour
             }
             SoldierParentMap2 soldierMap2 = enemy.GetComponent<SoldierParentMap2>();
             soldierMap2.HealthBarParent.SetActive(true);
-            dirToSoldier = gameObject.transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-            SetAnimFollowAngle(angleWithSoldier);
+            dirFromEnemy = gameObject.transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+            SetAnimFollowAngle(angleWithEnemy);
             if (soldierMap2.CurrentHealth() > 0)
             {
                 soldierMap2.HealthBarParent.SetActive(true);
@@ -776,9 +776,9 @@ public class HeroDesantParent : MonoBehaviour
             }
             MotoParent motoPar = enemy.GetComponent<MotoParent>();
             motoPar.HealthBarParent.SetActive(true);
-            dirToSoldier = gameObject.transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-            SetAnimFollowAngle(angleWithSoldier);
+            dirFromEnemy = gameObject.transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+            SetAnimFollowAngle(angleWithEnemy);
             if (motoPar.CurrentHealth() > 0)
             {
                 motoPar.HealthBarParent.SetActive(true);
@@ -804,9 +804,9 @@ public class HeroDesantParent : MonoBehaviour
             }
             JeepMoveWayPoint jeepPar = enemy.GetComponent<JeepMoveWayPoint>();
             jeepPar.HealbarParent.SetActive(true);
-            dirToSoldier = gameObject.transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-            SetAnimFollowAngle(angleWithSoldier);
+            dirFromEnemy = gameObject.transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+            SetAnimFollowAngle(angleWithEnemy);
             if (jeepPar.CurrentHealth() > 0)
             {
                 jeepPar.HealbarParent.SetActive(true);
@@ -833,9 +833,9 @@ public class HeroDesantParent : MonoBehaviour
             }
             JeepMoveWayPoint tankm = enemy.GetComponent<JeepMoveWayPoint>();
             tankm.HealbarParent.SetActive(true);
-            dirToSoldier = gameObject.transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-            SetAnimFollowAngle(angleWithSoldier);
+            dirFromEnemy = gameObject.transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+            SetAnimFollowAngle(angleWithEnemy);
             if (tankm.CurrentHealth() > 0)
             {
                 tankm.HealbarParent.SetActive(true);
@@ -861,9 +861,9 @@ public class HeroDesantParent : MonoBehaviour
             }
             JeepMoveWayPoint cyberman = enemy.GetComponent<JeepMoveWayPoint>();
             cyberman.HealbarParent.SetActive(true);
-            dirToSoldier = gameObject.transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-            SetAnimFollowAngle(angleWithSoldier);
+            dirFromEnemy = gameObject.transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+            SetAnimFollowAngle(angleWithEnemy);
             if (cyberman.CurrentHealth() > 0)
             {
                 cyberman.HealbarParent.SetActive(true);
@@ -889,9 +889,9 @@ public class HeroDesantParent : MonoBehaviour
                 _audio[1].PlayScheduled(2);
             }
             TankControll tank = enemy.GetComponent<TankControll>();
-            dirToSoldier = gameObject.transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-            SetAnimFollowAngle(angleWithSoldier);
+            dirFromEnemy = gameObject.transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+            SetAnimFollowAngle(angleWithEnemy);
             if (tank.CurrentHealth() > 0)
             {
                 tank.HealthBarParent.SetActive(true);
@@ -914,9 +914,9 @@ public class HeroDesantParent : MonoBehaviour
                 _audio[1].PlayScheduled(2);
             }
             DoctorEnemy doctor = enemy.GetComponent<DoctorEnemy>();
-            dirToSoldier = gameObject.transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-            SetAnimFollowAngle(angleWithSoldier);
+            dirFromEnemy = gameObject.transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+            SetAnimFollowAngle(angleWithEnemy);
             if (doctor.CurrentHealth() > 0)
             {
                 doctor.HealthBarParent.SetActive(true);
