@@ -38,13 +38,13 @@ public class DesantParent4 : MonoBehaviour
     public float damageTank;
     public float damageTankm;
     public float damageCyberman;
-	Vector3 dirToSoldier;
-	float angleWithSoldier;
+	Vector3 dirFromEnemy;
+	float angleWithEnemy;
 	/// <summary>
 	/// Index 0 is the death sound and index 1 the firing sound, so the GameObject needs at least
 	/// two AudioSources.
 	/// </summary>
-	AudioSource[] audio_desant_dead;
+	AudioSource[] audio_desant;
 	int move;
 	public bool isRandom;
 	/// <summary>
@@ -157,7 +157,7 @@ public class DesantParent4 : MonoBehaviour
 		damageCyberman = 0.0015f;
 		// Every AudioSource on this object, in component order, which fixes the index meaning
 		// above.
-		audio_desant_dead = gameObject.GetComponents<AudioSource>();	
+		audio_desant = gameObject.GetComponents<AudioSource>();	
 		posUp=PointUp.transform.position;	
 		posDown=PointDown.transform.position;	
 		posLeft=PointLeft.transform.position;
@@ -173,8 +173,8 @@ public class DesantParent4 : MonoBehaviour
         {
 			GameObject enemy = listEnemy[0].gameObject;
 			if (enemy != null) {
-				if (!audio_desant_dead [1].isPlaying) {
-					audio_desant_dead [1].PlayScheduled(2);
+				if (!audio_desant [1].isPlaying) {
+					audio_desant [1].PlayScheduled(2);
 				}
 				// Stops wandering while a target exists.
 				ismove = true;
@@ -183,7 +183,7 @@ public class DesantParent4 : MonoBehaviour
 				FireJeep (enemy);
 				FireSoldier2 (enemy);
 				FireMoto (enemy);
-				FireDcotor (enemy);
+				FireDoctor (enemy);
 				FireTank (enemy);
 				FireTankm (enemy);
 				FireCyberman (enemy);
@@ -199,8 +199,8 @@ public class DesantParent4 : MonoBehaviour
 		if(enemy.gameObject.tag == "soldier")
         {
 			Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
 			HealthBarParent.SetActive(true);
 			
@@ -208,9 +208,9 @@ public class DesantParent4 : MonoBehaviour
 			soldier.HealthBarParent.SetActive(true);
 			// Vector from the enemy to this unit. Atan2 gives degrees in (-180, 180], which
 			// SetAnimFollowAngle maps to a left or right firing pose.
-			dirToSoldier = transform.position - enemy.transform.position;
-			angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+			dirFromEnemy = transform.position - enemy.transform.position;
+			angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (soldier.CurrentHealth () > 0)
             {
                 soldier.DecreaseHealth(damageSoldier);
@@ -227,17 +227,17 @@ public class DesantParent4 : MonoBehaviour
 		if(enemy.gameObject.tag == "soldiermap2")
         {
 			Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying)
+			if (!audio_desant [1].isPlaying)
             {
-				audio_desant_dead [1].PlayScheduled (2);
+				audio_desant [1].PlayScheduled (2);
 			}
 			HealthBarParent.SetActive(true);
 			
 			SoldierParentMap2 soldier=enemy.GetComponent<SoldierParentMap2>();
 			soldier.HealthBarParent.SetActive(true);
-			dirToSoldier = transform.position - enemy.transform.position;
-			angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+			dirFromEnemy = transform.position - enemy.transform.position;
+			angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (soldier.CurrentHealth () > 0)
             {
 				soldier.DecreaseHealth (damageSoldier);
@@ -256,16 +256,16 @@ public class DesantParent4 : MonoBehaviour
         if (enemy.gameObject.tag == "soldier2")
         {
             Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
             HealthBarParent.SetActive(true);
             
             Soldier2Parent soldier = enemy.GetComponent<Soldier2Parent>();
             soldier.HealthBarParent.SetActive(true);
-            dirToSoldier = transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+            dirFromEnemy = transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
             if (soldier.CurrentHealth() > 0)
             {
                 soldier.DecreasedHealth(damageSoldier);
@@ -282,16 +282,16 @@ public class DesantParent4 : MonoBehaviour
 		if(enemy.gameObject.tag == "EnemyJeep")
         {
 			Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
 			HealthBarParent.SetActive(true);
 			
 			JeepMoveWayPoint jeep=enemy.GetComponent<JeepMoveWayPoint>();
 			jeep.HealbarParent.SetActive(true);
-			dirToSoldier = transform.position - enemy.transform.position;
-			angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+			dirFromEnemy = transform.position - enemy.transform.position;
+			angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (jeep.CurrentHealth () > 0)
             {
 				jeep.DecreaseHealth(damageJeep);
@@ -313,16 +313,16 @@ public class DesantParent4 : MonoBehaviour
         if (enemy.gameObject.tag == "tankm")
         {
             Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
             HealthBarParent.SetActive(true);
 
             JeepMoveWayPoint jeep = enemy.GetComponent<JeepMoveWayPoint>();
             jeep.HealbarParent.SetActive(true);
-            dirToSoldier = transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+            dirFromEnemy = transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (jeep.CurrentHealth () > 0)
             {
 				// Uses the same vehicle component as the jeep, with a smaller per-frame damage.
@@ -345,16 +345,16 @@ public class DesantParent4 : MonoBehaviour
         {
 
             Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
             HealthBarParent.SetActive(true);
 
             JeepMoveWayPoint jeep = enemy.GetComponent<JeepMoveWayPoint>();
             jeep.HealbarParent.SetActive(true);
-            dirToSoldier = transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+            dirFromEnemy = transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (jeep.CurrentHealth () > 0)
             {
 				jeep.DecreaseHealth(damageCyberman);
@@ -375,44 +375,44 @@ public class DesantParent4 : MonoBehaviour
         if (enemy.gameObject.tag == "moto" )
         {
             Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
             HealthBarParent.SetActive(true);
             
-            MotoParent soldier = enemy.GetComponent<MotoParent>();
-            soldier.HealthBarParent.SetActive(true);
-            dirToSoldier = transform.position - enemy.transform.position;
-            angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-            SetAnimFollowAngle(angleWithSoldier);
-            if (soldier.CurrentHealth() > 0)
+            MotoParent moto = enemy.GetComponent<MotoParent>();
+            moto.HealthBarParent.SetActive(true);
+            dirFromEnemy = transform.position - enemy.transform.position;
+            angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+            SetAnimFollowAngle(angleWithEnemy);
+            if (moto.CurrentHealth() > 0)
             {
                 // The motorbike takes jeep damage.
-                soldier.DecreasedHealth(damageJeep);
+                moto.DecreasedHealth(damageJeep);
             }
             else
             {
-                soldier.isFire = true;
-				soldier.isDead = false;
-                soldier.HealthBarParent.SetActive(false);
+                moto.isFire = true;
+				moto.isDead = false;
+                moto.HealthBarParent.SetActive(false);
                 Speed = 1f;
             }
         }
     }
-    void FireDcotor(GameObject enemy)
+    void FireDoctor(GameObject enemy)
     {
 		if(enemy.gameObject.tag == "doctor")
         {
 			Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
 			// The doctor branch leaves this unit's own health bar as it is.
 			DoctorEnemy doctor=enemy.GetComponent<DoctorEnemy>();
 			doctor.HealthBarParent.SetActive(true);
-			dirToSoldier = transform.position - enemy.transform.position;
-			angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+			dirFromEnemy = transform.position - enemy.transform.position;
+			angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (doctor.CurrentHealth () > 0)
             {
 				doctor.DecreasedHealth(damageDoctor);
@@ -429,13 +429,13 @@ public class DesantParent4 : MonoBehaviour
 		if(enemy.gameObject.tag == "tank")
         {
 			Speed = 0f;
-			if (!audio_desant_dead [1].isPlaying) {
-				audio_desant_dead [1].PlayScheduled (2);
+			if (!audio_desant [1].isPlaying) {
+				audio_desant [1].PlayScheduled (2);
 			}
 			TankControll tank=enemy.GetComponent<TankControll>();
-			dirToSoldier = transform.position - enemy.transform.position;
-			angleWithSoldier = Mathf.Atan2(dirToSoldier.y, dirToSoldier.x) * Mathf.Rad2Deg;
-			SetAnimFollowAngle (angleWithSoldier);
+			dirFromEnemy = transform.position - enemy.transform.position;
+			angleWithEnemy = Mathf.Atan2(dirFromEnemy.y, dirFromEnemy.x) * Mathf.Rad2Deg;
+			SetAnimFollowAngle (angleWithEnemy);
 			if (tank.CurrentHealth () > 0)
             {
 				// A tank's bar is shown only while it still has health.
@@ -468,9 +468,9 @@ public class DesantParent4 : MonoBehaviour
 			// Only the first dead frame triggers the death sound.
 			if(sound1lan == 1)
 			{
-            	if (!audio_desant_dead [0].isPlaying)
+            	if (!audio_desant [0].isPlaying)
             	{
-                	audio_desant_dead[0].Play();
+                	audio_desant[0].Play();
             	}
 			}
             isFire = true;
