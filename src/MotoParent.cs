@@ -81,7 +81,7 @@ public class MotoParent : MonoBehaviour
 		SetCurrentHealth ();
 		CheckSpeedMoto (bb);
 		if (!activeMove) {
-			Moto2MoveWayPoint ();
+			MotoMoveWayPoint ();
 		}
 		if (!isFire) {
 			FireDesant ();
@@ -118,8 +118,8 @@ public class MotoParent : MonoBehaviour
 			GameObject doc = _listDoctor [0].gameObject;
 
 			if (doc != null && doc.gameObject.tag == "doctor") {
-				DoctorEnemy temp = doc.GetComponent<DoctorEnemy> ();
-				if (temp.CurrentHealth () <= 0) {
+				DoctorEnemy doctor = doc.GetComponent<DoctorEnemy> ();
+				if (doctor.CurrentHealth () <= 0) {
 					Healing.SetActive (false);
 					_increasedHealth = false;
 				
@@ -216,10 +216,10 @@ public class MotoParent : MonoBehaviour
 		else {
 			Ice_Block.SetActive(false);
 			if (isShootIce) {
-				Speed = (float)1.6;
+				Speed = 1.6f;
 			} 
 			else {
-				Speed = (float)1.8;
+				Speed = 1.8f;
 			}	
 		}
 	}
@@ -231,8 +231,8 @@ public class MotoParent : MonoBehaviour
 	void FireDesant(){
 	
 		if (listDesantOfMoto.Count>0) {
-			GameObject temp = listDesantOfMoto [0].gameObject; 
-			if (temp.gameObject != null && temp.gameObject.tag == "Desant") {
+			GameObject desant = listDesantOfMoto [0].gameObject; 
+			if (desant.gameObject != null && desant.gameObject.tag == "Desant") {
 				if (!audio_moto[0].isPlaying) {
 					
 					// The argument is an absolute time on the audio DSP clock, not a delay.
@@ -241,13 +241,13 @@ public class MotoParent : MonoBehaviour
 				
 				// The vector points from the target to the bike, so the angle is measured from the
 				// target's side.
-				dirToDesant = gameObject.transform.position - temp.transform.position;
+				dirToDesant = gameObject.transform.position - desant.transform.position;
 
 				angleWithDesant = Mathf.Atan2(dirToDesant.y,dirToDesant.x) * Mathf.Rad2Deg;
 				SetAnimFollowAngle(angleWithDesant);
-                DesantParent4 a = temp.GetComponent<DesantParent4>();
-                if (a.CurrentHealth () > 0) {
-					a.DecreasedHealth (damageDesant);
+                DesantParent4 desantparent = desant.GetComponent<DesantParent4>();
+                if (desantparent.CurrentHealth () > 0) {
+					desantparent.DecreasedHealth (damageDesant);
 				}
 			}
 			
@@ -256,28 +256,28 @@ public class MotoParent : MonoBehaviour
 
 	void FireHero(){
 		if (listHero.Count > 0) {
-			GameObject temp = listHero [0].gameObject;
-			if (temp.gameObject != null && temp.gameObject.tag == "herodesant") {
+			GameObject hero = listHero [0].gameObject;
+			if (hero.gameObject != null && hero.gameObject.tag == "herodesant") {
 				if (!audio_moto[0].isPlaying) {
 					
 					audio_moto[0].PlayScheduled(2f);
 				}
 				
-				dirToDesant = gameObject.transform.position - temp.transform.position;
+				dirToDesant = gameObject.transform.position - hero.transform.position;
 				
 				angleWithDesant = Mathf.Atan2(dirToDesant.y,dirToDesant.x) * Mathf.Rad2Deg;
 				SetAnimFollowAngle(angleWithDesant);
-				HeroDesantParent a = temp.GetComponent<HeroDesantParent>();
-				if (a.CurrentHealth () > 0) {
-					a.HealthBarParent.SetActive(true);
-					a.DecreasedHealBarHero(damageDesant);
+				HeroDesantParent heroparent = hero.GetComponent<HeroDesantParent>();
+				if (heroparent.CurrentHealth () > 0) {
+					heroparent.HealthBarParent.SetActive(true);
+					heroparent.DecreasedHealBarHero(damageDesant);
 				}	
 				else {
-					a.HealthBarParent.SetActive(false);
+					heroparent.HealthBarParent.SetActive(false);
 					isFire = true;
 					ismove = false;
 					activeMove = false;
-					listHero.Remove(temp);
+					listHero.Remove(hero);
 			}
 				// Once the bike itself is out of health, block moving and firing so only
 				// DeleteMoto acts.
@@ -450,7 +450,7 @@ public class MotoParent : MonoBehaviour
 
 	}
 
-	void Moto2MoveWayPoint(){
+	void MotoMoveWayPoint(){
 	
 		if (!ismove) {
 			MoveToWardMoto();
