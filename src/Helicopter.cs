@@ -43,7 +43,7 @@ public class Helicopter : MonoBehaviour {
 	
 	float currentHealth;
 	
-	private AudioSource[] _auido;
+	private AudioSource[] _audio;
 	
 	/// <summary>
 	/// Counts the frames spent dead, so the death sound, soldier count and gold run only on the
@@ -71,13 +71,13 @@ public class Helicopter : MonoBehaviour {
 		
 		_anim = Helicopterr.GetComponent <Animator> ();
 		
-		_auido = GetComponents<AudioSource>();
+		_audio = GetComponents<AudioSource>();
 		
 		// Needs at least two AudioSources on this object: [1] is the looping flight sound and [0]
 		// is the death sound.
-		_auido[1].Play();
+		_audio[1].Play();
 		
-		_auido[1].loop = true;
+		_audio[1].loop = true;
 		
 		dieukiengiamquan = 0;
 	}
@@ -93,7 +93,7 @@ public class Helicopter : MonoBehaviour {
 		
 		if (!activeMove) {
 			
-			HelocopterMoveWayPoint ();
+			HelicopterMoveWayPoint ();
 		}
 	}
 	
@@ -105,11 +105,11 @@ public class Helicopter : MonoBehaviour {
 			
 			if(dieukiengiamquan == 1){
 			
-				if (!_auido [0].isPlaying) {
+				if (!_audio [0].isPlaying) {
  
-					_auido[1].Stop();
+					_audio[1].Stop();
 				
-					_auido[0].Play();
+					_audio[0].Play();
 			 
 				}
 				
@@ -177,7 +177,7 @@ public class Helicopter : MonoBehaviour {
 	}
 	
 	
-	void HelocopterMoveWayPoint(){
+	void HelicopterMoveWayPoint(){
 		
 		if (!ismove) {
 			
@@ -256,17 +256,17 @@ public class Helicopter : MonoBehaviour {
 	
 	void HelicopterMoveToward(){
 		
-		Vector3 v3Direcaction = currentWayPoint.transform.position - transform.position;
+		Vector3 direction = currentWayPoint.transform.position - transform.position;
 		
 		// z is zeroed so that movement stays in the 2D plane and the speed is not reduced by a
 		// depth difference.
-		v3Direcaction.z = 0;
+		direction.z = 0;
 		
-		Vector3 v3normolize = v3Direcaction.normalized * Time.deltaTime * Speed;
+		Vector3 step = direction.normalized * Time.deltaTime * Speed;
 		
-		v3normolize.z = 0;
+		step.z = 0;
 		
-		transform.position +=  v3normolize;
+		transform.position +=  step;
 	}
 	
 	/// <summary>

@@ -25,7 +25,7 @@ public class ShipParent : MonoBehaviour
     public int saveanim;
     private float currentHealth;
     public int Values;
-    AudioSource[] _auido;
+    AudioSource[] _audio;
     int dieukiengiamquan;
     int numberSoldier;
     int gold;
@@ -41,7 +41,7 @@ public class ShipParent : MonoBehaviour
         currentWayPoint = wayPoints[0];
         currentIndex = 0;
         _anim = Ship.GetComponent<Animator>();
-        _auido = GetComponents<AudioSource>();
+        _audio = GetComponents<AudioSource>();
         dieukiengiamquan = 0;
     }
 
@@ -66,7 +66,7 @@ public class ShipParent : MonoBehaviour
             dieukiengiamquan++;
             if (dieukiengiamquan == 1)
             {
-                _auido[0].Play();
+                _audio[0].Play();
 
                 // Lowers the stored count of remaining enemies by one.
                 numberSoldier = PlayerPrefs.GetInt("number");
@@ -90,10 +90,10 @@ public class ShipParent : MonoBehaviour
             SetAnim(_anim, false, true);
             // Started on every frame of the one-second wait, so several coroutines can run; the
             // first one recycles the object.
-            StartCoroutine(DeleteHelicopter());
+            StartCoroutine(DeleteShip());
         }
     }
-    IEnumerator DeleteHelicopter()
+    IEnumerator DeleteShip()
     {
         yield return new WaitForSeconds(1f);
         gameObject.Recycle();
@@ -103,9 +103,9 @@ public class ShipParent : MonoBehaviour
         Vector3 dir = currentWayPoint.transform.position - transform.position;
         // Movement stays in the 2D plane; z is cleared before and after normalising.
         dir.z = 0;
-        var Speed1 = dir.normalized * Time.deltaTime * Speed;
-        Speed1.z = 0;
-        transform.position += Speed1;
+        var step = dir.normalized * Time.deltaTime * Speed;
+        step.z = 0;
+        transform.position += step;
     }
 
     void ShipMoveWayPoint()
