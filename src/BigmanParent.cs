@@ -45,7 +45,7 @@ public class BigmanParent : MonoBehaviour
     {
         if (!activeMove)
         {
-            BigmaMoveWayPoint();
+            BigmanMoveWayPoint();
         }
     }
     void TestAnim()
@@ -85,7 +85,7 @@ public class BigmanParent : MonoBehaviour
 
     /// <summary>cập nhật nếu đạt tới vị trí waypoint cuối thì dừng, hoặc kiểm tra nếu khoảng cách 
     /// đến điểm waypoint nhỏ hơn minDistance thì sẽ tiến tới chỉ số tiếp theo </summary>
-    void BigmaMoveWayPoint()
+    void BigmanMoveWayPoint()
     {
 
         if (!ismove)
@@ -121,13 +121,13 @@ public class BigmanParent : MonoBehaviour
         // The last waypoint has no next point, so the animation is left as it was.
         if (currentIndex < wayPoints.Length - 1)
         {
-            Vector3 vecter1 = wayPoints[currentIndex].position;
-            Vector3 vecter2 = wayPoints[currentIndex + 1].position;
+            Vector3 currentPos = wayPoints[currentIndex].position;
+            Vector3 nextPos = wayPoints[currentIndex + 1].position;
             // The larger axis difference wins. For example, (0,0) to (3,1) is Right and (0,0) to
             // (1,-3) is Down. Ties take the vertical branch.
-            if (Mathf.Abs(vecter2.x - vecter1.x) > Mathf.Abs(vecter2.y - vecter1.y))
+            if (Mathf.Abs(nextPos.x - currentPos.x) > Mathf.Abs(nextPos.y - currentPos.y))
             {
-                if (vecter2.x > vecter1.x)
+                if (nextPos.x > currentPos.x)
                 {
                     SetAnimSoldierRight();//Phải
                     // saveanim codes: 1 right, 2 left, 3 up, 4 down.
@@ -144,7 +144,7 @@ public class BigmanParent : MonoBehaviour
             }
             else
             {
-                if (vecter2.y > vecter1.y)
+                if (nextPos.y > currentPos.y)
                 {
                     SetAnimSoldierUp();//Lên
 

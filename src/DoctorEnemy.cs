@@ -32,8 +32,8 @@ public class DoctorEnemy : MonoBehaviour
     /// </summary>
     List<GameObject> _list;
     int _saveanim;
-    private Vector3 dirToTrousers;
-    private float angleWithTrousers;
+    private Vector3 dirToTarget;
+    private float angleWithTarget;
     public float currentHealth;
     int dieukiengiamquan;
     int numberSoldier;
@@ -190,9 +190,9 @@ void InitializationValues()
                 TankControll tk = other.GetComponent<TankControll>();
                 // The vector runs from target to doctor, so the angle is measured from the
                 // target's side; SetAnimFollowAngle picks the facing from it.
-                dirToTrousers = this.gameObject.transform.position - other.transform.position ;
-                angleWithTrousers = Mathf.Atan2(dirToTrousers.y, dirToTrousers.x)*Mathf.Rad2Deg;
-                SetAnimFollowAngle(angleWithTrousers);
+                dirToTarget = this.gameObject.transform.position - other.transform.position ;
+                angleWithTarget = Mathf.Atan2(dirToTarget.y, dirToTarget.x)*Mathf.Rad2Deg;
+                SetAnimFollowAngle(angleWithTarget);
               // Below 1 the target still needs healing, so the doctor stops walking and turns on
               // the target's _increasedHealth flag; at 1 or above it is full, so it is dropped and
               // the walk animation is restored.
@@ -228,9 +228,9 @@ void InitializationValues()
     if(other.gameObject.tag =="soldier2")
             {
                 Soldier2Parent sp = other.GetComponent<Soldier2Parent>();
-              dirToTrousers = this.gameObject.transform.position - other.transform.position ;
-                angleWithTrousers = Mathf.Atan2(dirToTrousers.y, dirToTrousers.x)*Mathf.Rad2Deg;
-                SetAnimFollowAngle(angleWithTrousers);
+              dirToTarget = this.gameObject.transform.position - other.transform.position ;
+                angleWithTarget = Mathf.Atan2(dirToTarget.y, dirToTarget.x)*Mathf.Rad2Deg;
+                SetAnimFollowAngle(angleWithTarget);
               if(sp.CurrentHealth() < 1)
                 {
                     activeMove = true;
@@ -262,9 +262,9 @@ void InitializationValues()
         if(other.gameObject.tag =="EnemyJeep")
             {
                 JeepMoveWayPoint jp = other.GetComponent<JeepMoveWayPoint>();
-              dirToTrousers = this.gameObject.transform.position - other.transform.position ;
-                angleWithTrousers = Mathf.Atan2(dirToTrousers.y, dirToTrousers.x)*Mathf.Rad2Deg;
-                SetAnimFollowAngle(angleWithTrousers);
+              dirToTarget = this.gameObject.transform.position - other.transform.position ;
+                angleWithTarget = Mathf.Atan2(dirToTarget.y, dirToTarget.x)*Mathf.Rad2Deg;
+                SetAnimFollowAngle(angleWithTarget);
             if(jp.CurrentHealth() < 1)
                 {
                     activeMove = true;
@@ -296,9 +296,9 @@ void InitializationValues()
             {
                 // Units tagged "tankm" use JeepMoveWayPoint, the same component as jeeps.
                 JeepMoveWayPoint jp = other.GetComponent<JeepMoveWayPoint>();
-              dirToTrousers = this.gameObject.transform.position - other.transform.position ;
-                angleWithTrousers = Mathf.Atan2(dirToTrousers.y, dirToTrousers.x)*Mathf.Rad2Deg;
-                SetAnimFollowAngle(angleWithTrousers);
+              dirToTarget = this.gameObject.transform.position - other.transform.position ;
+                angleWithTarget = Mathf.Atan2(dirToTarget.y, dirToTarget.x)*Mathf.Rad2Deg;
+                SetAnimFollowAngle(angleWithTarget);
             if(jp.CurrentHealth() < 1)
                 {
                     activeMove = true;
@@ -329,9 +329,9 @@ void InitializationValues()
         if(other.gameObject.tag =="moto")
             {
                  MotoParent mt = other.GetComponent<MotoParent>();
-                dirToTrousers = this.gameObject.transform.position - other.transform.position ;
-                angleWithTrousers = Mathf.Atan2(dirToTrousers.y, dirToTrousers.x)*Mathf.Rad2Deg;
-                SetAnimFollowAngle(angleWithTrousers);
+                dirToTarget = this.gameObject.transform.position - other.transform.position ;
+                angleWithTarget = Mathf.Atan2(dirToTarget.y, dirToTarget.x)*Mathf.Rad2Deg;
+                SetAnimFollowAngle(angleWithTarget);
             if(mt.CurrentHealth() < 1)
                 {
                     activeMove = true;
@@ -362,9 +362,9 @@ void InitializationValues()
         if(other.gameObject.tag =="soldiermap2")
             {
                  SoldierParentMap2 sd = other.GetComponent<SoldierParentMap2>();
-                dirToTrousers = this.gameObject.transform.position - other.transform.position ;
-                angleWithTrousers = Mathf.Atan2(dirToTrousers.y, dirToTrousers.x)*Mathf.Rad2Deg;
-                SetAnimFollowAngle(angleWithTrousers);
+                dirToTarget = this.gameObject.transform.position - other.transform.position ;
+                angleWithTarget = Mathf.Atan2(dirToTarget.y, dirToTarget.x)*Mathf.Rad2Deg;
+                SetAnimFollowAngle(angleWithTarget);
                if(sd.CurrentHealth() < 1)
                 {
                     activeMove = true;
