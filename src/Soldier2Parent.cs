@@ -364,11 +364,11 @@ public class Soldier2Parent : MonoBehaviour {
 	{
 		// tinh vector giua to do hien tai voi diem tiep theo
 		// tinh vecto x,y tu diem cu den diem moi
-		Vector3 res = currentWayPoint.transform.position - this.gameObject.transform.position;
+		Vector3 dir = currentWayPoint.transform.position - this.gameObject.transform.position;
 		// The step is normalised and scaled by deltaTime, so speed is in units per second and does
 		// not depend on the frame rate.
-		Vector3 movemenNe = res.normalized * Time.deltaTime * Speed;
-		transform.position += movemenNe;
+		Vector3 movement = dir.normalized * Time.deltaTime * Speed;
+		transform.position += movement;
 	}
 	/// <summary>
 	/// Follows the waypoints in order. After the last one the index wraps to 0 and ismove turns on,

@@ -176,23 +176,23 @@ public class SoldierParent : MonoBehaviour {
 
 				if (go.gameObject.tag == "desantt") {
 
-					DesantOurTroop b = go.GetComponent<DesantOurTroop> ();
+					DesantOurTroop troop = go.GetComponent<DesantOurTroop> ();
 					SetAnimFollowAngle (angle);
 
-					b.HealthBarParent.SetActive (true);
+					troop.HealthBarParent.SetActive (true);
 
-					if (b.CurrentHealth () > 0) {
-						b.DecreaseHealth (damage);
+					if (troop.CurrentHealth () > 0) {
+						troop.DecreaseHealth (damage);
 					}
 
-					if (b.CurrentHealth () <= 0) {
+					if (troop.CurrentHealth () <= 0) {
 
 
 						// The dead troop is removed before DeleteDesant is called, so later frames
 						// target the next troop in the list.
 						listOtherTroopsSoldier.Remove (listOtherTroopsSoldier [0].gameObject);
 
-						b.DeleteDesant();
+						troop.DeleteDesant();
 						ismove = false;
 					}
 				}
@@ -280,13 +280,13 @@ public class SoldierParent : MonoBehaviour {
 
 		// Movement is kept on the 2D plane. The direction is normalised, so the step length is
 		// Speed × deltaTime whatever the distance to the waypoint.
-		var x3 = (currentPoint.transform.position - transform.position);
-		x3.z = 0;
+		var dir = currentPoint.transform.position - transform.position;
+		dir.z = 0;
 
-		var moveDir3 = (x3).normalized * Time.deltaTime * Speed;
-		moveDir3.z = 0;
+		var moveDir = dir.normalized * Time.deltaTime * Speed;
+		moveDir.z = 0;
 
-		transform.position += moveDir3;
+		transform.position += moveDir;
 	}
 
 	public float CurrentHealth(){
@@ -446,11 +446,11 @@ public class SoldierParent : MonoBehaviour {
 
 			listOtherTroopsSoldier.Add (other.gameObject);
 
-			DesantOurTroop d = other.GetComponent<DesantOurTroop> ();
+			DesantOurTroop troop = other.GetComponent<DesantOurTroop> ();
 
 			// If the troop already has more than 2 enemies, this soldier neither fights nor stops.
 			// Otherwise it halts and fires.
-			if (d.numberenemy > 2) {
+			if (troop.numberenemy > 2) {
 
 				ismove = false;
 				isFire = false;

@@ -61,7 +61,7 @@ public class SoldierParentMap2 : MonoBehaviour
     int saveanim = 0;
     int dieukiengiamquan;
     public float _tangmau;
-    public bool _increasedHealth = new bool();
+    public bool _increasedHealth;
    
 
 
@@ -338,8 +338,8 @@ public class SoldierParentMap2 : MonoBehaviour
             GameObject doctor = _listDoctor[0].gameObject;
             if (doctor != null && doctor.gameObject.tag == "doctor")
             {
-                DoctorEnemy doctoranim = doctor.GetComponent<DoctorEnemy>();
-                if (doctoranim.CurrentHealth() <= 0)
+                DoctorEnemy doctorEnemy = doctor.GetComponent<DoctorEnemy>();
+                if (doctorEnemy.CurrentHealth() <= 0)
                 {
                     Healing.SetActive(false);
                     _increasedHealth = false;
@@ -421,14 +421,14 @@ public class SoldierParentMap2 : MonoBehaviour
                 dirToDesant = gameObject.transform.position - desant.transform.position;
                 angleWithDesant = Mathf.Atan2(dirToDesant.y, dirToDesant.x) * Mathf.Rad2Deg;
 
-                DesantParent4 desantU = desant.GetComponent<DesantParent4>();
+                DesantParent4 desantparent = desant.GetComponent<DesantParent4>();
                 SetAnimFollowAngle(angleWithDesant);
 
                
-                if (desantU.CurrentHealth() > 0)
+                if (desantparent.CurrentHealth() > 0)
                 {
                     // The damage is applied per frame while this soldier is firing.
-                    desantU.DecreasedHealth(damageDesant); 
+                    desantparent.DecreasedHealth(damageDesant); 
                 }
 
             }
@@ -451,12 +451,12 @@ public class SoldierParentMap2 : MonoBehaviour
                 dirToDesant = gameObject.transform.position - hero.transform.position;
                 angleWithDesant = Mathf.Atan2(dirToDesant.y, dirToDesant.x) * Mathf.Rad2Deg;
 
-                HeroDesantParent herou = hero.GetComponent<HeroDesantParent>();
+                HeroDesantParent heroparent = hero.GetComponent<HeroDesantParent>();
                 SetAnimFollowAngle(angleWithDesant);
-                if (herou.CurrentHealth() > 0)
+                if (heroparent.CurrentHealth() > 0)
                 {
-                    herou.HealthBarParent.SetActive(true);
-                    herou.DecreasedHealBarHero(damageHero); 
+                    heroparent.HealthBarParent.SetActive(true);
+                    heroparent.DecreasedHealBarHero(damageHero); 
                 }
                 else
                 {
@@ -465,9 +465,9 @@ public class SoldierParentMap2 : MonoBehaviour
                     ismove = false;
                     activeMove = false;
                     isDead = false;
-                    herou.isFire = true;
-                    herou.isDead = false;
-                    herou.HealthBarParent.SetActive(false);
+                    heroparent.isFire = true;
+                    heroparent.isDead = false;
+                    heroparent.HealthBarParent.SetActive(false);
                     listHero.Remove(hero);
 
                 }
