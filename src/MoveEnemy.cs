@@ -148,7 +148,7 @@ public class MoveEnemy : MonoBehaviour
             // The larger axis of the segment picks the animation, and ties go to up or down.
             // saveanim codes are 1 right, 2 left, 3 up, 4 down, used to restore walking after a
             // fight.
-            if (Mathf.Abs((nextPos.x - currentPos.x)) > Mathf.Abs((nextPos.y - currentPos.y)))
+            if (Mathf.Abs(nextPos.x - currentPos.x) > Mathf.Abs(nextPos.y - currentPos.y))
             {
 
                 if (nextPos.x > currentPos.x)
