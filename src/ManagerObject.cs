@@ -6,7 +6,7 @@ public class ManagerObject : MonoBehaviour {
 	public GameObject UiAndScreen;
 	public GameObject Icon_Ok;
 	public GameObject Menu_Upgrade;
-	private int d;
+	private int confirmClicks;
 	// Use this for initialization
 	void Start () {
 		
@@ -18,7 +18,7 @@ public class ManagerObject : MonoBehaviour {
 		{
 			// A zero-direction raycast acts as a point test on whatever collider sits under the
 			// cursor.
-			Vector2 vecRay = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Vector2 vecRay = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			RaycastHit2D hit2D = Physics2D.Raycast(vecRay,Vector2.zero);
 			if(hit2D.collider != null && hit2D.transform.tag=="tower")
 			{
@@ -34,26 +34,26 @@ public class ManagerObject : MonoBehaviour {
 				// count.
 				UiAndScreen.gameObject.SetActive(false);
 				Icon_Ok.gameObject.SetActive(false);
-				d=0;
+				confirmClicks=0;
 			}
 			// các case UiAndscreen_21
 			if(hit2D.collider !=null && hit2D.transform.name =="UiAndScreen_21")
 			{
 				// Two clicks are needed: the first shows Icon_Ok on the button, the second swaps
 				// Tower for Tower1 and closes the menu.
-				d++;
-				if(d == 1){
+				confirmClicks++;
+				if(confirmClicks == 1){
 					Icon_Ok.gameObject.SetActive(true);
 					Icon_Ok.gameObject.transform.position = hit2D.transform.position;
 				}
-				if(d == 2)
+				if(confirmClicks == 2)
 				{
 					Tower1.gameObject.SetActive(true);
 					Tower1.gameObject.transform.position = Tower.gameObject.transform.position;
 					Tower.gameObject.SetActive(false);
 					Icon_Ok.gameObject.SetActive(false);
 					UiAndScreen.gameObject.SetActive(false);
-					d=0;
+					confirmClicks=0;
 				}
 				
 			}
@@ -62,18 +62,18 @@ public class ManagerObject : MonoBehaviour {
 			{
 				// Selling uses the same two-click confirmation and restores Tower in place of
 				// Tower1.
-				d++;
-				if(d == 1)
+				confirmClicks++;
+				if(confirmClicks == 1)
 				{	
 					Icon_Ok.gameObject.SetActive(true);
 					Icon_Ok.gameObject.transform.position = hit2D.transform.position;
 				}
-				else if(d == 2){
+				else if(confirmClicks == 2){
 					Icon_Ok.gameObject.SetActive(false);
 					Tower.gameObject.SetActive(true);
 					Tower1.gameObject.SetActive(false);
 					Menu_Upgrade.gameObject.SetActive(false);
-					d=0;
+					confirmClicks=0;
 				}
 			
 				
@@ -82,20 +82,20 @@ public class ManagerObject : MonoBehaviour {
 			if(hit2D.collider==null)
 			{
 				Menu_Upgrade.gameObject.SetActive(false);
-				d=0;
+				confirmClicks=0;
 			}
 			if(hit2D.collider!= null && hit2D.transform.tag=="Tower1")
 			{
 				Menu_Upgrade.gameObject.SetActive(false);
-				d=0;
+				confirmClicks=0;
 			}
 			if(hit2D.collider!=null && hit2D.transform.tag=="Virtual")
 			{ 
 				print(hit2D.collider.name);
 				Menu_Upgrade.gameObject.SetActive(true);
 				Menu_Upgrade.gameObject.transform.position = hit2D.transform.position;
-				// Opening the upgrade menu resets d so a pending confirmation does not carry over.
-				d=0;
+				// Opening the upgrade menu resets confirmClicks so a pending confirmation does not carry over.
+				confirmClicks=0;
 			}
 		}
 	}
