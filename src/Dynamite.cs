@@ -36,13 +36,13 @@ public class Dynamite : MonoBehaviour
         {
             // The list is never pruned; the null check below skips entries whose objects were
             // destroyed.
-            foreach (GameObject gameObject in list)
+            foreach (GameObject enemy in list)
             {
-                if (gameObject != null)
+                if (enemy != null)
                 {
-                    if (gameObject.gameObject.tag == "soldier")
+                    if (enemy.gameObject.tag == "soldier")
                     {
-                        MoveEnemy move = gameObject.GetComponent<MoveEnemy>();
+                        MoveEnemy move = enemy.GetComponent<MoveEnemy>();
                         if (move.CurrentHealth() > 0)
                         {
                             move.HealthBarParent.SetActive(true);
@@ -57,9 +57,9 @@ public class Dynamite : MonoBehaviour
                             move.isDead = false;
                         }
                     }
-                    if (gameObject.gameObject.tag == "soldiermap2")
+                    if (enemy.gameObject.tag == "soldiermap2")
                     {
-                        SoldierParentMap2 soldier = gameObject.GetComponent<SoldierParentMap2>();
+                        SoldierParentMap2 soldier = enemy.GetComponent<SoldierParentMap2>();
                         if (soldier.CurrentHealth() > 0)
                         {
                             soldier.HealthBarParent.SetActive(true);
@@ -73,9 +73,9 @@ public class Dynamite : MonoBehaviour
                             soldier.isDead = false;
                         }
                     }
-                    if (gameObject.gameObject.tag == "EnemyJeep")
+                    if (enemy.gameObject.tag == "EnemyJeep")
                     {
-                        JeepMoveWayPoint jeepmove = gameObject.GetComponent<JeepMoveWayPoint>();
+                        JeepMoveWayPoint jeepmove = enemy.GetComponent<JeepMoveWayPoint>();
                         if (jeepmove.CurrentHealth() > 0)
                         {
                             jeepmove.HealbarParent.SetActive(true);
@@ -91,9 +91,9 @@ public class Dynamite : MonoBehaviour
                     // "EnemyJeep", "tankm" and "cyberman" all read the same JeepMoveWayPoint
                     // component, so each of these objects must carry it or GetComponent returns
                     // null.
-                    if (gameObject.gameObject.tag == "tankm")
+                    if (enemy.gameObject.tag == "tankm")
                     {
-                        JeepMoveWayPoint tankm = gameObject.GetComponent<JeepMoveWayPoint>();
+                        JeepMoveWayPoint tankm = enemy.GetComponent<JeepMoveWayPoint>();
                         if (tankm.CurrentHealth() > 0)
                         {
                             tankm.HealbarParent.SetActive(true);
@@ -106,9 +106,9 @@ public class Dynamite : MonoBehaviour
                             tankm.isDead = false;
                         }
                     }
-                    if (gameObject.gameObject.tag == "cyberman")
+                    if (enemy.gameObject.tag == "cyberman")
                     {
-                        JeepMoveWayPoint cyberman = gameObject.GetComponent<JeepMoveWayPoint>();
+                        JeepMoveWayPoint cyberman = enemy.GetComponent<JeepMoveWayPoint>();
                         if (cyberman.CurrentHealth() > 0)
                         {
                             cyberman.HealbarParent.SetActive(true);
@@ -122,9 +122,9 @@ public class Dynamite : MonoBehaviour
                             cyberman.isDead = false;
                         }
                     }
-                    if (gameObject.gameObject.tag == "soldier2")
+                    if (enemy.gameObject.tag == "soldier2")
                     {
-                        Soldier2Parent soldier2 = gameObject.GetComponent<Soldier2Parent>();
+                        Soldier2Parent soldier2 = enemy.GetComponent<Soldier2Parent>();
                         if (soldier2.CurrentHealth() > 0)
                         {
                             soldier2.HealthBarParent.SetActive(true);
@@ -138,9 +138,9 @@ public class Dynamite : MonoBehaviour
                             soldier2.isDead = false;
                         }
                     }
-                    if (gameObject.gameObject.tag == "moto")
+                    if (enemy.gameObject.tag == "moto")
                     {
-                        MotoParent moto = gameObject.GetComponent<MotoParent>();
+                        MotoParent moto = enemy.GetComponent<MotoParent>();
                         if (moto.CurrentHealth() > 0)
                         {
                             moto.HealthBarParent.SetActive(true);
@@ -155,18 +155,18 @@ public class Dynamite : MonoBehaviour
                     }
                     // Tanks and doctors only take damage here; no movement or death flags are
                     // changed when their health runs out.
-                    if (gameObject.gameObject.tag == "tank")
+                    if (enemy.gameObject.tag == "tank")
                     {
-                        TankControll tankControll = gameObject.GetComponent<TankControll>();
+                        TankControll tankControll = enemy.GetComponent<TankControll>();
                         if (tankControll.CurrentHealth() > 0)
                         {
                             tankControll.HealthBarParent.SetActive(true);
                             tankControll.DecreasedHealth(1.0f);
                         }
                     }
-                    if (gameObject.gameObject.tag == "doctor")
+                    if (enemy.gameObject.tag == "doctor")
                     {
-                        DoctorEnemy doctor = gameObject.GetComponent<DoctorEnemy>();
+                        DoctorEnemy doctor = enemy.GetComponent<DoctorEnemy>();
                         if (doctor.CurrentHealth() > 0)
                         {
                             doctor.DecreasedHealth(1.0f);
