@@ -22,13 +22,13 @@ public class Boom : MonoBehaviour
         if (listEnemy1.Count > 0)
         {
             // Iterates over a copy because the loop removes items from the list.
-            foreach (GameObject enemyy in listEnemy1.ToArray())
+            foreach (GameObject enemy in listEnemy1.ToArray())
             {
-                if (enemyy != null)
+                if (enemy != null)
                 {
                     // Only objects with EnemyMoveWayPoint take damage; others stay in the list
                     // untouched.
-                    EnemyMoveWayPoint enemyMove = enemyy.GetComponent<EnemyMoveWayPoint>();
+                    EnemyMoveWayPoint enemyMove = enemy.GetComponent<EnemyMoveWayPoint>();
                     if (enemyMove != null)
                     {
                         if (enemyMove.CurrentHealth() > 0)
@@ -37,7 +37,7 @@ public class Boom : MonoBehaviour
                         }
                         else
                         {
-                            listEnemy1.Remove(enemyy.gameObject);
+                            listEnemy1.Remove(enemy.gameObject);
                             enemyMove.DeleteEnemy();
                         }
                     }
