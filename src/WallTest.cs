@@ -21,7 +21,7 @@ public class WallTest : MonoBehaviour {
 	private Animator anim_start1;
 	private Animator anim_start2;
 	private Animator anim_start3;
-	private Animator anim_deafeat;
+	private Animator anim_defeat;
 	private AudioSource _audio;
 	private int play1lan;
 	void Start () {
@@ -29,7 +29,7 @@ public class WallTest : MonoBehaviour {
 		// objects. That is why they are hidden only after being looked up.
 		CheckPanelDefeat();
 		CheckPanelVictory();
-		ChechImageVictory();
+		CheckImageVictory();
 		CheckImageDefeat();
 		GetAnimatorAll();
 		SetLife();
@@ -40,7 +40,7 @@ public class WallTest : MonoBehaviour {
 		_audio=GetComponent<AudioSource>();
 	}
 
-	void ChechImageVictory()
+	void CheckImageVictory()
 	{
 		Image_Victory.gameObject.SetActive(false);
 	}
@@ -55,13 +55,12 @@ public class WallTest : MonoBehaviour {
 		anim_start1=ImageStart1.GetComponent<Animator>();
 		anim_start2=ImageStart2.GetComponent<Animator>();
 		anim_start3=ImageStart3.GetComponent<Animator>();
-		anim_deafeat=Image_Defeat.GetComponent<Animator>();
+		anim_defeat=Image_Defeat.GetComponent<Animator>();
 	}
 
 
 	void CheckPanelDefeat()
 	{
-		pnDefeat=GameObject.Find("Panel_Defeat");
 		pnDefeat=GameObject.Find("Panel_Defeat");
 		if(pnDefeat!=null)
 		{
@@ -111,7 +110,7 @@ public class WallTest : MonoBehaviour {
 			// pnDefeat is null if "Panel_Defeat" was not found in Start, and this line then
 			// throws.
 			pnDefeat.gameObject.SetActive(true);
-			StartCoroutine(SetAnimIamgeDefeat());
+			StartCoroutine(SetAnimImageDefeat());
 			AudioListener.volume = 0;
 		}
 		else if(PlayerPrefs.HasKey("wave") && PlayerPrefs.HasKey("number"))
@@ -127,7 +126,7 @@ public class WallTest : MonoBehaviour {
 			if(wave==8 && numberEnemy==-50)
 			{
 
-				ActiveImageViectory();
+				ActiveImageVictory();
 
 				// This counter keeps climbing on every victory frame. Playing only when it equals
 				// 1 starts the sound a single time per scene load; that win's reward is then
@@ -172,7 +171,7 @@ public class WallTest : MonoBehaviour {
 					_audio.Play();
 					PlayerPrefs.DeleteKey("paid2");
 				}
-				ActiveImageViectory();
+				ActiveImageVictory();
 				
 				if(life>15 && life <=20)
 				{
@@ -205,7 +204,7 @@ public class WallTest : MonoBehaviour {
 					_audio.Play();
 					PlayerPrefs.DeleteKey("paid3");
 				}
-				ActiveImageViectory();
+				ActiveImageVictory();
 				
 				if(life>15 && life <=20)
 				{
@@ -238,7 +237,7 @@ public class WallTest : MonoBehaviour {
 					_audio.Play();
 					PlayerPrefs.DeleteKey("paid4");
 				}
-				ActiveImageViectory();
+				ActiveImageVictory();
 				
 				if(life>15 && life <=20)
 				{
@@ -271,7 +270,7 @@ public class WallTest : MonoBehaviour {
 					_audio.Play();
 					PlayerPrefs.DeleteKey("paid5");
 				}
-				ActiveImageViectory();
+				ActiveImageVictory();
 				
 				if(life>15 && life <=20)
 				{
@@ -304,7 +303,7 @@ public class WallTest : MonoBehaviour {
 					_audio.Play();
 					PlayerPrefs.DeleteKey("paid6");
 				}
-				ActiveImageViectory();
+				ActiveImageVictory();
 				
 				if(life>15 && life <=20)
 				{
@@ -337,7 +336,7 @@ public class WallTest : MonoBehaviour {
 					_audio.Play();
 					PlayerPrefs.DeleteKey("paid7");
 				}
-				ActiveImageViectory();
+				ActiveImageVictory();
 				
 				if(life>15 && life <=20)
 				{
@@ -364,7 +363,7 @@ public class WallTest : MonoBehaviour {
 			
 		}
 	}
-	void ActiveImageViectory()
+	void ActiveImageVictory()
 	{
 		Image_Victory.gameObject.SetActive(true);
 		
@@ -792,11 +791,11 @@ public class WallTest : MonoBehaviour {
 	/// <summary>
 	/// The 0.35 s delay lets the entry animation play before it switches to the idle state.
 	/// </summary>
-	IEnumerator SetAnimIamgeDefeat()
+	IEnumerator SetAnimImageDefeat()
 	{
 		yield return new WaitForSeconds(0.35f);
-		anim_deafeat.SetBool("isRun",false);
-		anim_deafeat.SetBool("isNormal",true);
+		anim_defeat.SetBool("isRun",false);
+		anim_defeat.SetBool("isNormal",true);
 		// Freezing time here also stalls any WaitForSeconds started afterwards, because it counts
 		// scaled time. The defeat coroutines queued on later frames therefore never finish.
 		Time.timeScale=0;
