@@ -50,7 +50,7 @@ public class ManagerUI : MonoBehaviour {
 		
 	}
 	
-	IEnumerator AcitiveCircle()
+	IEnumerator ActiveCircle()
 	{
 		// After 5 seconds the wave controls return and the circle restarts from 0.2 rather than
 		// empty.
@@ -64,11 +64,11 @@ public class ManagerUI : MonoBehaviour {
 	public void ActiveEnemy()
 	{
 
-		SetActive();
-		StartCoroutine(AcitiveCircle());
+		HideWaveControls();
+		StartCoroutine(ActiveCircle());
 
 	}
-	void SetActive()
+	void HideWaveControls()
 	{
 		Wave_Direction.SetActive(false);
 		BrownSkull.gameObject.SetActive(false);
