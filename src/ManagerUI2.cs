@@ -69,7 +69,7 @@ public class ManagerUI2 : MonoBehaviour {
 		// equality test below is reached.
 		if(!isRunCircle)
 		{
-			CirclePb.fillAmount+=(Time.deltaTime * Speed);
+			CirclePb.fillAmount+=Time.deltaTime * Speed;
 		}
 		if(CirclePb.fillAmount == 1)
 		{
@@ -95,7 +95,7 @@ public class ManagerUI2 : MonoBehaviour {
 					txtWave.text = click +"/" + "8";
 					listWay[i].SetActive(true);
 					CirclePb.fillAmount=0;
-					DisiableBrowSkull();
+					DisableBrownSkull();
 					StartCoroutine(EnableBrownSkull());
 
 					// The wave count is saved so it persists between sessions.
@@ -106,7 +106,7 @@ public class ManagerUI2 : MonoBehaviour {
 		}
 		
 	}
-	void DisiableBrowSkull()
+	void DisableBrownSkull()
 	{
 		BrownSkull.gameObject.SetActive(false);
 		CirclePb.gameObject.SetActive(false);
@@ -283,7 +283,7 @@ public class ManagerUI2 : MonoBehaviour {
 		CirclePb.gameObject.SetActive(true);
 		isRunCircle = false;
 		if(click == 8){
-			DisiableBrowSkull();
+			DisableBrownSkull();
 		}
 	}
 	IEnumerator SetAnimFuelNormal()
