@@ -13,7 +13,7 @@ public class ManagerUI4 : MonoBehaviour
     public Button Button_Boxclose;
     public Button Button_Boxopen;
     public Button Button_Itemshop;
-    private int click = 0;
+    private int clickIceBoom = 0;
     private int click2 = 0;
     public Image ImageBoxBg;
     public Text Text_Dynamite, Text_IceBoom, Text_Laser;
@@ -62,7 +62,7 @@ public class ManagerUI4 : MonoBehaviour
         }
             
         CheckNumberItemShop();
-        click = 0;
+        clickIceBoom = 0;
         clickDynamite = clickLaser = 0;
         isDynamite = isLaser =  false;
         anim_dynamite = Button_Dynamite.gameObject.GetComponent<Animator>();
@@ -214,7 +214,7 @@ public class ManagerUI4 : MonoBehaviour
                 VirtualDynamite.SetActive(true);
                 VirtualDynamite.transform.position = worldPos;
                 VirtualLand3.SetActive(false);
-                SetAcitiveButton();
+                HideItemBox();
                 clickDynamite = 0;
                 isDynamite = false;
                 // This path has no zero check. Arming only happens in CliclButtonDynamite when the
@@ -329,8 +329,8 @@ public class ManagerUI4 : MonoBehaviour
                 Button_Boxopen.gameObject.SetActive(false);
                 // The ice-bomb landing zone stays visible for 1 s after firing, then hides.
                 StartCoroutine(DisiableVirtualLand());
-                SetAcitiveButton();
-                click = 0;
+                HideItemBox();
+                clickIceBoom = 0;
                 isBoomBice = false;
 
                 numberIceBoom--;
@@ -346,7 +346,7 @@ public class ManagerUI4 : MonoBehaviour
     {
         if (Input.GetMouseButtonUp(0))
         {
-            pos_laser = (Camera.main.ScreenToWorldPoint(Input.mousePosition));
+            pos_laser = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             // ScreenToWorldPoint returns the camera's z. Flattening it puts both the raycast
             // origin and the spawned strike on the gameplay plane.
             pos_laser.z = 0;
@@ -443,7 +443,7 @@ public class ManagerUI4 : MonoBehaviour
                 txtLaser.text = numberLaser + string.Empty;
                 StartCoroutine(SetClickLaser());
                 clickLaser = 0;
-                SetAcitiveButton();
+                HideItemBox();
             }
         }
     }
@@ -519,12 +519,12 @@ public class ManagerUI4 : MonoBehaviour
         isLaser = false;
         if (clickDynamite == 1)
         {           
-            click = 0;
+            clickIceBoom = 0;
             clickLaser = 0;
             // With no dynamite owned, the first press only hides the box. clickDynamite still
             // stays at 1, so the next press takes the disarm branch.
             if (numberDynamite == 0)
-                SetAcitiveButton();
+                HideItemBox();
             else
             {
                 anim_dynamite.SetBool("isClick",true);
@@ -536,7 +536,7 @@ public class ManagerUI4 : MonoBehaviour
         // that handled 1.
         if(clickDynamite == 2)
         {
-            SetAcitiveButton();
+            HideItemBox();
             clickDynamite = 0;
             VirtualLand3.SetActive(false);
             isDynamite = false;
@@ -562,13 +562,13 @@ public class ManagerUI4 : MonoBehaviour
     }
 
     /// <summary>
-    /// Toggle for the ice bomb, driven by click. First press cancels dynamite and laser and arms
-    /// the bomb if any are owned; second press closes the box and disarms it.
+    /// Toggle for the ice bomb, driven by clickIceBoom. First press cancels dynamite and laser and
+    /// arms the bomb if any are owned; second press closes the box and disarms it.
     /// </summary>
     public void ClickButtonIceBoom()
     {
-        click++;
-        if (click == 1)
+        clickIceBoom++;
+        if (clickIceBoom == 1)
         {
            
             clickDynamite = 0;
@@ -582,7 +582,7 @@ public class ManagerUI4 : MonoBehaviour
             anim_laser.SetBool("lasernormal", true);
             isLaser = false;
             if (numberIceBoom == 0)
-                SetAcitiveButton();
+                HideItemBox();
             else
             {
                 anim_boombice.SetBool("isClick", true);
@@ -596,13 +596,13 @@ public class ManagerUI4 : MonoBehaviour
             }
                
         }
-        if (click == 2)
+        if (clickIceBoom == 2)
         {
             ImageBoxBg.gameObject.SetActive(false);
             Button_Boxopen.gameObject.SetActive(false);
             Button_Itemshop.gameObject.SetActive(false);
             VirtualLandBoomBice.SetActive(false);
-            click = 0;
+            clickIceBoom = 0;
             isBoomBice = false;
         }
             
@@ -618,7 +618,7 @@ public class ManagerUI4 : MonoBehaviour
         if (clickLaser == 1)
         {           
             if (numberLaser == 0)
-                SetAcitiveButton();
+                HideItemBox();
             else
             {
                 clickDynamite = 0;
@@ -631,7 +631,7 @@ public class ManagerUI4 : MonoBehaviour
                 anim_boombice.SetBool("isClick", false);
                 anim_boombice.SetBool("isdle", true);
                 isBoomBice = false;
-                click = 0;
+                clickIceBoom = 0;
                 anim_laser.SetBool("laserclick", true);
                 anim_laser.SetBool("lasernormal", false);
                 StartCoroutine(VisiableVirtualLandSpaceStrike());
@@ -654,7 +654,7 @@ public class ManagerUI4 : MonoBehaviour
     /// <summary>
     /// Hides the open item box, including its open button and shop button.
     /// </summary>
-    private void SetAcitiveButton()
+    private void HideItemBox()
     {
         Button_Boxopen.gameObject.SetActive(false);
         Button_Itemshop.gameObject.SetActive(false);
