@@ -7,7 +7,7 @@ public class CameraManager : MonoBehaviour
     Vector3 previousPos1;
     Vector3 currentPos1;
    
-    int click;//bien chi so lần chạm
+    int heldFrames;//bien chi so lần chạm
     void Start()
     {
         // Forces speed to 8 regardless of the inspector value.
@@ -17,13 +17,13 @@ public class CameraManager : MonoBehaviour
     {
         if (Input.GetMouseButton(0))
         {
-            click++;
+            heldFrames++;
             previousPos1 = currentPos1;
             Vector3 screenpos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             currentPos1 = screenpos; 
             // The first four held frames only record positions, so the comparison never uses a
             // stale or zero previous point.
-            if (click > 4)
+            if (heldFrames > 4)
             {
                 // A drag of more than 0.3 world units per frame scrolls the camera. Y is kept
                 // roughly between -5.1 and -0.15.
@@ -47,7 +47,7 @@ public class CameraManager : MonoBehaviour
         if (Input.GetMouseButtonUp(0))
         {
             // Resetting on release makes each new drag skip its first frames again.
-            click = 0;
+            heldFrames = 0;
         }
     }
 

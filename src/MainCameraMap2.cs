@@ -7,7 +7,7 @@ using UnityEngine;
 public class MainCameraMap2 : MonoBehaviour {
 	public float Speed;
 	Vector3 previousPos, currentPos; 
-	int click ;
+	int heldFrames;
 	public GameObject VirtualPlane;
 	/// <summary>
 	/// Static, so it holds the sources of the most recently started instance and can be reached
@@ -17,7 +17,7 @@ public class MainCameraMap2 : MonoBehaviour {
 	public GameObject HealthBarDesantHero;
 	// Use this for initialization
 	void Start () {
-		click = 0;
+		heldFrames = 0;
 		_audio = gameObject.GetComponents<AudioSource>();
 		_audio[0].Play();
 		_audio[0].loop = true;
@@ -31,11 +31,11 @@ public class MainCameraMap2 : MonoBehaviour {
 		if (Input.GetMouseButton (0)) {
 			// The first four held frames only sample positions, so a stale currentPos from the
 			// previous drag does not cause a jump.
-			click++;
+			heldFrames++;
 			previousPos = currentPos;
-			Vector3 wordPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			currentPos = wordPos;
-			if (click > 4) {
+			Vector3 worldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			currentPos = worldPos;
+			if (heldFrames > 4) {
 				// A pointer move of more than 0.2 world units between frames counts as a drag. The
 				// camera moves the opposite way to the drag and stays between y -5 and -0.2; each
 				// step can overshoot a bound by one frame's movement.
@@ -56,12 +56,12 @@ public class MainCameraMap2 : MonoBehaviour {
 				}
 			} else {
 				// Ends the frame early, so a release during the first four frames is never seen
-				// and click is not reset; the count carries on into the next press.
+				// and heldFrames is not reset; the count carries on into the next press.
 				return;
 			}
 		}
 		if (Input.GetMouseButtonUp (0)) {
-			click = 0;
+			heldFrames = 0;
 		}
 	}
 	void CheckHealthHeroUp(){

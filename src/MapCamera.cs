@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// </summary>
 public class MapCamera : MonoBehaviour
 {
-    private int click;
+    private int heldFrames;
     private Vector2 previousPos, currentPos;
     private float Speed;
     private GameObject panel;
@@ -73,7 +73,7 @@ public class MapCamera : MonoBehaviour
             TapHereImage.gameObject.SetActive(false);
             PointPath1.SetActive(true);
             flat1.SetActive(false);
-            StartCoroutine(SetAnimFat2());
+            StartCoroutine(SetAnimFlat2());
             vtflat2.SetActive(true);
             anim_flat2.SetBool("tonho", true);
             anim_flat2.SetBool("normal", false);
@@ -385,15 +385,15 @@ public class MapCamera : MonoBehaviour
         if (this.transform.position.x < -3.6) this.gameObject.transform.position = new Vector3(-3.6f, 0, -10);
         if (this.transform.position.x > 3.6) this.gameObject.transform.position = new Vector3(3.6f, 0, -10);
         if (Input.GetMouseButtonUp(0))
-            click = 0;
+            heldFrames = 0;
         if (Input.GetMouseButton(0))
         {
-            click++;
+            heldFrames++;
             previousPos = currentPos;
             currentPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             // A press must last more than three frames before it scrolls, so a short tap on a
             // stage does not also move the map.
-            if (click > 3)
+            if (heldFrames > 3)
             {
                 // Moving the finger left by more than 0.2 world units in one frame moves the
                 // camera right. The step is a fixed Speed * deltaTime, not the drag distance.
@@ -534,7 +534,7 @@ public class MapCamera : MonoBehaviour
         anim_ballrel_map1.SetBool("isRun", false);
         anim_ballrel_map1.SetBool("isNormal", true);
     }
-    IEnumerator SetAnimFat2()
+    IEnumerator SetAnimFlat2()
     {
         // Switches flat2's animator to its settled state 0.4 s after load.
         yield return new WaitForSeconds(0.4f);

@@ -4,12 +4,12 @@ public class TestCamera : MonoBehaviour {
 	public float Speed;
 	Vector3 previousPos;
 	Vector3 currentPos;
-	int click;
+	int heldFrames;
 	public GameObject ManagerButtonIcon;
 	public GameObject VirtualPlane;
 	public static AudioSource[] _audio;
 	void Start () {
-		click = 0;
+		heldFrames = 0;
 		_audio = this.gameObject.GetComponents<AudioSource>();
 		_audio [0].Play ();
 		_audio [0].loop = true;
@@ -23,12 +23,12 @@ public class TestCamera : MonoBehaviour {
 		// Drag scrolling. The first four held frames are skipped so a tap does not scroll. The
 		// camera, the button icons and the VirtualPlane move together, so the UI stays aligned.
 		if (Input.GetMouseButton (0)) {
-			click = click + 1;
+			heldFrames = heldFrames + 1;
 			previousPos = currentPos;
 			Vector3 pos =	Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			currentPos = pos;
 
-			if (click > 4) {
+			if (heldFrames > 4) {
 				// A drag must move more than 0.2 world units in a frame to scroll. The camera's y
 				// stays roughly between -5.1 and -0.2, and since the check comes before the move,
 				// it can overshoot by one step.
@@ -50,12 +50,12 @@ public class TestCamera : MonoBehaviour {
 				}
 			} else {
 				// While the drag is still under the threshold, this returns early, so a release in
-				// the same frame does not reset click.
+				// the same frame does not reset heldFrames.
 				return;
 			}
 		}
 		if (Input.GetMouseButtonUp (0)) {
-			click = 0;
+			heldFrames = 0;
 		}
 	}
 	/// <summary>
@@ -63,12 +63,12 @@ public class TestCamera : MonoBehaviour {
 	/// </summary>
 	public void MoveCamera(){
 		if (Input.GetMouseButton (0)) {
-			click = click + 1;
+			heldFrames = heldFrames + 1;
 			previousPos = currentPos;
 			Vector3 pos =	Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			currentPos = pos;
 
-			if (click > 4) {
+			if (heldFrames > 4) {
 				if (previousPos.y - currentPos.y > 0.2) {
 					if (this.transform.position.y < -0.2) {
 						this.gameObject.transform.Translate (Vector3.up * Speed * Time.deltaTime);
@@ -90,7 +90,7 @@ public class TestCamera : MonoBehaviour {
 			}
 		}
 		if (Input.GetMouseButtonUp (0)) {
-			click = 0;
+			heldFrames = 0;
 		}
 	}
 }
