@@ -8,7 +8,7 @@ public class Wall : MonoBehaviour {
 	public GameObject RandomOutTroop;
 	public Button btnCreateEnemy;
 	public Text NumberTrouser;
-	private int top;
+	private int troops;
 
 	void Start()
 	{
@@ -43,9 +43,9 @@ public class Wall : MonoBehaviour {
 			// empty fill and starts counting again from zero.
 			if(numberenemy==RandomOut)
 			{
-				top=top+1;
-				// The display is fixed at "/5". Nothing here stops top from going beyond 5.
-				NumberTrouser.text=top+"/5";
+				troops=troops+1;
+				// The display is fixed at "/5". Nothing here stops troops from going beyond 5.
+				NumberTrouser.text=troops+"/5";
 				btnCreateEnemy.gameObject.SetActive(true);
 				btnCreateEnemy.gameObject.GetComponent<Image>().fillAmount=0.0f;
 				numberenemy=0;
