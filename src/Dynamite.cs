@@ -215,7 +215,7 @@ public class Dynamite : MonoBehaviour
         if(other.gameObject.tag == "enemy")
         {
             SetAnimExplosive();
-            StartCoroutine(VisiableAnim());
+            StartCoroutine(HideDynamite());
             list.Add(other.gameObject);
         }
         if (other.gameObject.tag == "EnemyJeep")
@@ -343,7 +343,7 @@ public class Dynamite : MonoBehaviour
     /// Deactivating the object also stops its running coroutines and Update, so a hidden charge is
     /// never destroyed by its timers.
     /// </summary>
-    IEnumerator VisiableAnim()
+    IEnumerator HideDynamite()
     {
         yield return new WaitForSeconds(1.2f);
         gameObject.SetActive(false);

@@ -45,13 +45,13 @@ public class TestBoom : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other){
 		if (other.gameObject.tag == "tower") {
 			StartCoroutine (SetAnimExplosive1 ());
-			StartCoroutine (VisiableRocket ());
-			StartCoroutine (DisiableVirtualRocket (other.gameObject));
+			StartCoroutine (DestroyRocket ());
+			StartCoroutine (HideTower (other.gameObject));
 		
 			this.audio_rocket.Play ();
 		}
 	}
-	IEnumerator DisiableVirtualRocket(GameObject other){
+	IEnumerator HideTower(GameObject other){
 		yield return new WaitForSeconds(0.65f);
 		other.gameObject.SetActive (false);
 	}
@@ -60,7 +60,7 @@ public class TestBoom : MonoBehaviour {
 		this.gameObject.transform.position = Vector3.MoveTowards (this.gameObject.transform.position, target, Speed * Time.deltaTime);
 	
 	}
-	IEnumerator VisiableRocket(){
+	IEnumerator DestroyRocket(){
 		yield return new WaitForSeconds(1.2f);
 		Destroy (this.gameObject);
 

@@ -46,7 +46,7 @@ public class TestBoom2 : MonoBehaviour {
 		// the animation can play.
 		if (other.gameObject.tag == "tower") {
 			StartCoroutine (SetAnimExplosive1 ());			
-			StartCoroutine (VisiableRocket ());
+			StartCoroutine (DestroyRocket ());
 			audio_rocket.Play ();
 		}
 
@@ -55,7 +55,7 @@ public class TestBoom2 : MonoBehaviour {
 		yield return new WaitForSeconds(1.2f);
 		gameObject.transform.position = Vector3.MoveTowards (gameObject.transform.position, target, Speed * Time.deltaTime);
 	}
-	IEnumerator VisiableRocket(){
+	IEnumerator DestroyRocket(){
 		yield return new WaitForSeconds (1.2f);
 		Destroy (gameObject);
 	}

@@ -64,7 +64,7 @@ public class TestBoom3 : MonoBehaviour
            // The explosion animation starts 0.1 s after contact and the object is destroyed 1.2 s
            // after, giving it that long to play.
            StartCoroutine(SetAnimExplosive1());
-           StartCoroutine(VisiableRocket());
+           StartCoroutine(DestroyRocket());
            audio_rocket.Play();
        }
     }
@@ -74,7 +74,7 @@ public class TestBoom3 : MonoBehaviour
         gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, target, Speed*Time.deltaTime);
     }
 
-    IEnumerator VisiableRocket()
+    IEnumerator DestroyRocket()
     {
         yield return new WaitForSeconds(1.2f);
         Destroy(gameObject);

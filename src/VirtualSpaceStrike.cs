@@ -37,7 +37,7 @@ public class VirtualSpaceStrike : MonoBehaviour {
 			// Both delays are one second of scaled time. The target is destroyed and the land
 			// effect is hidden in the same frame, after the laser animation has played.
 			StartCoroutine(DeleteSpaceStrike(other.gameObject));
-			StartCoroutine(VisiableVirtualLandSpaceStrike2());
+			StartCoroutine(HideVirtualLandSpaceStrike2());
 
 		}
 	}
@@ -48,7 +48,7 @@ public class VirtualSpaceStrike : MonoBehaviour {
 		Destroy(other.gameObject);
 	}
 
-	IEnumerator VisiableVirtualLandSpaceStrike2()
+	IEnumerator HideVirtualLandSpaceStrike2()
 	{
 		yield return new WaitForSeconds(1.0f);
 		VirtualLandSpaceStrike2.SetActive(false);
