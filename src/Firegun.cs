@@ -517,7 +517,7 @@ public class Firegun : MonoBehaviour {
             {
                 AnimFireNormal();
                 // After 0.2 seconds all four flash objects are turned off.
-                StartCoroutine(Disiable5());
+                StartCoroutine(DisiableFireDelayed());
             }
         }
     }
@@ -663,7 +663,7 @@ public class Firegun : MonoBehaviour {
     /// After half a second this turns off the three flashes other than left-top and leaves left-top
     /// unchanged.
     /// </summary>
-    IEnumerator Disiable1()
+    IEnumerator DisiableFireExceptLeftTop()
     {
         yield return new WaitForSeconds(0.5f);
         FireLeftDown.SetActive(false);
@@ -681,7 +681,7 @@ public class Firegun : MonoBehaviour {
     /// <summary>
     /// After half a second this turns off the three flashes other than left-down.
     /// </summary>
-    IEnumerator Disiable2()
+    IEnumerator DisiableFireExceptLeftDown()
     {
         yield return new WaitForSeconds(0.5f);
         FireLeftTop.SetActive(false);
@@ -699,7 +699,7 @@ public class Firegun : MonoBehaviour {
     /// <summary>
     /// After half a second this turns off the three flashes other than right-top.
     /// </summary>
-    IEnumerator Disiable3()
+    IEnumerator DisiableFireExceptRightTop()
     {
         yield return new WaitForSeconds(0.5f);
         FireLeftTop.SetActive(false);
@@ -717,7 +717,7 @@ public class Firegun : MonoBehaviour {
     /// <summary>
     /// After half a second this turns off the three flashes other than right-down.
     /// </summary>
-    IEnumerator Disiable4()
+    IEnumerator DisiableFireExceptRightDown()
     {
         yield return new WaitForSeconds(0.5f);
         FireLeftTop.SetActive(false);
@@ -817,7 +817,7 @@ public class Firegun : MonoBehaviour {
     {
     }
 
-    IEnumerator Disiable5()
+    IEnumerator DisiableFireDelayed()
     {
         yield return new WaitForSeconds(0.2f);
         FireLeftDown.SetActive(false);
@@ -1035,7 +1035,7 @@ public class Firegun : MonoBehaviour {
         if (listEnemyFiregun.Count <= 0)
         {
             AnimFireNormal();
-            StartCoroutine(Disiable5());
+            StartCoroutine(DisiableFireDelayed());
         }
     }
 }
