@@ -59,7 +59,7 @@ public class TeslaGun : MonoBehaviour {
 			StartCoroutine (DisiableLighting2 ());
 		} 
 	}
-	void FireMoto1(GameObject enemy){
+	void FireMoto(GameObject enemy){
 		if (enemy.gameObject.tag == "moto") {
 			MotoParent motoparent = enemy.GetComponent<MotoParent> ();
 			dir1 = this.transform.position - enemy.transform.position;
@@ -75,7 +75,7 @@ public class TeslaGun : MonoBehaviour {
 
 		}
 	}
-	void FireJeep1(GameObject enemy){
+	void FireJeep(GameObject enemy){
 		if (enemy.gameObject.tag == "EnemyJeep") {
 			JeepMoveWayPoint Jeepparent = enemy.GetComponent<JeepMoveWayPoint> ();
 			dir1 = this.transform.position - enemy.transform.position;
@@ -138,9 +138,9 @@ public class TeslaGun : MonoBehaviour {
 
 					// Each handler checks its own tag, so at most one of them acts on a given
 					// enemy.
-					FireMoto1 (enemy);
+					FireMoto (enemy);
 
-					FireJeep1 (enemy);
+					FireJeep (enemy);
 
 					FireTankm (enemy);
 
@@ -235,13 +235,13 @@ public class TeslaGun : MonoBehaviour {
 		AddList ("tankm", other, _listEnemy);
 		AddList ("cyberman", other, _listEnemy);
 	}
-	void AddList(string s, Collider2D other,List<GameObject> list){ 
-		if (other.gameObject.tag == s) {
+	void AddList(string enemyTag, Collider2D other,List<GameObject> list){ 
+		if (other.gameObject.tag == enemyTag) {
 			list.Add (other.gameObject);
 		}
 	}
-	void RemoveList(string s,Collider2D others,List<GameObject> list){
-		if (others.gameObject.tag == s) {
+	void RemoveList(string enemyTag,Collider2D others,List<GameObject> list){
+		if (others.gameObject.tag == enemyTag) {
 			list.Remove (others.gameObject);
 		}
 	}
