@@ -120,10 +120,10 @@ public class LaserGun : MonoBehaviour {
                     }
                     if (enemy.gameObject.tag == "cyberman") {
                         CalDistance(righttop, rightdown, lefttop, leftdown, enemy);
-                        JeepMoveWayPoint _tankm = enemy.GetComponent<JeepMoveWayPoint>();
-                        if (_tankm.CurrentHealth() > 0) {
-                            _tankm.HealbarParent.SetActive(true);
-                            _tankm.DecreaseHealth(damageCyberman);
+                        JeepMoveWayPoint _cyberman = enemy.GetComponent<JeepMoveWayPoint>();
+                        if (_cyberman.CurrentHealth() > 0) {
+                            _cyberman.HealbarParent.SetActive(true);
+                            _cyberman.DecreaseHealth(damageCyberman);
                             _listEnemy.Remove(enemy.gameObject);
                         }
                     }
@@ -316,8 +316,8 @@ public class LaserGun : MonoBehaviour {
             }
         }
         if (other.gameObject.tag == "cyberman") {
-            JeepMoveWayPoint _tankm = other.GetComponent<JeepMoveWayPoint>();
-            if (_tankm.CurrentHealth() <= 0) {
+            JeepMoveWayPoint _cyberman = other.GetComponent<JeepMoveWayPoint>();
+            if (_cyberman.CurrentHealth() <= 0) {
                 _listEnemy.Remove(other.gameObject);
             }
         }
