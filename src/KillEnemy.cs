@@ -49,8 +49,8 @@ public class KillEnemy : MonoBehaviour
                     soldier.HealthBarParent.SetActive(true);
                     // The angle is in degrees from -180 to 180, measured counterclockwise from the
                     // right. For example, a target straight up gives 90.
-                    var postion = go.transform.position - gameObject.transform.position;
-                    float angle = Mathf.Atan2(postion.y, postion.x) * Mathf.Rad2Deg;
+                    var offset = go.transform.position - gameObject.transform.position;
+                    float angle = Mathf.Atan2(offset.y, offset.x) * Mathf.Rad2Deg;
                     SetAnim(angle);
                     if (soldier.CurrentHealth() > 0)
                     {
@@ -73,9 +73,9 @@ public class KillEnemy : MonoBehaviour
                     JeepMoveWayPoint jeep = go.GetComponent<JeepMoveWayPoint>();
                     print(jeep.CurrentHealth());
                     jeep.HealbarParent.SetActive(true);
-                    var position = jeep.transform.position - gameObject.transform.position;
-                    float angle2 = Mathf.Atan2(position.y, position.x) * Mathf.Rad2Deg;
-                    SetAnim(angle2);
+                    var offset = jeep.transform.position - gameObject.transform.position;
+                    float angle = Mathf.Atan2(offset.y, offset.x) * Mathf.Rad2Deg;
+                    SetAnim(angle);
                     if (jeep.CurrentHealth()>0)
                     {
                         // Jeeps lose a fixed 0.1 per frame instead of damage.
@@ -102,10 +102,10 @@ public class KillEnemy : MonoBehaviour
         }
         else
         {
-            AnimFirts();
+            AnimIdle();
         }
     }
-    private void AnimFirts()
+    private void AnimIdle()
     {
         anim.SetBool("rightup", false);
         anim.SetBool("rightdown", false);
