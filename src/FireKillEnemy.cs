@@ -74,7 +74,7 @@ public class FireKillEnemy : MonoBehaviour {
 						                  
 						enemyMove.DeleteEnemy();
 					
-						SetFire ();         
+						HideFires ();         
 					}
 				}
 				
@@ -192,7 +192,7 @@ public class FireKillEnemy : MonoBehaviour {
 		
 		else{
 			
-			SetFire();
+			HideFires();
 		}
 	}
 	
@@ -200,7 +200,7 @@ public class FireKillEnemy : MonoBehaviour {
 	/// <summary>
 	/// Clears every direction bool and sets idle; called when an enemy leaves the range.
 	/// </summary>
-	void AnimFirts(){
+	void AnimIdle(){
 		
 				
 		anim.SetBool ("rightup",false);
@@ -246,7 +246,7 @@ public class FireKillEnemy : MonoBehaviour {
 	/// Hides all four fire effects; used on a kill, on an exit, and for angles that fall in no
 	/// range.
 	/// </summary>
-	void SetFire(){
+	void HideFires(){
 		
 		Fire1.SetActive(false);
 		Fire2.SetActive(false);
@@ -276,9 +276,9 @@ public class FireKillEnemy : MonoBehaviour {
 			
 			listEnemy.Remove (other.gameObject);
 	
-			AnimFirts ();
+			AnimIdle ();
 			
-			SetFire ();
+			HideFires ();
 		}
 	
 	}
