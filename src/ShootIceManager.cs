@@ -37,11 +37,11 @@ public class ShootIceManager : MonoBehaviour
         {
             // Every branch that changes the list breaks straight away, since changing a List
             // during foreach throws on the next step.
-            foreach(GameObject a in listEnemyShootIce)
+            foreach(GameObject enemy in listEnemyShootIce)
         {
-            if(a != null)
+            if(enemy != null)
             {
-                if(a.gameObject.tag == "soldier")
+                if(enemy.gameObject.tag == "soldier")
             {
                 Ice.SetActive(true);
                  if(!audio_shootice.isPlaying)
@@ -54,7 +54,7 @@ public class ShootIceManager : MonoBehaviour
 
                  // Foot soldiers take no damage here; the tower only animates while their health
                  // is above zero.
-                 MoveEnemy controll = a.GetComponent<MoveEnemy>();
+                 MoveEnemy controll = enemy.GetComponent<MoveEnemy>();
                 if(controll.CurrentHealth() >0)
                 {
                     AnimShootIceFire();
@@ -71,7 +71,7 @@ public class ShootIceManager : MonoBehaviour
 
             }
 
-            if(a.gameObject.tag == "soldiermap2")
+            if(enemy.gameObject.tag == "soldiermap2")
             {
                  Ice.SetActive(true);
                  if(!audio_shootice.isPlaying)
@@ -79,7 +79,7 @@ public class ShootIceManager : MonoBehaviour
                    
                                audio_shootice.PlayScheduled(2);
                }
-                 SoldierParentMap2 controll = a.GetComponent<SoldierParentMap2>();
+                 SoldierParentMap2 controll = enemy.GetComponent<SoldierParentMap2>();
                 if(controll.CurrentHealth() >0)
                 {
                     AnimShootIceFire();
@@ -95,7 +95,7 @@ public class ShootIceManager : MonoBehaviour
                 }
             }
 
-             if(a.gameObject.tag == "EnemyJeep")
+             if(enemy.gameObject.tag == "EnemyJeep")
             {
 
                 Ice.SetActive(true);
@@ -104,7 +104,7 @@ public class ShootIceManager : MonoBehaviour
                    
                                audio_shootice.PlayScheduled(2);
                }
-              JeepMoveWayPoint controll = a.GetComponent<JeepMoveWayPoint>();
+              JeepMoveWayPoint controll = enemy.GetComponent<JeepMoveWayPoint>();
               controll.HealbarParent.SetActive(true);
                 if(controll.CurrentHealth() >0)
                 {
@@ -124,7 +124,7 @@ public class ShootIceManager : MonoBehaviour
 
             }
 
-            if(a.gameObject.tag == "tankm")
+            if(enemy.gameObject.tag == "tankm")
             {
                  Ice.SetActive(true);
                 if(!audio_shootice.isPlaying)
@@ -132,7 +132,7 @@ public class ShootIceManager : MonoBehaviour
                    
                                audio_shootice.PlayScheduled(2);
                }
-              JeepMoveWayPoint controll = a.GetComponent<JeepMoveWayPoint>();
+              JeepMoveWayPoint controll = enemy.GetComponent<JeepMoveWayPoint>();
               controll.HealbarParent.SetActive(true);
                 if(controll.CurrentHealth() >0)
                 {
@@ -150,14 +150,14 @@ public class ShootIceManager : MonoBehaviour
                 }
             }
 
-            if(a.gameObject.tag == "cyberman")
+            if(enemy.gameObject.tag == "cyberman")
             {
                 Ice.SetActive(true);
                 if(!audio_shootice.isPlaying)
                {
                                audio_shootice.PlayScheduled(2);
                }
-              JeepMoveWayPoint controll = a.GetComponent<JeepMoveWayPoint>();
+              JeepMoveWayPoint controll = enemy.GetComponent<JeepMoveWayPoint>();
               controll.HealbarParent.SetActive(true);
                 if(controll.CurrentHealth() >0)
                 {
@@ -175,7 +175,7 @@ public class ShootIceManager : MonoBehaviour
                 }
             }
 
-            if(a.gameObject.tag == "soldier2")
+            if(enemy.gameObject.tag == "soldier2")
             {
                  Ice.SetActive(true);
                  if(!audio_shootice.isPlaying)
@@ -183,7 +183,7 @@ public class ShootIceManager : MonoBehaviour
                    
                                audio_shootice.PlayScheduled(2);
                }
-                 Soldier2Parent controll = a.GetComponent<Soldier2Parent>();
+                 Soldier2Parent controll = enemy.GetComponent<Soldier2Parent>();
                 if(controll.CurrentHealth() >0)
                 {
                     AnimShootIceFire();
@@ -199,7 +199,7 @@ public class ShootIceManager : MonoBehaviour
                 }
             }
 
-             if(a.gameObject.tag == "moto")
+             if(enemy.gameObject.tag == "moto")
             {
                 Ice.SetActive(true);
                  if(!audio_shootice.isPlaying)
@@ -207,7 +207,7 @@ public class ShootIceManager : MonoBehaviour
                    
                                audio_shootice.PlayScheduled(2);
                }
-                MotoParent controll = a.GetComponent<MotoParent>();
+                MotoParent controll = enemy.GetComponent<MotoParent>();
                 controll.HealthBarParent.SetActive(true);
                 if(controll.CurrentHealth() >0)
                 {
@@ -227,7 +227,7 @@ public class ShootIceManager : MonoBehaviour
             }
 
 
-             if(a.gameObject.tag == "tank")
+             if(enemy.gameObject.tag == "tank")
             {
                  Ice.SetActive(true);
                 if(!audio_shootice.isPlaying)
@@ -235,7 +235,7 @@ public class ShootIceManager : MonoBehaviour
                    
                                audio_shootice.PlayScheduled(2);
                }
-              TankControll controll = a.GetComponent<TankControll>();
+              TankControll controll = enemy.GetComponent<TankControll>();
                 if(controll.CurrentHealth() >0)
                 {
                     AnimShootIceFire();
@@ -248,13 +248,13 @@ public class ShootIceManager : MonoBehaviour
                 // list at once.
                 if(controll.CurrentHealth() <= 0)
                 {
-                    listEnemyShootIce.Remove(a);
+                    listEnemyShootIce.Remove(enemy);
                     break;
                 }
 
             }
 
-            if(a.gameObject.tag == "doctor")
+            if(enemy.gameObject.tag == "doctor")
             {
                 Ice.SetActive(true);
                  if(!audio_shootice.isPlaying)
@@ -262,7 +262,7 @@ public class ShootIceManager : MonoBehaviour
                    
                                audio_shootice.PlayScheduled(2);
                }
-                DoctorEnemy controll = a.GetComponent<DoctorEnemy>();
+                DoctorEnemy controll = enemy.GetComponent<DoctorEnemy>();
                 if(controll.CurrentHealth() >0)
                 {
                     AnimShootIceFire();
@@ -273,7 +273,7 @@ public class ShootIceManager : MonoBehaviour
 
                 if(controll.CurrentHealth() <= 0)
                 {
-                    listEnemyShootIce.Remove(a);
+                    listEnemyShootIce.Remove(enemy);
                     break;
                 }
             }
