@@ -422,7 +422,7 @@ public class ManagerActiveSlot : MonoBehaviour
     /// Deactivates all six ring menus at once, with no tween. It is used when an upgrade menu
     /// opens, so a ring menu and an upgrade menu are never both showing.
     /// </summary>
-    void ActiveManu_Panel()
+    void HideMainPanels()
     {
         menu_mainpanel1.SetActive(false);
         menu_mainpanel2.SetActive(false);
@@ -832,8 +832,8 @@ public class ManagerActiveSlot : MonoBehaviour
         // to 1.4.
         if(hit.collider != null && hit.transform.tag == "virtual1")
         {
-            Visiable_MenuUprade();
-            ActiveManu_Panel();
+            HideMenuUpgrades();
+            HideMainPanels();
             menu_upgrade.gameObject.SetActive(true);
             menu_upgrade.gameObject.transform.position = new Vector3(active_slot1.transform.position.x, active_slot1.transform.position.y, -1f);
 
@@ -1195,8 +1195,8 @@ public class ManagerActiveSlot : MonoBehaviour
         if(hit.collider != null && hit.transform.tag == "virtual2")
         {
 
-            Visiable_MenuUprade();
-            ActiveManu_Panel();
+            HideMenuUpgrades();
+            HideMainPanels();
 
             menu_upgrade2.gameObject.SetActive(true);
             menu_upgrade2.gameObject.transform.position = new Vector3(active_slot2.transform.position.x, active_slot2.transform.position.y, -1f);
@@ -1272,7 +1272,7 @@ public class ManagerActiveSlot : MonoBehaviour
     }
    
     /// <summary>
-    /// Slot 3's version of the flow. Its preview uses the SetMinigun3Opaque and SetCircle3Opaque
+    /// Slot 3's version of the flow. Its preview uses the SetMinigun3Preview and SetCircle3Preview
     /// helpers, which apply the shared alpha field.
     /// </summary>
     void ActiveSlot3(Vector2 worldPoint, RaycastHit2D hit)
@@ -1367,8 +1367,8 @@ public class ManagerActiveSlot : MonoBehaviour
                 {
                     // The preview alpha comes from the color field (0.75), so changing that field
                     // changes this slot's preview only.
-                    SetMinigun3Opaque();
-                    SetCircle3Opaque();
+                    SetMinigun3Preview();
+                    SetCircle3Preview();
 
                     icon_ok3.gameObject.SetActive(true);
                     icon_ok3.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -5f);
@@ -1542,8 +1542,8 @@ public class ManagerActiveSlot : MonoBehaviour
         // Opens slot 3's upgrade menu, scaled up from zero, with its range circle.
         if(hit.collider != null && hit.transform.tag == "virtual3")
         {
-            Visiable_MenuUprade();
-            ActiveManu_Panel();
+            HideMenuUpgrades();
+            HideMainPanels();
 
             menu_upgrade3.gameObject.SetActive(true);
             menu_upgrade3.gameObject.transform.position = new Vector3(active_slot3.transform.position.x, active_slot3.transform.position.y, -1f);
@@ -1889,8 +1889,8 @@ public class ManagerActiveSlot : MonoBehaviour
         // Opens slot 4's upgrade menu.
         if(hit.collider != null && hit.transform.tag == "virtual4")
         {
-            Visiable_MenuUprade();
-            ActiveManu_Panel();
+            HideMenuUpgrades();
+            HideMainPanels();
 
             menu_upgrade4.gameObject.SetActive(true);
             menu_upgrade4.gameObject.transform.position = new Vector3(active_slot4.transform.position.x, active_slot4.transform.position.y, -1f);
@@ -2240,8 +2240,8 @@ public class ManagerActiveSlot : MonoBehaviour
         // Opens slot 5's upgrade menu.
         if(hit.collider != null && hit.transform.tag == "virtual5")
         {
-            Visiable_MenuUprade();
-            ActiveManu_Panel();
+            HideMenuUpgrades();
+            HideMainPanels();
 
             menu_upgrade5.gameObject.SetActive(true);
             menu_upgrade5.gameObject.transform.position = new Vector3(active_slot5.transform.position.x, active_slot5.transform.position.y, -1f);
@@ -2583,8 +2583,8 @@ public class ManagerActiveSlot : MonoBehaviour
         // Opens slot 6's upgrade menu.
         if(hit.collider != null && hit.transform.tag == "virtual6")
         {
-            Visiable_MenuUprade();
-            ActiveManu_Panel();
+            HideMenuUpgrades();
+            HideMainPanels();
 
             menu_upgrade6.gameObject.SetActive(true);
             menu_upgrade6.gameObject.transform.position = new Vector3(active_slot6.transform.position.x, active_slot6.transform.position.y, -1f);
@@ -2676,7 +2676,7 @@ public class ManagerActiveSlot : MonoBehaviour
     /// Deactivates all six upgrade menus immediately, with no tween, so that only the one about to
     /// open is visible.
     /// </summary>
-    void Visiable_MenuUprade()
+    void HideMenuUpgrades()
     {
         menu_upgrade.SetActive(false);
         menu_upgrade2.SetActive(false);
@@ -2686,13 +2686,13 @@ public class ManagerActiveSlot : MonoBehaviour
         menu_upgrade6.SetActive(false);
     }
 
-    void SetMinigun3Opaque()
+    void SetMinigun3Preview()
     {
         minigun3.SetActive(true);
         minigun3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
     }
 
-    void SetCircle3Opaque()
+    void SetCircle3Preview()
     {
         circle3.SetActive(true);
         circle3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
