@@ -131,8 +131,8 @@ public class ManagerActiveSlot : MonoBehaviour
     /// </summary>
     float delay;
     /// <summary>
-    /// Alpha used for the translucent preview sprite. It is 0.75, the same value that is hard-coded
-    /// in the other preview branches.
+    /// Alpha used for the translucent preview sprites of turrets and range circles on every slot.
+    /// It is set to 0.75 in InitializationValues.
     /// </summary>
     float color;
 
@@ -625,9 +625,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click1 == 1 )
                 {
                     minigun1.SetActive(true);
-                    minigun1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    minigun1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle1.SetActive(true);
-                    circle1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle1.transform.DOScale(new Vector3(1.4f, 0.7f, 0f), delay);
                     icon_ok.gameObject.SetActive(true);
                     icon_ok.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -5f);
@@ -711,9 +711,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click2 == 1 )
                 {
                     firegun1.SetActive(true);
-                    firegun1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    firegun1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle1.SetActive(true);
-                    circle1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle1.transform.DOScale(new Vector3(1.4f, 0.7f, 0f), delay);
                     icon_ok.gameObject.SetActive(true);
                     icon_ok.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -778,9 +778,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click3 == 1 )
                 {
                     shootice1.SetActive(true);
-                    shootice1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    shootice1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle1.SetActive(true);
-                    circle1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle1.transform.DOScale((new Vector3(1.4f,0.7f,0f)), delay);
                     icon_ok.gameObject.SetActive(true);
                     icon_ok.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -1014,9 +1014,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click1 == 1 )
                 {
                     minigun2.SetActive(true);
-                    minigun2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    minigun2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle2.SetActive(true);
-                    circle2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle2.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok2.gameObject.SetActive(true);
                     icon_ok2.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -5f);
@@ -1080,9 +1080,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click2 == 1 )
                 {
                     firegun2.SetActive(true);
-                    firegun2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    firegun2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle2.SetActive(true);
-                    circle2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle2.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok2.gameObject.SetActive(true);
                     icon_ok2.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -1145,7 +1145,7 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click3 == 1 )
                 {
                     shootice2.SetActive(true);
-                    shootice2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    shootice2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle2.SetActive(true);
                     circle2.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok2.gameObject.SetActive(true);
@@ -1365,8 +1365,7 @@ public class ManagerActiveSlot : MonoBehaviour
             {
                 if( click1 == 1 )
                 {
-                    // The preview alpha comes from the color field (0.75), so changing that field
-                    // changes this slot's preview only.
+                    // The preview alpha comes from the color field (0.75), as on every slot.
                     SetMinigun3Preview();
                     SetCircle3Preview();
 
@@ -1430,9 +1429,9 @@ public class ManagerActiveSlot : MonoBehaviour
                  if( click2 == 1 )
                 {
                     firegun3.SetActive(true);
-                    firegun3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    firegun3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle3.SetActive(true);
-                    circle3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle3.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok3.gameObject.SetActive(true);
                     icon_ok3.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -1492,9 +1491,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click3 == 1 )
                 {
                     shootice3.SetActive(true);
-                    shootice3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    shootice3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle3.SetActive(true);
-                    circle3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle3.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok3.gameObject.SetActive(true);
                     icon_ok3.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -1712,9 +1711,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click1 == 1 )
                 {
                     minigun4.SetActive(true);
-                    minigun4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    minigun4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle4.SetActive(true);
-                    circle4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle4.transform.DOScale((new Vector3(1.4f,0.7f,0f)), delay);
                     icon_ok4.gameObject.SetActive(true);
                     icon_ok4.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -5f);
@@ -1777,9 +1776,9 @@ public class ManagerActiveSlot : MonoBehaviour
                  if( click2 == 1 )
                 {
                     firegun4.SetActive(true);
-                    firegun4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    firegun4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle4.SetActive(true);
-                    circle4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle4.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok4.gameObject.SetActive(true);
                     icon_ok4.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -1839,9 +1838,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click3 == 1 )
                 {
                     shootice4.SetActive(true);
-                    shootice4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    shootice4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle4.SetActive(true);
-                    circle4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle4.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok4.gameObject.SetActive(true);
                     icon_ok4.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -2058,9 +2057,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click1 == 1 )
                 {
                     minigun5.SetActive(true);
-                    minigun5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    minigun5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle5.SetActive(true);
-                    circle5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle5.transform.DOScale((new Vector3(1.4f,0.7f,0f)), delay);
                     icon_ok5.gameObject.SetActive(true);
                     icon_ok5.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -5f);
@@ -2120,9 +2119,9 @@ public class ManagerActiveSlot : MonoBehaviour
                  if( click2 == 1 )
                 {
                     firegun5.SetActive(true);
-                    firegun5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    firegun5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle5.SetActive(true);
-                    circle5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle5.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok5.gameObject.SetActive(true);
                     icon_ok5.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -2189,9 +2188,9 @@ public class ManagerActiveSlot : MonoBehaviour
                  if( click3 == 1 )
                 {
                     shootice5.SetActive(true);
-                    shootice5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    shootice5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle5.SetActive(true);
-                    circle5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle5.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok5.gameObject.SetActive(true);
                     icon_ok5.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -2408,9 +2407,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click1 == 1 )
                 {
                     minigun6.SetActive(true);
-                    minigun6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    minigun6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle6.SetActive(true);
-                    circle6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle6.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok6.gameObject.SetActive(true);
                     icon_ok6.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -5f);
@@ -2470,9 +2469,9 @@ public class ManagerActiveSlot : MonoBehaviour
                  if( click2 == 1 )
                 {
                     firegun6.SetActive(true);
-                    firegun6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    firegun6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle6.SetActive(true);
-                    circle6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle6.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok6.gameObject.SetActive(true);
                     icon_ok6.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -2532,9 +2531,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click3 == 1 )
                 {
                     shootice6.SetActive(true);
-                    shootice6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    shootice6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle6.SetActive(true);
-                    circle6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle6.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok6.gameObject.SetActive(true);
                     icon_ok6.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
