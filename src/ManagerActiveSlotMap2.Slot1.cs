@@ -168,7 +168,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
                 Testlagun8, Testlagun9, Testlagun10);
 
             SetCircle();
-            Visiable_MenuUprade();
+            HideMenuUpgrades();
             SetDisiableMenuPanel();
             SetMenuMainPanels(0, 0, 0, delay, 1.4f, 1.4f, 0, active_slot1.transform.position.x,
                 active_slot1.transform.position.y, -4, menu_upgrade);

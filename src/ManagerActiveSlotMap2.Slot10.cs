@@ -211,7 +211,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
                       menu_lasergun8, menu_lasergun9, menu_lasergun10, lasergun1, 
                       lasergun2, lasergun3, lasergun4, lasergun5, lasergun6, lasergun7, lasergun8, lasergun9, lasergun10);
             //Check LaserGun.
-            Visiable_MenuUprade();
+            HideMenuUpgrades();
             // Hides the main panels and range circle before showing the upgrade menu, so both
             // menus are never open at once.
             SetDisiableMenuPanel();
@@ -296,7 +296,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
     void SetCircle() {
         circle2.transform.DOScale(new Vector3(0.0f, 0.0f, 0.0f), delay);
     }
-    void Visiable_MenuUprade()
+    void HideMenuUpgrades()
     {
         for (int i = 0; i < listMenuUpgrade.Count; i++)
         {

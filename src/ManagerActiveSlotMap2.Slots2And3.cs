@@ -66,7 +66,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
 			click7 = CheckAllClickWhenClickVirtual (click7, 1, 0, menu_lasergun1, menu_lasergun2, menu_lasergun3, menu_lasergun4, menu_lasergun5, menu_lasergun6, menu_lasergun7, menu_lasergun8, menu_lasergun9, menu_lasergun10, 
 				lasergun1, lasergun2, lasergun3, lasergun4, lasergun5, lasergun6, lasergun7, lasergun8, lasergun9, lasergun10);
 
-			Visiable_MenuUprade ();
+			HideMenuUpgrades ();
 
 			SetDisiableMenuPanel (); 
 
@@ -192,7 +192,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
 			click7 = CheckAllClickWhenClickVirtual (click7, 1, 0, menu_lasergun1, menu_lasergun2, menu_lasergun3, menu_lasergun4, menu_lasergun5, menu_lasergun6, menu_lasergun7, menu_lasergun8, menu_lasergun9, menu_lasergun10, 
 				lasergun1, lasergun2, lasergun3, lasergun4, lasergun5, lasergun6, lasergun7, lasergun8, lasergun9, lasergun10);
 
-			Visiable_MenuUprade ();
+			HideMenuUpgrades ();
 
 			SetDisiableMenuPanel (); 
 

@@ -140,7 +140,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
 				lasergun1, lasergun2, lasergun3, lasergun4, lasergun5, lasergun6, lasergun7,
 				lasergun8, lasergun9, lasergun10);
 
-            Visiable_MenuUprade();
+            HideMenuUpgrades();
             // The main panel is closed before the upgrade menu opens, so the two menus are never
             // open together.
             SetDisiableMenuPanel();
@@ -345,7 +345,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
 				lasergun1, lasergun2, lasergun3, lasergun4, lasergun5, lasergun6, lasergun7,
 				lasergun8, lasergun9, lasergun10);
 
-            Visiable_MenuUprade();
+            HideMenuUpgrades();
             SetDisiableMenuPanel();
             SetCircle();
             SetMenuMainPanels(0f, 0f, 0f, delay, 1.4f, 1.4f, 0f, active_slot5.transform.position.x,

@@ -79,7 +79,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
             click7 = CheckAllClickWhenClickVirtual(click7, 1, 0, menu_lasergun1, menu_lasergun2, menu_lasergun3, menu_lasergun4, menu_lasergun5, menu_lasergun6, menu_lasergun7, menu_lasergun8, menu_lasergun9, menu_lasergun10, lasergun1, lasergun2, lasergun3, lasergun4, lasergun5, lasergun6, lasergun7, lasergun8, lasergun9, lasergun10);
             // These run before the upgrade menu is positioned, so other open panels and circles
             // are cleared first.
-            Visiable_MenuUprade();
+            HideMenuUpgrades();
             SetDisiableMenuPanel();
             SetCircle();
             // The upgrade menu opens at the spot's position, not the hit point, at scale 1.4 (the
@@ -193,7 +193,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
             click3 = CheckAllClickWhenClickVirtual(click3, 1, 0, menu_icegun1, menu_icegun2, menu_icegun3, menu_icegun4, menu_icegun5, menu_icegun6, menu_icegun7, menu_icegun8, menu_icegun9, menu_icegun10, shootice1, shootice2, shootice3, shootice4, shootice5, shootice6, shootice7, shootice8, shootice9, shootice10);
             click6 = CheckAllClickWhenClickVirtual(click6, 1, 0, menu_rocketgun1, menu_rocketgun2, menu_rocketgun3, menu_rocketgun4, menu_rocketgun5, menu_rocketgun6, menu_rocketgun7, menu_rocketgun8, menu_rocketgun9, menu_rocketgun10, rocketgun1, rocketgun2, rocketgun3, rocketgun4, rocketgun5, rocketgun6, rocketgun7, rocketgun8, rocketgun9, rocketgun10);
             click7 = CheckAllClickWhenClickVirtual(click7, 1, 0, menu_lasergun1, menu_lasergun2, menu_lasergun3, menu_lasergun4, menu_lasergun5, menu_lasergun6, menu_lasergun7, menu_lasergun8, menu_lasergun9, menu_lasergun10, lasergun1, lasergun2, lasergun3, lasergun4, lasergun5, lasergun6, lasergun7, lasergun8, lasergun9, lasergun10);
-            Visiable_MenuUprade();
+            HideMenuUpgrades();
             SetDisiableMenuPanel();
             SetCircle();
             // Upgrade menu for spot 7 opens at scale 1.4 at the spot's position.

@@ -113,7 +113,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
 				lasergun9, lasergun10);
 
 			// The other menus are hidden before this slot's upgrade menu is opened.
-			Visiable_MenuUprade ();
+			HideMenuUpgrades ();
 			SetDisiableMenuPanel ();
 			SetCircle ();
 
@@ -288,7 +288,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
 				lasergun5, lasergun6, lasergun7, lasergun8, 
 				lasergun9, lasergun10);
 
-			Visiable_MenuUprade ();
+			HideMenuUpgrades ();
 			SetDisiableMenuPanel ();
 			SetCircle ();
 
