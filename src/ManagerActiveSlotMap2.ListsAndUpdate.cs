@@ -513,7 +513,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
 		isActiveFireGun = isFiregun;
 		isActiveShootIce = isIcegun;
 		isActiveRocketGun = isRocketgun;
-		isActiveLaerGun = isLasergun;
+		isActiveLaserGun = isLasergun;
 		isActiveTestlagun = isTestlagun;
 	}
 	void DisiableIconOk(){
@@ -696,7 +696,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
 			worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			hit = Physics2D.Raycast(worldPoint, Vector2.zero);
 			// Every slot handler runs on each tap, each checking the hit against its own slot.
-			ActiveSlot1V1 (worldPoint, hit);
+			ActiveSlot1 (worldPoint, hit);
 			ActiveSlot2 (worldPoint, hit);
 			ActiveSlot3 (worldPoint, hit);
 			ActiveSlot4 (worldPoint, hit);

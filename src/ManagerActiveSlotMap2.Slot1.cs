@@ -3,7 +3,7 @@ using DG.Tweening;
 using UnityEngine.UI;
 public partial class ManagerActiveSlotMap2 : MonoBehaviour
 {
-    void ActiveSlot1V1(Vector3 worldPoint, RaycastHit2D hit)
+    void ActiveSlot1(Vector3 worldPoint, RaycastHit2D hit)
     {
         // Tapping slot 1 opens its main build menu at the slot position with z -4, then closes the
         // upgrade menu, the range circle and the hints.
@@ -216,7 +216,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
         ClickSells(hit, "menu_sell", minigun1, minigun1lv2, minigun1lv3, firegun1, firegun1lv2, firegun1lv3, shootice1,
             icegun1lv2, icegun1lv3, rocketgun1, rocketgun1lv2, rocketgun1lv3, lasergun1, lasergun1lv2,
             lasergun1lv3, Testlagun1, testlagun1lv2, testlagun1lv3, active_slot1, menu_upgrade, Virtual1, circle2, gold, txtGold,
-            85, 105, 75, 65, 135, 95, isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaerGun, isActiveTestlagun);
+            85, 105, 75, 65, 135, 95, isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaserGun, isActiveTestlagun);
 
         // The upgrade button needs two taps. The first shows the confirm icon on the button and
         // the second spends gold. Counts above 2 do nothing here, so the counter has to be reset

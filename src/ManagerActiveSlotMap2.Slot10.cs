@@ -273,7 +273,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
                      rocketgun10lv2,rocketgun10lv3, lasergun10, lasergun10lv2, lasergun10lv3, 
                      Testlagun10, testlagun10lv2, testlagun10lv3, active_slot10,
                      menu_upgrade10, Virtual10, circle2, gold, txtGold, 85, 105, 75, 65, 135,
-                     95, isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaerGun,
+                     95, isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaserGun,
                      isActiveTestlagun);
     }
     /// <summary>

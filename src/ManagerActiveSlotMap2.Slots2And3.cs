@@ -138,7 +138,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
 			lasergun2, lasergun2lv2, lasergun2lv3,
 			Testlagun2, testlagun2lv2, testlagun2lv3, 
 			active_slot2, menu_upgrade2,  Virtual2, circle2,
-			gold, txtGold, 85, 105, 75, 65, 135, 95, isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaerGun, isActiveTestlagun);
+			gold, txtGold, 85, 105, 75, 65, 135, 95, isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaserGun, isActiveTestlagun);
 	}
 
 	/// <summary>
@@ -250,7 +250,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
 			lasergun3, lasergun3lv2, lasergun3lv3,
 			Testlagun3, testlagun3lv2, testlagun3lv3, 
 			active_slot3, menu_upgrade3,  Virtual3, circle2,
-			gold, txtGold, 85, 105, 75, 65, 135, 95, isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaerGun, isActiveTestlagun);
+			gold, txtGold, 85, 105, 75, 65, 135, 95, isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaserGun, isActiveTestlagun);
 	}
 
 }

@@ -216,7 +216,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
 					Testlagun4, testlagun4lv2, testlagun4lv3,
 					active_slot4, menu_upgrade4, Virtual4, circle2,
 					gold, txtGold, 85, 105, 75, 65, 135, 95,
-					isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaerGun, isActiveTestlagun);
+					isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaserGun, isActiveTestlagun);
     }
 
     /// <summary>
@@ -407,7 +407,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
 					Testlagun5, testlagun5lv2, testlagun5lv3,
 					active_slot5, menu_upgrade5, Virtual5, circle2,
 					gold, txtGold, 85, 105, 75, 65, 135, 95,
-					isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaerGun,isActiveTestlagun);
+					isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaserGun,isActiveTestlagun);
 
     }
 }

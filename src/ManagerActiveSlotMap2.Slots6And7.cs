@@ -126,7 +126,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
         //menu_sell6
         ClickSells(hit, "menu_sell6", minigun6, minigun6lv2, minigun6lv3, firegun6, firegun6lv2, firegun6lv3, shootice6, icegun6lv2, icegun6lv3, rocketgun6, rocketgun6lv2, rocketgun6lv3,
             lasergun6, lasergun6lv2, lasergun6lv3, Testlagun6, testlagun6lv2, testlagun6lv3, active_slot6, menu_upgrade6, Virtual6, circle2, gold, txtGold,
-            85, 105, 75, 65, 135, 95, isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaerGun, isActiveTestlagun);
+            85, 105, 75, 65, 135, 95, isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaserGun, isActiveTestlagun);
     }
     /// <summary>
     /// Handles one tap for build spot 7, in the same order as spot 6, with spot 7's objects and
@@ -234,7 +234,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
         //menu_sell7-------------------------------------------------               
         ClickSells(hit, "menu_sell7", minigun7, minigun7lv2, minigun7lv3, firegun7, firegun7lv2, firegun7lv3, shootice7, icegun7lv2, icegun7lv3, rocketgun7, rocketgun7lv2, rocketgun7lv3,
             lasergun7, lasergun7lv2, lasergun7lv3, Testlagun7, testlagun7lv2, testlagun7lv3, active_slot7, menu_upgrade7, Virtual7, circle2, gold, txtGold,
-            85, 105, 75, 65, 135, 95, isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaerGun, isActiveTestlagun);
+            85, 105, 75, 65, 135, 95, isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaserGun, isActiveTestlagun);
 
     }
 }

@@ -181,7 +181,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
 			lasergun8, lasergun8lv2, lasergun8lv3, Testlagun8, testlagun8lv2, testlagun8lv3, 
 			active_slot8, menu_upgrade8, Virtual8, circle2,
 			gold, txtGold,85,105,75,65,135,95,
-			isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaerGun, isActiveTestlagun);
+			isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaserGun, isActiveTestlagun);
 		
 	}
 
@@ -348,7 +348,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
 			lasergun9, lasergun9lv2, lasergun9lv3, Testlagun9, testlagun9lv2, testlagun9lv3, 
 			active_slot9, menu_upgrade9, Virtual9, circle2,
 			gold, txtGold,85,105,75,65,135,95,
-			isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaerGun, isActiveTestlagun);
+			isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaserGun, isActiveTestlagun);
 
 	}
 

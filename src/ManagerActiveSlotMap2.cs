@@ -489,7 +489,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour {
     private bool isActiveFireGun;
     private bool isActiveShootIce;
     private bool isActiveRocketGun;
-    private bool isActiveLaerGun;
+    private bool isActiveLaserGun;
     private bool isActiveTestlagun;
     /// <summary>
     /// There is no value here; it is assigned elsewhere before use.
