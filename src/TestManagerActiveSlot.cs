@@ -201,17 +201,18 @@ public class TestManagerActiveSlot : MonoBehaviour
         obj.transform.DOScale(new Vector3(xScale,yScale,0),delays);
     }
     /// <summary>
-    /// Returns c3 and recycles obj when c1 equals c2, otherwise returns c1 unchanged; with the
-    /// arguments used here a count of 1 drops back to 0 and its preview is recycled.
+    /// Returns resetValue and recycles obj when click equals matchValue, otherwise returns click
+    /// unchanged; with the arguments used here a count of 1 drops back to 0 and its preview is
+    /// recycled.
     /// </summary>
-    int ResetClick(int c1, int c2 ,int c3 , GameObject obj)
+    int ResetClick(int click, int matchValue ,int resetValue , GameObject obj)
     {
-       if(c1 == c2)
+       if(click == matchValue)
        {
-           c1 = c3;
+           click = resetValue;
            obj.Recycle();
        }
-       return c1;
+       return click;
     }
     /// <summary>
     /// Spawns a tower at pos with its CircleCollider2D off, so the preview stays passive until
