@@ -11,7 +11,7 @@ public class RocketgunCotroller : MonoBehaviour
     /// leaves.
     /// </summary>
     public List<GameObject> listEnemyEocket;
-    Animator anim_minigun;
+    Animator anim_rocketgun;
     public GameObject lefttop;
     public GameObject leftdown;
     public GameObject righttop;
@@ -32,7 +32,7 @@ public class RocketgunCotroller : MonoBehaviour
     }
     void InitializationValues(){
         listEnemyEocket = new List<GameObject>();
-        anim_minigun = gameObject.GetComponent<Animator>();
+        anim_rocketgun = gameObject.GetComponent<Animator>();
         _audio = GetComponent<AudioSource>();
     }
     void Update()
@@ -79,43 +79,43 @@ public class RocketgunCotroller : MonoBehaviour
     }
     void SetAnimLeftTop()
     {
-        anim_minigun.SetBool("mnglefttop", true);
-        anim_minigun.SetBool("mngleftdown", false);
-        anim_minigun.SetBool("mngrighttop", false);
-        anim_minigun.SetBool("mngrightdown", false);
-        anim_minigun.SetBool("mngnormal", false);
+        anim_rocketgun.SetBool("mnglefttop", true);
+        anim_rocketgun.SetBool("mngleftdown", false);
+        anim_rocketgun.SetBool("mngrighttop", false);
+        anim_rocketgun.SetBool("mngrightdown", false);
+        anim_rocketgun.SetBool("mngnormal", false);
     }
     void SetAnimLeftDown()
     {
-        anim_minigun.SetBool("mnglefttop", false);
-        anim_minigun.SetBool("mngleftdown", true);
-        anim_minigun.SetBool("mngrighttop", false);
-        anim_minigun.SetBool("mngrightdown", false);
-        anim_minigun.SetBool("mngnormal", false);
+        anim_rocketgun.SetBool("mnglefttop", false);
+        anim_rocketgun.SetBool("mngleftdown", true);
+        anim_rocketgun.SetBool("mngrighttop", false);
+        anim_rocketgun.SetBool("mngrightdown", false);
+        anim_rocketgun.SetBool("mngnormal", false);
     }
     void SetAnimRightTop()
     {
-        anim_minigun.SetBool("mnglefttop", false);
-        anim_minigun.SetBool("mngleftdown", false);
-        anim_minigun.SetBool("mngrighttop", true);
-        anim_minigun.SetBool("mngrightdown", false);
-        anim_minigun.SetBool("mngnormal", false);
+        anim_rocketgun.SetBool("mnglefttop", false);
+        anim_rocketgun.SetBool("mngleftdown", false);
+        anim_rocketgun.SetBool("mngrighttop", true);
+        anim_rocketgun.SetBool("mngrightdown", false);
+        anim_rocketgun.SetBool("mngnormal", false);
     }
     void SetAnimRightDown()
     {
-        anim_minigun.SetBool("mnglefttop", false);
-        anim_minigun.SetBool("mngleftdown", false);
-        anim_minigun.SetBool("mngrighttop", false);
-        anim_minigun.SetBool("mngrightdown", true);
-        anim_minigun.SetBool("mngnormal", false);
+        anim_rocketgun.SetBool("mnglefttop", false);
+        anim_rocketgun.SetBool("mngleftdown", false);
+        anim_rocketgun.SetBool("mngrighttop", false);
+        anim_rocketgun.SetBool("mngrightdown", true);
+        anim_rocketgun.SetBool("mngnormal", false);
     }
     void SetAnimNormal()
     {
-        anim_minigun.SetBool("mnglefttop", false);
-        anim_minigun.SetBool("mngleftdown", false);
-        anim_minigun.SetBool("mngrighttop", false);
-        anim_minigun.SetBool("mngrightdown", false);
-        anim_minigun.SetBool("mngnormal", true);
+        anim_rocketgun.SetBool("mnglefttop", false);
+        anim_rocketgun.SetBool("mngleftdown", false);
+        anim_rocketgun.SetBool("mngrighttop", false);
+        anim_rocketgun.SetBool("mngrightdown", false);
+        anim_rocketgun.SetBool("mngnormal", true);
     }
     void FireEnemy()
     {
@@ -134,17 +134,17 @@ public class RocketgunCotroller : MonoBehaviour
                     }
                     // Aim is recomputed every frame so the turret follows a moving target.
                     CalDistance(righttop, rightdown, lefttop, leftdown, other);
-                    Helicopter hl = other.GetComponent<Helicopter>();
-                    if (hl.CurrentHealth() > 0)
+                    Helicopter helicopter = other.GetComponent<Helicopter>();
+                    if (helicopter.CurrentHealth() > 0)
                     {
-                        hl.HealbarParent.SetActive(true);
+                        helicopter.HealbarParent.SetActive(true);
                         // Damage is applied once per frame, so the damage per second depends on
                         // frame rate.
-                        hl.DecreaseHealth(damageHelicopter);
+                        helicopter.DecreaseHealth(damageHelicopter);
                     }
                     // Health is read again after the hit so an enemy killed by this shot is
                     // dropped in the same frame.
-                    if (hl.CurrentHealth() <= 0)
+                    if (helicopter.CurrentHealth() <= 0)
                     {
                         listEnemyEocket.Remove(other);
                     }
@@ -156,13 +156,13 @@ public class RocketgunCotroller : MonoBehaviour
                         _audio.Play();
                     }
                     CalDistance(righttop, rightdown, lefttop, leftdown, other);
-                    ShipParent sp = other.GetComponent<ShipParent>();
-                    if (sp.CurrentHealth() > 0)
+                    ShipParent ship = other.GetComponent<ShipParent>();
+                    if (ship.CurrentHealth() > 0)
                     {
-                        sp.HealbarParent.SetActive(true);
-                        sp.DecreaseHealth(damageShip);
+                        ship.HealbarParent.SetActive(true);
+                        ship.DecreaseHealth(damageShip);
                     }
-                    if (sp.CurrentHealth() <= 0)
+                    if (ship.CurrentHealth() <= 0)
                     {
                         listEnemyEocket.Remove(other);
                     }
@@ -175,13 +175,13 @@ public class RocketgunCotroller : MonoBehaviour
                     }
                     CalDistance(righttop, rightdown, lefttop, leftdown, other);
                     // Drones are handled through ShipParent and take the ship damage value.
-                    ShipParent sp = other.GetComponent<ShipParent>();
-                    if (sp.CurrentHealth() > 0)
+                    ShipParent ship = other.GetComponent<ShipParent>();
+                    if (ship.CurrentHealth() > 0)
                     {
-                        sp.HealbarParent.SetActive(true);
-                        sp.DecreaseHealth(damageShip);
+                        ship.HealbarParent.SetActive(true);
+                        ship.DecreaseHealth(damageShip);
                     }
-                    if (sp.CurrentHealth() <= 0)
+                    if (ship.CurrentHealth() <= 0)
                     {
                         listEnemyEocket.Remove(other);
                     }
@@ -194,13 +194,13 @@ public class RocketgunCotroller : MonoBehaviour
                     }
                     CalDistance(righttop, rightdown, lefttop, leftdown, other);
                     // Airships also use ShipParent but take their own damage value.
-                    ShipParent ar = other.GetComponent<ShipParent>();
-                    if (ar.CurrentHealth() > 0)
+                    ShipParent airship = other.GetComponent<ShipParent>();
+                    if (airship.CurrentHealth() > 0)
                     {
-                        ar.HealbarParent.SetActive(true);
-                        ar.DecreaseHealth(damageariship);
+                        airship.HealbarParent.SetActive(true);
+                        airship.DecreaseHealth(damageariship);
                     }
-                    if (ar.CurrentHealth() <= 0)
+                    if (airship.CurrentHealth() <= 0)
                     {
                         listEnemyEocket.Remove(other);
                     }
