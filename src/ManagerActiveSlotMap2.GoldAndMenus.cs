@@ -186,7 +186,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
     /// <summary>
     /// Each tag is checked separately, so the menu closes on a match with any of the seven.
     /// </summary>
-    private void SetAllObjDisiable(RaycastHit2D hits, string tag1, string tag2, string tag3, string tag4, string tag5, string tag6, string tags7, GameObject mu)
+    private void SetAllObjDisiable(RaycastHit2D hits, string tag1, string tag2, string tag3, string tag4, string tag5, string tag6, string tag7, GameObject mu)
     {
         SetObjDisiable(hits, tag1, mu);
         SetObjDisiable(hits, tag2, mu);
@@ -194,7 +194,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
         SetObjDisiable(hits, tag4, mu);
         SetObjDisiable(hits, tag5, mu);
         SetObjDisiable(hits, tag6, mu);
-        SetObjDisiable(hits, tags7, mu);
+        SetObjDisiable(hits, tag7, mu);
     }
 
     /// <summary>

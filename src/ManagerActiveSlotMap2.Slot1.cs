@@ -321,7 +321,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
 
         if (tg.activeInHierarchy)
         {
-            CheckClickUpgrade(tglv2, golds, textGold, valuesTestlas, activeSlot.transform.position.x + 0.0f, activeSlot.transform.position.y + 0.38f, tg, mn_ug,
+            CheckClickUpgrade(tglv2, golds, textGold, valuesTestlas, activeSlot.transform.position.x, activeSlot.transform.position.y + 0.38f, tg, mn_ug,
                 iconUp, mu_price_testla);
         }
         else if (tglv2.activeInHierarchy)
