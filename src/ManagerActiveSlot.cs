@@ -131,8 +131,8 @@ public class ManagerActiveSlot : MonoBehaviour
     /// </summary>
     float delay;
     /// <summary>
-    /// Alpha used for the translucent preview sprite. It is 0.75, the same value that is hard-coded
-    /// in the other preview branches.
+    /// Alpha used for the translucent preview sprites of turrets and range circles on every slot.
+    /// It is set to 0.75 in InitializationValues.
     /// </summary>
     float color;
 
@@ -422,7 +422,7 @@ public class ManagerActiveSlot : MonoBehaviour
     /// Deactivates all six ring menus at once, with no tween. It is used when an upgrade menu
     /// opens, so a ring menu and an upgrade menu are never both showing.
     /// </summary>
-    void ActiveManu_Panel()
+    void HideMainPanels()
     {
         menu_mainpanel1.SetActive(false);
         menu_mainpanel2.SetActive(false);
@@ -625,9 +625,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click1 == 1 )
                 {
                     minigun1.SetActive(true);
-                    minigun1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    minigun1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle1.SetActive(true);
-                    circle1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle1.transform.DOScale(new Vector3(1.4f, 0.7f, 0f), delay);
                     icon_ok.gameObject.SetActive(true);
                     icon_ok.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -5f);
@@ -711,9 +711,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click2 == 1 )
                 {
                     firegun1.SetActive(true);
-                    firegun1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    firegun1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle1.SetActive(true);
-                    circle1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle1.transform.DOScale(new Vector3(1.4f, 0.7f, 0f), delay);
                     icon_ok.gameObject.SetActive(true);
                     icon_ok.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -778,9 +778,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click3 == 1 )
                 {
                     shootice1.SetActive(true);
-                    shootice1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    shootice1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle1.SetActive(true);
-                    circle1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle1.transform.DOScale((new Vector3(1.4f,0.7f,0f)), delay);
                     icon_ok.gameObject.SetActive(true);
                     icon_ok.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -832,8 +832,8 @@ public class ManagerActiveSlot : MonoBehaviour
         // to 1.4.
         if(hit.collider != null && hit.transform.tag == "virtual1")
         {
-            Visiable_MenuUprade();
-            ActiveManu_Panel();
+            HideMenuUpgrades();
+            HideMainPanels();
             menu_upgrade.gameObject.SetActive(true);
             menu_upgrade.gameObject.transform.position = new Vector3(active_slot1.transform.position.x, active_slot1.transform.position.y, -1f);
 
@@ -1014,9 +1014,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click1 == 1 )
                 {
                     minigun2.SetActive(true);
-                    minigun2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    minigun2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle2.SetActive(true);
-                    circle2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle2.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok2.gameObject.SetActive(true);
                     icon_ok2.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -5f);
@@ -1080,9 +1080,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click2 == 1 )
                 {
                     firegun2.SetActive(true);
-                    firegun2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    firegun2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle2.SetActive(true);
-                    circle2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle2.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok2.gameObject.SetActive(true);
                     icon_ok2.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -1145,7 +1145,7 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click3 == 1 )
                 {
                     shootice2.SetActive(true);
-                    shootice2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    shootice2.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle2.SetActive(true);
                     circle2.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok2.gameObject.SetActive(true);
@@ -1195,8 +1195,8 @@ public class ManagerActiveSlot : MonoBehaviour
         if(hit.collider != null && hit.transform.tag == "virtual2")
         {
 
-            Visiable_MenuUprade();
-            ActiveManu_Panel();
+            HideMenuUpgrades();
+            HideMainPanels();
 
             menu_upgrade2.gameObject.SetActive(true);
             menu_upgrade2.gameObject.transform.position = new Vector3(active_slot2.transform.position.x, active_slot2.transform.position.y, -1f);
@@ -1272,7 +1272,7 @@ public class ManagerActiveSlot : MonoBehaviour
     }
    
     /// <summary>
-    /// Slot 3's version of the flow. Its preview uses the SetMinigun3Opaque and SetCircle3Opaque
+    /// Slot 3's version of the flow. Its preview uses the SetMinigun3Preview and SetCircle3Preview
     /// helpers, which apply the shared alpha field.
     /// </summary>
     void ActiveSlot3(Vector2 worldPoint, RaycastHit2D hit)
@@ -1365,10 +1365,9 @@ public class ManagerActiveSlot : MonoBehaviour
             {
                 if( click1 == 1 )
                 {
-                    // The preview alpha comes from the color field (0.75), so changing that field
-                    // changes this slot's preview only.
-                    SetMinigun3Opaque();
-                    SetCircle3Opaque();
+                    // The preview alpha comes from the color field (0.75), as on every slot.
+                    SetMinigun3Preview();
+                    SetCircle3Preview();
 
                     icon_ok3.gameObject.SetActive(true);
                     icon_ok3.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -5f);
@@ -1430,9 +1429,9 @@ public class ManagerActiveSlot : MonoBehaviour
                  if( click2 == 1 )
                 {
                     firegun3.SetActive(true);
-                    firegun3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    firegun3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle3.SetActive(true);
-                    circle3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle3.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok3.gameObject.SetActive(true);
                     icon_ok3.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -1492,9 +1491,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click3 == 1 )
                 {
                     shootice3.SetActive(true);
-                    shootice3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    shootice3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle3.SetActive(true);
-                    circle3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle3.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok3.gameObject.SetActive(true);
                     icon_ok3.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -1542,8 +1541,8 @@ public class ManagerActiveSlot : MonoBehaviour
         // Opens slot 3's upgrade menu, scaled up from zero, with its range circle.
         if(hit.collider != null && hit.transform.tag == "virtual3")
         {
-            Visiable_MenuUprade();
-            ActiveManu_Panel();
+            HideMenuUpgrades();
+            HideMainPanels();
 
             menu_upgrade3.gameObject.SetActive(true);
             menu_upgrade3.gameObject.transform.position = new Vector3(active_slot3.transform.position.x, active_slot3.transform.position.y, -1f);
@@ -1712,9 +1711,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click1 == 1 )
                 {
                     minigun4.SetActive(true);
-                    minigun4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    minigun4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle4.SetActive(true);
-                    circle4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle4.transform.DOScale((new Vector3(1.4f,0.7f,0f)), delay);
                     icon_ok4.gameObject.SetActive(true);
                     icon_ok4.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -5f);
@@ -1777,9 +1776,9 @@ public class ManagerActiveSlot : MonoBehaviour
                  if( click2 == 1 )
                 {
                     firegun4.SetActive(true);
-                    firegun4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    firegun4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle4.SetActive(true);
-                    circle4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle4.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok4.gameObject.SetActive(true);
                     icon_ok4.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -1839,9 +1838,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click3 == 1 )
                 {
                     shootice4.SetActive(true);
-                    shootice4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    shootice4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle4.SetActive(true);
-                    circle4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle4.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle4.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok4.gameObject.SetActive(true);
                     icon_ok4.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -1889,8 +1888,8 @@ public class ManagerActiveSlot : MonoBehaviour
         // Opens slot 4's upgrade menu.
         if(hit.collider != null && hit.transform.tag == "virtual4")
         {
-            Visiable_MenuUprade();
-            ActiveManu_Panel();
+            HideMenuUpgrades();
+            HideMainPanels();
 
             menu_upgrade4.gameObject.SetActive(true);
             menu_upgrade4.gameObject.transform.position = new Vector3(active_slot4.transform.position.x, active_slot4.transform.position.y, -1f);
@@ -2058,9 +2057,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click1 == 1 )
                 {
                     minigun5.SetActive(true);
-                    minigun5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    minigun5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle5.SetActive(true);
-                    circle5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle5.transform.DOScale((new Vector3(1.4f,0.7f,0f)), delay);
                     icon_ok5.gameObject.SetActive(true);
                     icon_ok5.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -5f);
@@ -2120,9 +2119,9 @@ public class ManagerActiveSlot : MonoBehaviour
                  if( click2 == 1 )
                 {
                     firegun5.SetActive(true);
-                    firegun5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    firegun5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle5.SetActive(true);
-                    circle5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle5.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok5.gameObject.SetActive(true);
                     icon_ok5.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -2189,9 +2188,9 @@ public class ManagerActiveSlot : MonoBehaviour
                  if( click3 == 1 )
                 {
                     shootice5.SetActive(true);
-                    shootice5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    shootice5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle5.SetActive(true);
-                    circle5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle5.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle5.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok5.gameObject.SetActive(true);
                     icon_ok5.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -2240,8 +2239,8 @@ public class ManagerActiveSlot : MonoBehaviour
         // Opens slot 5's upgrade menu.
         if(hit.collider != null && hit.transform.tag == "virtual5")
         {
-            Visiable_MenuUprade();
-            ActiveManu_Panel();
+            HideMenuUpgrades();
+            HideMainPanels();
 
             menu_upgrade5.gameObject.SetActive(true);
             menu_upgrade5.gameObject.transform.position = new Vector3(active_slot5.transform.position.x, active_slot5.transform.position.y, -1f);
@@ -2408,9 +2407,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click1 == 1 )
                 {
                     minigun6.SetActive(true);
-                    minigun6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    minigun6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle6.SetActive(true);
-                    circle6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle6.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok6.gameObject.SetActive(true);
                     icon_ok6.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -5f);
@@ -2470,9 +2469,9 @@ public class ManagerActiveSlot : MonoBehaviour
                  if( click2 == 1 )
                 {
                     firegun6.SetActive(true);
-                    firegun6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    firegun6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle6.SetActive(true);
-                    circle6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle6.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok6.gameObject.SetActive(true);
                     icon_ok6.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -2532,9 +2531,9 @@ public class ManagerActiveSlot : MonoBehaviour
                 if( click3 == 1 )
                 {
                     shootice6.SetActive(true);
-                    shootice6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    shootice6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle6.SetActive(true);
-                    circle6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, 0.75f);
+                    circle6.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
                     circle6.transform.DOScale(new Vector3(1.4f,0.7f,0f), delay);
                     icon_ok6.gameObject.SetActive(true);
                     icon_ok6.transform.position = new Vector3(hit.transform.position.x,hit.transform.position.y, -2f);
@@ -2583,8 +2582,8 @@ public class ManagerActiveSlot : MonoBehaviour
         // Opens slot 6's upgrade menu.
         if(hit.collider != null && hit.transform.tag == "virtual6")
         {
-            Visiable_MenuUprade();
-            ActiveManu_Panel();
+            HideMenuUpgrades();
+            HideMainPanels();
 
             menu_upgrade6.gameObject.SetActive(true);
             menu_upgrade6.gameObject.transform.position = new Vector3(active_slot6.transform.position.x, active_slot6.transform.position.y, -1f);
@@ -2676,7 +2675,7 @@ public class ManagerActiveSlot : MonoBehaviour
     /// Deactivates all six upgrade menus immediately, with no tween, so that only the one about to
     /// open is visible.
     /// </summary>
-    void Visiable_MenuUprade()
+    void HideMenuUpgrades()
     {
         menu_upgrade.SetActive(false);
         menu_upgrade2.SetActive(false);
@@ -2686,13 +2685,13 @@ public class ManagerActiveSlot : MonoBehaviour
         menu_upgrade6.SetActive(false);
     }
 
-    void SetMinigun3Opaque()
+    void SetMinigun3Preview()
     {
         minigun3.SetActive(true);
         minigun3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);
     }
 
-    void SetCircle3Opaque()
+    void SetCircle3Preview()
     {
         circle3.SetActive(true);
         circle3.GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f, color);

@@ -140,7 +140,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
 				lasergun1, lasergun2, lasergun3, lasergun4, lasergun5, lasergun6, lasergun7,
 				lasergun8, lasergun9, lasergun10);
 
-            Visiable_MenuUprade();
+            HideMenuUpgrades();
             // The main panel is closed before the upgrade menu opens, so the two menus are never
             // open together.
             SetDisiableMenuPanel();
@@ -216,7 +216,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
 					Testlagun4, testlagun4lv2, testlagun4lv3,
 					active_slot4, menu_upgrade4, Virtual4, circle2,
 					gold, txtGold, 85, 105, 75, 65, 135, 95,
-					isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaerGun, isActiveTestlagun);
+					isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaserGun, isActiveTestlagun);
     }
 
     /// <summary>
@@ -345,7 +345,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
 				lasergun1, lasergun2, lasergun3, lasergun4, lasergun5, lasergun6, lasergun7,
 				lasergun8, lasergun9, lasergun10);
 
-            Visiable_MenuUprade();
+            HideMenuUpgrades();
             SetDisiableMenuPanel();
             SetCircle();
             SetMenuMainPanels(0f, 0f, 0f, delay, 1.4f, 1.4f, 0f, active_slot5.transform.position.x,
@@ -407,7 +407,7 @@ public partial class ManagerActiveSlotMap2 : MonoBehaviour
 					Testlagun5, testlagun5lv2, testlagun5lv3,
 					active_slot5, menu_upgrade5, Virtual5, circle2,
 					gold, txtGold, 85, 105, 75, 65, 135, 95,
-					isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaerGun,isActiveTestlagun);
+					isActiveMinigun, isActiveFireGun, isActiveShootIce, isActiveRocketGun, isActiveLaserGun,isActiveTestlagun);
 
     }
 }
