@@ -57,7 +57,7 @@ public class ManagerWave : MonoBehaviour {
                     txtWave.text = click + "/8";
                     listWave[i].SetActive(true);
                     CirclePb1.fillAmount = 0;
-                    DisiableBrowSkull();
+                    DisableBrownSkull();
                     StartCoroutine(EnableBrownSkull());
                     Up2.gameObject.SetActive(false);
                     CheckUp3False();
@@ -135,7 +135,7 @@ public class ManagerWave : MonoBehaviour {
         }
         if (click == 8)
         {
-            DisiableBrowSkull();
+            DisableBrownSkull();
             #region Deactive Human Logo.
             Up2.gameObject.SetActive(false);
             #endregion
@@ -297,7 +297,7 @@ public class ManagerWave : MonoBehaviour {
         PlayerPrefs.SetInt("wave", click);
     }
 
-    void DisiableBrowSkull() {
+    void DisableBrownSkull() {
         Browkull1.gameObject.SetActive(false);
     }
 }
